@@ -1,0 +1,20 @@
+using UnityEngine;
+/// <summary>
+/// Draws a blue marker sphere in the editor at this object.
+/// </summary>
+public class drawgizmo4 : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	void OnDrawGizmos () {
+		Gizmos.color=Color.blue;
+		Gizmos.DrawSphere(transform.position , 0.4f);
+	}
+}
