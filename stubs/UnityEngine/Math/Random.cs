@@ -6,13 +6,18 @@ namespace UnityEngine
 	public static class Random
 	{
 		static readonly object gate = new object();
-		static int currentSeed = Environment.TickCount;
+		static int currentSeed;
 		static System.Random rng = new System.Random(currentSeed);
 
 		public static int seed
 		{
 			get { return currentSeed; }
 			set { InitState(value); }
+		}
+
+		internal static void ResetState()
+		{
+			InitState(0);
 		}
 
 		public static void InitState(int seed)
