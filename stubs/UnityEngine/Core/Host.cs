@@ -63,6 +63,11 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
+			Host.Reset("Main");
+		}
+
+		public static void Reset(string firstScene)
+		{
 			foreach (GameObject go in Host.objects.ToList())
 			{
 				go.DestroyNow();
@@ -77,7 +82,7 @@ namespace UnityEngine
 			Host.lastException = null;
 			Host.FrameStarting = null;
 			Time.Reset();
-			SceneManagement.SceneManager.Reset();
+			SceneManagement.SceneManager.Reset(firstScene);
 			Host.ResetSubsystems();
 		}
 

@@ -95,17 +95,17 @@ namespace UnityEngine.SceneManagement
 			}
 		}
 
-		internal static void Reset()
+		internal static void Reset(string firstScene)
 		{
 			SceneManager.names.Clear();
-			SceneManager.active = new Scene { name = "Main", buildIndex = 0 };
-			SceneManager.names.Add("Main");
+			SceneManager.active = new Scene { name = firstScene, buildIndex = 0 };
+			SceneManager.names.Add(firstScene);
 			SceneManager.sceneLoaded = null;
 		}
 
 		static SceneManager()
 		{
-			SceneManager.Reset();
+			SceneManager.Reset("Main");
 		}
 	}
 }
