@@ -13,7 +13,7 @@ namespace UnityEngine
 
 		public bool isTrigger { get; set; }
 
-		public Rigidbody attachedRigidbody
+		internal Rigidbody attachedRigidbody
 		{
 			get { return this.gameObject == null ? null : this.gameObject.GetComponentInParent<Rigidbody>(); }
 		}
@@ -50,15 +50,13 @@ namespace UnityEngine
 		internal Bounds BoxToWorld(Vector3 localCenter, Vector3 localSize)
 		{
 			Transform t = this.transform;
-			Vector3 e = localSize * 0.5f;
-			Vector3 first = t.TransformPoint(localCenter - e);
-			Bounds b = new Bounds(first, Vector3.zero);
-			for (int i = 1; i < 8; i++)
-			{
-				Vector3 corner = new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z);
-				b.Encapsulate(t.TransformPoint(localCenter + corner));
-			}
-			return b;
+			Quaternion r = t.rotation;
+			Vector3 s = t.lossyScale;
+			Vector3 ax = r * new Vector3(s.x * localSize.x * 0.5f, 0f, 0f);
+			Vector3 ay = r * new Vector3(0f, s.y * localSize.y * 0.5f, 0f);
+			Vector3 az = r * new Vector3(0f, 0f, s.z * localSize.z * 0.5f);
+			Vector3 e = new Vector3(Mathf.Abs(ax.x) + Mathf.Abs(ay.x) + Mathf.Abs(az.x), Mathf.Abs(ax.y) + Mathf.Abs(ay.y) + Mathf.Abs(az.y), Mathf.Abs(ax.z) + Mathf.Abs(ay.z) + Mathf.Abs(az.z));
+			return new Bounds(t.TransformPoint(localCenter), e * 2f);
 		}
 
 		internal static float MaxAbs(Vector3 v)

@@ -56,11 +56,11 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public const int IgnoreRaycastLayer = 1 << 2;
+		const int IgnoreRaycastLayer = 1 << 2;
 
-		public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
+		const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
 
-		public const int AllLayers = ~0;
+		const int AllLayers = ~0;
 
 		sealed class Shape
 		{
@@ -107,7 +107,7 @@ namespace UnityEngine
 
 		static Dictionary<(Collider, Collider), Pair> touching = new Dictionary<(Collider, Collider), Pair>(new PairComparer());
 
-		public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
+		internal static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 
 		static void ResetState()
 		{
@@ -268,10 +268,6 @@ namespace UnityEngine
 			{
 				return null;
 			}
-			if ((a.body != null && !a.body.detectCollisions) || (b.body != null && !b.body.detectCollisions))
-			{
-				return null;
-			}
 			bool trigger = a.collider.isTrigger || b.collider.isTrigger;
 			if (!trigger && !(a.body != null && !a.body.isKinematic) && !(b.body != null && !b.body.isKinematic))
 			{
@@ -386,11 +382,11 @@ namespace UnityEngine
 			bool db = rb != null && rb.Dynamic;
 			if (da && !db)
 			{
-				ra.StopAlong(p.normal);
+				ra.StopAlong(p.normal, p.depth);
 			}
 			else if (db && !da)
 			{
-				rb.StopAlong(-p.normal);
+				rb.StopAlong(-p.normal, p.depth);
 			}
 		}
 
@@ -402,23 +398,17 @@ namespace UnityEngine
 				Physics.Deliver(p.b, message, p.a);
 				return;
 			}
-			Physics.Deliver(p.a, message, Physics.MakeCollision(p.a, p.b, p.point, p.normal, p.depth));
-			Physics.Deliver(p.b, message, Physics.MakeCollision(p.b, p.a, p.point, -p.normal, p.depth));
+			Physics.Deliver(p.a, message, Physics.MakeCollision(p.b, p.point, p.normal));
+			Physics.Deliver(p.b, message, Physics.MakeCollision(p.a, p.point, -p.normal));
 		}
 
-		static Collision MakeCollision(Collider self, Collider other, Vector3 point, Vector3 normal, float depth)
+		static Collision MakeCollision(Collider other, Vector3 point, Vector3 normal)
 		{
 			Collision c = new Collision();
 			c.other = other;
-			Rigidbody mine = self.attachedRigidbody;
-			Rigidbody theirs = other.attachedRigidbody;
-			c.velocity = (mine == null ? Vector3.zero : mine.velocity) - (theirs == null ? Vector3.zero : theirs.velocity);
 			ContactPoint cp = new ContactPoint();
 			cp.contactPoint = point;
-			cp.contactNormal = -normal;
-			cp.ownCollider = self;
-			cp.hitCollider = other;
-			cp.depth = depth;
+			cp.contactNormal = normal;
 			c.points = new[] { cp };
 			return c;
 		}
