@@ -228,6 +228,10 @@ namespace UnityEngine
 				e.kind = kind;
 				e.rect = screen;
 				e.text = text ?? string.Empty;
+				if (image == null && style != null && style.normal.background != null)
+				{
+					image = style.normal.background;
+				}
 				e.image = image == null ? null : image.name;
 				e.style = style == null ? null : style.name;
 				e.color = GUI.color;
@@ -412,7 +416,7 @@ namespace UnityEngine
 			{
 				GUI.focusedTextField = id;
 			}
-			string typed = Input.inputString;
+			string typed = Input.TextForFields();
 			if (GUI.enabled && !GUI.textTaken && typed.Length > 0 && (GUI.focusedTextField == id || GUI.focusedTextField < 0))
 			{
 				GUI.focusedTextField = id;

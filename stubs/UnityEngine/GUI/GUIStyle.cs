@@ -153,25 +153,14 @@ namespace UnityEngine
 			this.fontStyle = other.fontStyle;
 			this.alignment = other.alignment;
 			this.wordWrap = other.wordWrap;
-			this.richText = other.richText;
 			this.clipping = other.clipping;
 			this.fixedWidth = other.fixedWidth;
 			this.fixedHeight = other.fixedHeight;
 			this.stretchWidth = other.stretchWidth;
-			this.stretchHeight = other.stretchHeight;
 			this.contentOffset = other.contentOffset;
 			this.normal = GUIStyle.CopyState(other.normal);
-			this.hover = GUIStyle.CopyState(other.hover);
 			this.active = GUIStyle.CopyState(other.active);
-			this.focused = GUIStyle.CopyState(other.focused);
-			this.onNormal = GUIStyle.CopyState(other.onNormal);
-			this.onHover = GUIStyle.CopyState(other.onHover);
-			this.onActive = GUIStyle.CopyState(other.onActive);
-			this.onFocused = GUIStyle.CopyState(other.onFocused);
 			this.padding = new RectOffset(other.padding.left, other.padding.right, other.padding.top, other.padding.bottom);
-			this.margin = new RectOffset(other.margin.left, other.margin.right, other.margin.top, other.margin.bottom);
-			this.border = new RectOffset(other.border.left, other.border.right, other.border.top, other.border.bottom);
-			this.overflow = new RectOffset(other.overflow.left, other.overflow.right, other.overflow.top, other.overflow.bottom);
 		}
 
 		static GUIStyleState CopyState(GUIStyleState s)
@@ -191,8 +180,6 @@ namespace UnityEngine
 
 		public bool wordWrap { get; set; }
 
-		public bool richText { get; set; } = true;
-
 		public TextClipping clipping { get; set; }
 
 		public float fixedWidth { get; set; }
@@ -201,35 +188,15 @@ namespace UnityEngine
 
 		public bool stretchWidth { get; set; } = true;
 
-		public bool stretchHeight { get; set; }
-
 		public Vector2 contentOffset { get; set; }
 
 		public GUIStyleState normal { get; set; } = new GUIStyleState();
 
-		public GUIStyleState hover { get; set; } = new GUIStyleState();
-
 		public GUIStyleState active { get; set; } = new GUIStyleState();
-
-		public GUIStyleState focused { get; set; } = new GUIStyleState();
-
-		public GUIStyleState onNormal { get; set; } = new GUIStyleState();
-
-		public GUIStyleState onHover { get; set; } = new GUIStyleState();
-
-		public GUIStyleState onActive { get; set; } = new GUIStyleState();
-
-		public GUIStyleState onFocused { get; set; } = new GUIStyleState();
 
 		public RectOffset padding { get; set; } = new RectOffset();
 
-		public RectOffset margin { get; set; } = new RectOffset();
-
-		public RectOffset border { get; set; } = new RectOffset();
-
-		public RectOffset overflow { get; set; } = new RectOffset();
-
-		public float lineHeight
+		internal float lineHeight
 		{
 			get { return Mathf.Round(this.EffectiveFontSize() * 1.2f); }
 		}
@@ -302,19 +269,6 @@ namespace UnityEngine
 			return Mathf.Ceil(count * this.lineHeight + this.padding.vertical);
 		}
 
-		public void CalcMinMaxWidth(GUIContent content, out float minWidth, out float maxWidth)
-		{
-			Vector2 size = this.CalcSize(content);
-			minWidth = size.x;
-			maxWidth = size.x;
-		}
-
-		public static implicit operator GUIStyle(string styleName)
-		{
-			GUIStyle s = GUI.skin.FindStyle(styleName);
-			return s ?? GUI.skin.label;
-		}
-
 		public override string ToString()
 		{
 			return this.name;
@@ -332,15 +286,6 @@ namespace UnityEngine
 			this.toggle = GUISkin.Make("toggle", TextAnchor.UpperLeft, false);
 			this.label = GUISkin.Make("label", TextAnchor.UpperLeft, true);
 			this.textField = GUISkin.Make("textfield", TextAnchor.UpperLeft, false);
-			this.textArea = GUISkin.Make("textarea", TextAnchor.UpperLeft, true);
-			this.window = GUISkin.Make("window", TextAnchor.UpperCenter, false);
-			this.scrollView = GUISkin.Make("scrollview", TextAnchor.UpperLeft, false);
-			this.horizontalSlider = GUISkin.Make("horizontalslider", TextAnchor.UpperLeft, false);
-			this.horizontalSliderThumb = GUISkin.Make("horizontalsliderthumb", TextAnchor.UpperLeft, false);
-			this.verticalSlider = GUISkin.Make("verticalslider", TextAnchor.UpperLeft, false);
-			this.verticalSliderThumb = GUISkin.Make("verticalsliderthumb", TextAnchor.UpperLeft, false);
-			this.horizontalScrollbar = GUISkin.Make("horizontalscrollbar", TextAnchor.UpperLeft, false);
-			this.verticalScrollbar = GUISkin.Make("verticalscrollbar", TextAnchor.UpperLeft, false);
 			this.button.normal.textColor = new Color(0.9f, 0.9f, 0.9f, 1f);
 			this.label.normal.textColor = new Color(0.9f, 0.9f, 0.9f, 1f);
 			this.box.normal.textColor = new Color(0.8f, 0.8f, 0.8f, 1f);
@@ -375,62 +320,10 @@ namespace UnityEngine
 
 		public GUIStyle textField { get; set; }
 
-		public GUIStyle textArea { get; set; }
-
-		public GUIStyle window { get; set; }
-
-		public GUIStyle scrollView { get; set; }
-
-		public GUIStyle horizontalSlider { get; set; }
-
-		public GUIStyle horizontalSliderThumb { get; set; }
-
-		public GUIStyle verticalSlider { get; set; }
-
-		public GUIStyle verticalSliderThumb { get; set; }
-
-		public GUIStyle horizontalScrollbar { get; set; }
-
-		public GUIStyle verticalScrollbar { get; set; }
-
 		public GUIStyle[] customStyles
 		{
 			get { return this.styles; }
 			set { this.styles = value ?? new GUIStyle[0]; }
-		}
-
-		public GUIStyle GetStyle(string styleName)
-		{
-			GUIStyle s = this.FindStyle(styleName);
-			if (s == null)
-			{
-				Debug.LogWarning("Unable to find style '" + styleName + "' in skin '" + this.name + "'");
-				return new GUIStyle();
-			}
-			return s;
-		}
-
-		public GUIStyle FindStyle(string styleName)
-		{
-			if (string.IsNullOrEmpty(styleName))
-			{
-				return null;
-			}
-			foreach (GUIStyle s in new[] { this.box, this.button, this.toggle, this.label, this.textField, this.textArea, this.window, this.scrollView, this.horizontalSlider, this.horizontalSliderThumb, this.verticalSlider, this.verticalSliderThumb, this.horizontalScrollbar, this.verticalScrollbar })
-			{
-				if (s != null && string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase))
-				{
-					return s;
-				}
-			}
-			foreach (GUIStyle s in this.styles)
-			{
-				if (s != null && string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase))
-				{
-					return s;
-				}
-			}
-			return null;
 		}
 	}
 }

@@ -19,15 +19,6 @@ namespace UnityEngine
 		public const int SystemSetting = -2;
 	}
 
-	public struct Resolution
-	{
-		public int width { get; set; }
-
-		public int height { get; set; }
-
-		public int refreshRate { get; set; }
-	}
-
 	public sealed class Screen
 	{
 		public const int DefaultWidth = 1280;
@@ -56,24 +47,10 @@ namespace UnityEngine
 
 		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
 
-
-
-
-
-		public static Resolution currentResolution
-		{
-			get { return new Resolution { width = Screen.screenWidth, height = Screen.screenHeight, refreshRate = 60 }; }
-		}
-
 		public static void SetResolution(int width, int height, bool fullscreen)
 		{
 			Screen.SetSize(width, height);
 			Screen.fullScreen = fullscreen;
-		}
-
-		public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate)
-		{
-			Screen.SetResolution(width, height, fullscreen);
 		}
 
 		public static void SetSize(int width, int height)
