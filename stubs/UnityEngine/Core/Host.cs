@@ -88,15 +88,12 @@ namespace UnityEngine
 
 		static void ResetSubsystems()
 		{
-			foreach (string name in new[] { "UnityEngine.Input", "UnityEngine.GUI", "UnityEngine.Physics", "UnityEngine.PlayerPrefs", "UnityEngine.Resources", "UnityEngine.Random" })
-			{
-				Type t = typeof(Host).Assembly.GetType(name);
-				MethodInfo m = t == null ? null : t.GetMethod("ResetState", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
-				if (m != null)
-				{
-					m.Invoke(null, null);
-				}
-			}
+			Input.ResetState();
+			GUI.ResetState();
+			Physics.ResetState();
+			PlayerPrefs.ResetState();
+			Resources.ResetState();
+			Random.ResetState();
 		}
 
 		public static GameObject CreateObject(string name, params Type[] scripts)
@@ -130,7 +127,7 @@ namespace UnityEngine
 			{
 				starting(Time.frameCount);
 			}
-			Host.CallStatic("UnityEngine.Input", "NewFrame");
+			Input.NewFrame();
 			foreach (Behaviour b in Host.LiveBehaviours())
 			{
 				if (!b.started && b.isActiveAndEnabled)
@@ -144,33 +141,24 @@ namespace UnityEngine
 				}
 			}
 			Host.Broadcast("FixedUpdate");
-			Host.CallStatic("UnityEngine.Physics", "Step");
+			Physics.Step();
 			Host.Broadcast("Update");
 			Host.RunCoroutines(false);
 			Host.RunInvocations();
 			Host.Broadcast("LateUpdate");
-			Host.CallStatic("UnityEngine.GUI", "BeginFrame");
-			Host.Broadcast("OnGUI");
-			Host.CallStatic("UnityEngine.GUI", "EndFrame");
+			GUI.BeginFrame();
+			foreach (Behaviour b in Host.LiveBehaviours())
+			{
+				if (b.started && b.isActiveAndEnabled && !b.destroyed && Host.HasMethod(b, "OnGUI"))
+				{
+					GUI.BeginScript();
+					Host.Call(b, "OnGUI");
+				}
+			}
+			GUI.EndFrame();
 			Host.RunCoroutines(true);
 			Host.RunDestroys();
 			Host.LoadPendingScene();
-		}
-
-		static void CallStatic(string typeName, string method)
-		{
-			string key = typeName + "::" + method;
-			MethodInfo m;
-			if (!Host.methods.TryGetValue(key, out m))
-			{
-				Type t = typeof(Host).Assembly.GetType(typeName);
-				m = t == null ? null : t.GetMethod(method, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null, Type.EmptyTypes, null);
-				Host.methods[key] = m;
-			}
-			if (m != null)
-			{
-				m.Invoke(null, null);
-			}
 		}
 
 		internal static IEnumerable<GameObject> SceneObjects()

@@ -138,6 +138,16 @@ namespace UnityEngine
 			}
 		}
 
+		internal static void BeginScript()
+		{
+			GUI.clips.Clear();
+			GUI.currentSkin = null;
+			GUI.matrix = Matrix4x4.identity;
+			GUI.color = Color.white;
+			GUI.enabled = true;
+			GUI.depth = 0;
+		}
+
 		public static void EndFrame()
 		{
 			GUIElement.RecordAll(GUI.entries);

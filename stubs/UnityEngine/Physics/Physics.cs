@@ -109,7 +109,7 @@ namespace UnityEngine
 
 		internal static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 
-		static void ResetState()
+		internal static void ResetState()
 		{
 			Physics.touching.Clear();
 			Physics.gravity = new Vector3(0f, -9.81f, 0f);
@@ -177,7 +177,7 @@ namespace UnityEngine
 			return (layerMask & (1 << (c.gameObject.layer & 31))) != 0;
 		}
 
-		static void Step()
+		internal static void Step()
 		{
 			float dt = Time.deltaTime;
 			if (dt <= 0f)
