@@ -1,0 +1,202 @@
+// Stand-in of the Unity engine (the host): the device and what it reports; a fixed desktop-like machine, nothing vibrates.
+using System;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace UnityEngine
+{
+	public enum DeviceType
+	{
+		Unknown,
+		Handheld,
+		Console,
+		Desktop
+	}
+
+	public static class SystemInfo
+	{
+		static string uniqueId;
+
+		public static string deviceModel
+		{
+			get { return "Stand-in Device"; }
+		}
+
+		public static string deviceName
+		{
+			get { return Environment.MachineName; }
+		}
+
+		public static DeviceType deviceType
+		{
+			get { return DeviceType.Handheld; }
+		}
+
+		public static string deviceUniqueIdentifier
+		{
+			get
+			{
+				if (SystemInfo.uniqueId == null)
+				{
+					byte[] hash = SHA1.HashData(Encoding.UTF8.GetBytes("unity-standin:" + Environment.MachineName + ":" + Environment.UserName));
+					StringBuilder sb = new StringBuilder();
+					foreach (byte b in hash)
+					{
+						sb.Append(b.ToString("x2"));
+					}
+					SystemInfo.uniqueId = sb.ToString();
+				}
+				return SystemInfo.uniqueId;
+			}
+		}
+
+		public static string graphicsDeviceName
+		{
+			get { return "Stand-in GPU"; }
+		}
+
+		public static int graphicsMemorySize
+		{
+			get { return 1024; }
+		}
+
+		public static int systemMemorySize
+		{
+			get { return 4096; }
+		}
+
+		public static int processorCount
+		{
+			get { return Environment.ProcessorCount; }
+		}
+
+		public static string operatingSystem
+		{
+			get { return Environment.OSVersion.ToString(); }
+		}
+
+		public static bool supportsVibration
+		{
+			get { return false; }
+		}
+	}
+
+	public static class Handheld
+	{
+		public static void Vibrate()
+		{
+		}
+
+		public static bool PlayFullScreenMovie(string path)
+		{
+			return false;
+		}
+
+		public static void SetActivityIndicatorStyle(int style)
+		{
+		}
+
+		public static void StartActivityIndicator()
+		{
+		}
+
+		public static void StopActivityIndicator()
+		{
+		}
+	}
+
+	public class AndroidJavaObject : IDisposable
+	{
+		public AndroidJavaObject(string className, params object[] args)
+		{
+			this.className = className;
+		}
+
+		internal string className;
+
+		static T Nothing<T>()
+		{
+			if (typeof(T) == typeof(string))
+			{
+				return (T)(object)"";
+			}
+			if (typeof(AndroidJavaObject).IsAssignableFrom(typeof(T)))
+			{
+				return (T)(object)new AndroidJavaObject("java.lang.Object");
+			}
+			return default(T);
+		}
+
+		public void Call(string methodName, params object[] args)
+		{
+		}
+
+		public T Call<T>(string methodName, params object[] args)
+		{
+			return AndroidJavaObject.Nothing<T>();
+		}
+
+		public void CallStatic(string methodName, params object[] args)
+		{
+		}
+
+		public T CallStatic<T>(string methodName, params object[] args)
+		{
+			return AndroidJavaObject.Nothing<T>();
+		}
+
+		public T Get<T>(string fieldName)
+		{
+			return AndroidJavaObject.Nothing<T>();
+		}
+
+		public T GetStatic<T>(string fieldName)
+		{
+			return AndroidJavaObject.Nothing<T>();
+		}
+
+		public void Set<T>(string fieldName, T value)
+		{
+		}
+
+		public void SetStatic<T>(string fieldName, T value)
+		{
+		}
+
+		public void Dispose()
+		{
+		}
+	}
+
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		public AndroidJavaClass(string className) : base(className)
+		{
+		}
+	}
+}
+
+namespace UnityEngine.iOS
+{
+	public enum DeviceGeneration
+	{
+		Unknown = 0
+	}
+
+	public static class Device
+	{
+		public static DeviceGeneration generation
+		{
+			get { return DeviceGeneration.Unknown; }
+		}
+
+		public static string vendorIdentifier
+		{
+			get { return SystemInfo.deviceUniqueIdentifier; }
+		}
+
+		public static void SetNoBackupFlag(string path)
+		{
+		}
+	}
+}

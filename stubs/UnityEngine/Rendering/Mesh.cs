@@ -1,0 +1,229 @@
+// Stand-in of the Unity engine (the host): Mesh, vertex and triangle data kept as given; nothing is drawn.
+namespace UnityEngine
+{
+	public sealed class Mesh : Object
+	{
+		Vector3[] meshVertices = new Vector3[0];
+
+		Vector3[] meshNormals = new Vector3[0];
+
+		Vector4[] meshTangents = new Vector4[0];
+
+		Vector2[] meshUv = new Vector2[0];
+
+		Vector2[] meshUv2 = new Vector2[0];
+
+		Color[] meshColors = new Color[0];
+
+		int[][] meshTriangles = new int[][] { new int[0] };
+
+		Bounds meshBounds;
+
+		public Mesh()
+		{
+		}
+
+		public bool isReadable
+		{
+			get { return true; }
+		}
+
+		public int vertexCount
+		{
+			get { return this.meshVertices.Length; }
+		}
+
+		public Vector3[] vertices
+		{
+			get { return (Vector3[])this.meshVertices.Clone(); }
+			set
+			{
+				this.meshVertices = value == null ? new Vector3[0] : (Vector3[])value.Clone();
+				this.RecalculateBounds();
+			}
+		}
+
+		public Vector3[] normals
+		{
+			get { return (Vector3[])this.meshNormals.Clone(); }
+			set { this.meshNormals = value == null ? new Vector3[0] : (Vector3[])value.Clone(); }
+		}
+
+		public Vector4[] tangents
+		{
+			get { return (Vector4[])this.meshTangents.Clone(); }
+			set { this.meshTangents = value == null ? new Vector4[0] : (Vector4[])value.Clone(); }
+		}
+
+		public Vector2[] uv
+		{
+			get { return (Vector2[])this.meshUv.Clone(); }
+			set { this.meshUv = value == null ? new Vector2[0] : (Vector2[])value.Clone(); }
+		}
+
+		public Vector2[] uv2
+		{
+			get { return (Vector2[])this.meshUv2.Clone(); }
+			set { this.meshUv2 = value == null ? new Vector2[0] : (Vector2[])value.Clone(); }
+		}
+
+		public Color[] colors
+		{
+			get { return (Color[])this.meshColors.Clone(); }
+			set { this.meshColors = value == null ? new Color[0] : (Color[])value.Clone(); }
+		}
+
+		public int[] triangles
+		{
+			get
+			{
+				int count = 0;
+				foreach (int[] t in this.meshTriangles)
+				{
+					count += t.Length;
+				}
+				int[] all = new int[count];
+				int at = 0;
+				foreach (int[] t in this.meshTriangles)
+				{
+					t.CopyTo(all, at);
+					at += t.Length;
+				}
+				return all;
+			}
+			set
+			{
+				this.meshTriangles = new int[][] { value == null ? new int[0] : (int[])value.Clone() };
+			}
+		}
+
+		public int subMeshCount
+		{
+			get { return this.meshTriangles.Length; }
+			set
+			{
+				int[][] sub = new int[Mathf.Max(1, value)][];
+				for (int i = 0; i < sub.Length; i++)
+				{
+					sub[i] = i < this.meshTriangles.Length ? this.meshTriangles[i] : new int[0];
+				}
+				this.meshTriangles = sub;
+			}
+		}
+
+		public int[] GetTriangles(int submesh)
+		{
+			return (int[])this.meshTriangles[submesh].Clone();
+		}
+
+		public int[] GetIndices(int submesh)
+		{
+			return this.GetTriangles(submesh);
+		}
+
+		public void SetTriangles(int[] triangles, int submesh)
+		{
+			if (submesh >= this.meshTriangles.Length)
+			{
+				this.subMeshCount = submesh + 1;
+			}
+			this.meshTriangles[submesh] = triangles == null ? new int[0] : (int[])triangles.Clone();
+		}
+
+		public Bounds bounds
+		{
+			get { return this.meshBounds; }
+			set { this.meshBounds = value; }
+		}
+
+		public void Clear()
+		{
+			this.meshVertices = new Vector3[0];
+			this.meshNormals = new Vector3[0];
+			this.meshTangents = new Vector4[0];
+			this.meshUv = new Vector2[0];
+			this.meshUv2 = new Vector2[0];
+			this.meshColors = new Color[0];
+			this.meshTriangles = new int[][] { new int[0] };
+			this.meshBounds = new Bounds(Vector3.zero, Vector3.zero);
+		}
+
+		public void Clear(bool keepVertexLayout)
+		{
+			this.Clear();
+		}
+
+		public void RecalculateBounds()
+		{
+			if (this.meshVertices.Length == 0)
+			{
+				this.meshBounds = new Bounds(Vector3.zero, Vector3.zero);
+				return;
+			}
+			Bounds b = new Bounds(this.meshVertices[0], Vector3.zero);
+			foreach (Vector3 v in this.meshVertices)
+			{
+				b.Encapsulate(v);
+			}
+			this.meshBounds = b;
+		}
+
+		public void RecalculateNormals()
+		{
+			Vector3[] sums = new Vector3[this.meshVertices.Length];
+			int[] tris = this.triangles;
+			for (int i = 0; i + 2 < tris.Length; i += 3)
+			{
+				int a = tris[i];
+				int b = tris[i + 1];
+				int c = tris[i + 2];
+				if (a >= sums.Length || b >= sums.Length || c >= sums.Length)
+				{
+					continue;
+				}
+				Vector3 n = Vector3.Cross(this.meshVertices[b] - this.meshVertices[a], this.meshVertices[c] - this.meshVertices[a]);
+				sums[a] += n;
+				sums[b] += n;
+				sums[c] += n;
+			}
+			for (int i = 0; i < sums.Length; i++)
+			{
+				sums[i] = sums[i].normalized;
+			}
+			this.meshNormals = sums;
+		}
+
+		public void RecalculateTangents()
+		{
+			this.meshTangents = new Vector4[this.meshVertices.Length];
+		}
+
+		public void Optimize()
+		{
+		}
+
+		public void MarkDynamic()
+		{
+		}
+
+		public void UploadMeshData(bool markNoLongerReadable)
+		{
+		}
+
+		internal void CopyFrom(Mesh other)
+		{
+			this.meshVertices = (Vector3[])other.meshVertices.Clone();
+			this.meshNormals = (Vector3[])other.meshNormals.Clone();
+			this.meshTangents = (Vector4[])other.meshTangents.Clone();
+			this.meshUv = (Vector2[])other.meshUv.Clone();
+			this.meshUv2 = (Vector2[])other.meshUv2.Clone();
+			this.meshColors = (Color[])other.meshColors.Clone();
+			this.meshTriangles = new int[other.meshTriangles.Length][];
+			for (int i = 0; i < this.meshTriangles.Length; i++)
+			{
+				this.meshTriangles[i] = (int[])other.meshTriangles[i].Clone();
+			}
+			this.meshBounds = other.meshBounds;
+		}
+	}
+}

@@ -1,0 +1,326 @@
+// Stand-in of the Unity engine (the host): particle systems and legacy emitters; what is playing is kept as state, nothing is drawn.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class ParticleSystem : Component
+	{
+		public struct EmissionModule
+		{
+			internal ParticleSystem system;
+
+			public bool enabled
+			{
+				get { return this.system.enableEmission; }
+				set { this.system.enableEmission = value; }
+			}
+		}
+
+		float startedAt;
+
+		float pausedTime = -1f;
+
+		bool touched;
+
+		bool playing;
+
+		List<float> particleDeaths = new List<float>();
+
+		public bool loop { get; set; } = true;
+
+		public float duration { get; set; } = 5f;
+
+		public bool playOnAwake { get; set; } = true;
+
+		public bool enableEmission { get; set; } = true;
+
+		public float startLifetime { get; set; } = 5f;
+
+		public float startSpeed { get; set; } = 5f;
+
+		public float startSize { get; set; } = 1f;
+
+		public Color startColor { get; set; } = Color.white;
+
+		public float startDelay { get; set; }
+
+		public float playbackSpeed { get; set; } = 1f;
+
+		public EmissionModule emission
+		{
+			get { return new EmissionModule { system = this }; }
+		}
+
+		bool Running
+		{
+			get
+			{
+				if (!this.touched)
+				{
+					return this.playOnAwake && this.loop;
+				}
+				if (!this.playing || this.pausedTime >= 0f)
+				{
+					return false;
+				}
+				if (!this.loop && Time.time - this.startedAt >= this.startDelay + this.duration)
+				{
+					this.playing = false;
+				}
+				return this.playing;
+			}
+		}
+
+		public bool isPlaying
+		{
+			get { return this.Running; }
+		}
+
+		public bool isPaused
+		{
+			get { return this.touched && this.playing && this.pausedTime >= 0f; }
+		}
+
+		public bool isStopped
+		{
+			get { return !this.Running && !this.isPaused && this.particleCount == 0; }
+		}
+
+		public bool isEmitting
+		{
+			get { return this.Running && this.enableEmission; }
+		}
+
+		public float time
+		{
+			get
+			{
+				if (this.isPaused)
+				{
+					return this.pausedTime;
+				}
+				if (!this.Running || !this.touched)
+				{
+					return 0f;
+				}
+				float t = Time.time - this.startedAt;
+				return this.loop ? t % this.duration : Mathf.Min(t, this.duration);
+			}
+			set
+			{
+				this.startedAt = Time.time - value;
+			}
+		}
+
+		public int particleCount
+		{
+			get
+			{
+				float now = Time.time;
+				this.particleDeaths.RemoveAll(d => d <= now);
+				return this.particleDeaths.Count;
+			}
+		}
+
+		IEnumerable<ParticleSystem> Systems(bool withChildren)
+		{
+			if (!withChildren || this.gameObject == null)
+			{
+				return new ParticleSystem[] { this };
+			}
+			return this.gameObject.GetComponentsInChildren<ParticleSystem>(true);
+		}
+
+		public void Play()
+		{
+			this.Play(true);
+		}
+
+		public void Play(bool withChildren)
+		{
+			foreach (ParticleSystem ps in this.Systems(withChildren))
+			{
+				if (ps.isPaused)
+				{
+					ps.startedAt = Time.time - ps.pausedTime;
+				}
+				else if (!ps.Running || !ps.touched)
+				{
+					ps.startedAt = Time.time;
+				}
+				ps.touched = true;
+				ps.playing = true;
+				ps.pausedTime = -1f;
+			}
+		}
+
+		public void Stop()
+		{
+			this.Stop(true);
+		}
+
+		public void Stop(bool withChildren)
+		{
+			foreach (ParticleSystem ps in this.Systems(withChildren))
+			{
+				ps.touched = true;
+				ps.playing = false;
+				ps.pausedTime = -1f;
+			}
+		}
+
+		public void Pause()
+		{
+			this.Pause(true);
+		}
+
+		public void Pause(bool withChildren)
+		{
+			foreach (ParticleSystem ps in this.Systems(withChildren))
+			{
+				if (ps.Running)
+				{
+					ps.pausedTime = ps.time;
+				}
+			}
+		}
+
+		public void Clear()
+		{
+			this.Clear(true);
+		}
+
+		public void Clear(bool withChildren)
+		{
+			foreach (ParticleSystem ps in this.Systems(withChildren))
+			{
+				ps.particleDeaths.Clear();
+			}
+		}
+
+		public void Emit(int count)
+		{
+			for (int i = 0; i < count; i++)
+			{
+				this.particleDeaths.Add(Time.time + this.startLifetime);
+			}
+		}
+
+		public bool IsAlive()
+		{
+			return this.IsAlive(true);
+		}
+
+		public bool IsAlive(bool withChildren)
+		{
+			foreach (ParticleSystem ps in this.Systems(withChildren))
+			{
+				if (ps.Running || ps.particleCount > 0)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public void Simulate(float t)
+		{
+			this.touched = true;
+			this.playing = true;
+			this.pausedTime = -1f;
+			this.startedAt = Time.time - t;
+			this.Pause(false);
+		}
+	}
+
+	public class ParticleEmitter : Component
+	{
+		List<float> particleDeaths = new List<float>();
+
+		float emitSince;
+
+		bool emitting = true;
+
+		public bool enabled { get; set; } = true;
+
+		public bool emit
+		{
+			get { return this.emitting; }
+			set
+			{
+				if (value && !this.emitting)
+				{
+					this.emitSince = Time.time;
+				}
+				this.emitting = value;
+			}
+		}
+
+		public float minEmission { get; set; } = 50f;
+
+		public float maxEmission { get; set; } = 50f;
+
+		public float minEnergy { get; set; } = 3f;
+
+		public float maxEnergy { get; set; } = 3f;
+
+		public float minSize { get; set; } = 0.1f;
+
+		public float maxSize { get; set; } = 0.1f;
+
+		public Vector3 localVelocity { get; set; }
+
+		public Vector3 worldVelocity { get; set; }
+
+		public Vector3 rndVelocity { get; set; }
+
+		public bool useWorldSpace { get; set; } = true;
+
+		public int particleCount
+		{
+			get
+			{
+				float now = Time.time;
+				this.particleDeaths.RemoveAll(d => d <= now);
+				int count = this.particleDeaths.Count;
+				if (this.emitting && this.enabled)
+				{
+					float energy = (this.minEnergy + this.maxEnergy) * 0.5f;
+					float rate = (this.minEmission + this.maxEmission) * 0.5f;
+					count += Mathf.Max(0, Mathf.FloorToInt(rate * Mathf.Min(now - this.emitSince, energy)));
+				}
+				return count;
+			}
+		}
+
+		public void Emit()
+		{
+			this.Emit(Mathf.RoundToInt(Random.Range(this.minEmission, this.maxEmission)));
+		}
+
+		public void Emit(int count)
+		{
+			for (int i = 0; i < count; i++)
+			{
+				this.particleDeaths.Add(Time.time + Random.Range(this.minEnergy, this.maxEnergy));
+			}
+		}
+
+		public void ClearParticles()
+		{
+			this.particleDeaths.Clear();
+			this.emitSince = Time.time;
+		}
+	}
+
+	public static class ParticleComponents
+	{
+		extension(Component component)
+		{
+			public ParticleEmitter particleEmitter
+			{
+				get { return component.GetComponent<ParticleEmitter>(); }
+			}
+		}
+	}
+}
