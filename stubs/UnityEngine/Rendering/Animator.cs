@@ -482,6 +482,19 @@ namespace UnityEngine
 			return new AnimatorStateInfo();
 		}
 
+		public void ForceStateNormalizedTime(float normalizedTime)
+		{
+			foreach (Layer l in this.layers)
+			{
+				l.baseTime = normalizedTime;
+				l.enteredAt = Time.time;
+			}
+		}
+
+		public void SetLookAtPosition(Vector3 lookAtPosition)
+		{
+		}
+
 		public bool IsInTransition(int layerIndex)
 		{
 			return false;

@@ -313,6 +313,26 @@ namespace UnityEngine
 		}
 	}
 
+	public enum ParticleRenderMode
+	{
+		Billboard = 0,
+		Stretch = 3,
+		SortedBillboard = 2,
+		HorizontalBillboard = 4,
+		VerticalBillboard = 5
+	}
+
+	public class ParticleRenderer : Renderer
+	{
+		public ParticleRenderMode particleRenderMode { get; set; }
+
+		public float velocityScale { get; set; }
+
+		public float lengthScale { get; set; } = 2f;
+
+		public float maxParticleSize { get; set; } = 0.25f;
+	}
+
 	public static class ParticleComponents
 	{
 		extension(Component component)
