@@ -18,8 +18,6 @@ namespace UnityEngine
 
 		public int frequency { get; set; } = 44100;
 
-		public int channels { get; set; } = 1;
-
 		public int samples
 		{
 			get { return Mathf.RoundToInt(this.length * this.frequency); }
@@ -59,23 +57,13 @@ namespace UnityEngine
 
 		public float panStereo { get; set; }
 
-		public float spatialBlend { get; set; }
-
 		public int priority { get; set; } = 128;
 
 		public float dopplerLevel { get; set; } = 1f;
 
 		public AudioRolloffMode rolloffMode { get; set; }
 
-		public float minDistance { get; set; } = 1f;
-
 		public float maxDistance { get; set; } = 500f;
-
-		public bool ignoreListenerPause { get; set; }
-
-		public bool ignoreListenerVolume { get; set; }
-
-		public UnityEngine.Audio.AudioMixerGroup outputAudioMixerGroup { get; set; }
 
 		static float Now
 		{
@@ -242,16 +230,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void UnPause()
-		{
-			if (this.playing && this.pausedAt >= 0f)
-			{
-				this.baseTime = this.pausedAt;
-				this.startedAt = AudioSource.Now;
-				this.pausedAt = -1f;
-			}
-		}
-
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
 		{
 			AudioSource.PlayClipAtPoint(clip, position, 1f);
@@ -281,14 +259,5 @@ namespace UnityEngine.Audio
 		public AudioMixer()
 		{
 		}
-	}
-
-	public class AudioMixerGroup : Object
-	{
-		public AudioMixerGroup()
-		{
-		}
-
-		public AudioMixer audioMixer { get; set; }
 	}
 }

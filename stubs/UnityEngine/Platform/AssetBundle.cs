@@ -7,26 +7,6 @@ namespace UnityEngine
 		{
 		}
 
-		public Object mainAsset
-		{
-			get { return null; }
-		}
-
-		public bool Contains(string name)
-		{
-			return false;
-		}
-
-		public Object LoadAsset(string name)
-		{
-			return null;
-		}
-
-		public Object Load(string name)
-		{
-			return null;
-		}
-
 		public void Unload(bool unloadAllLoadedObjects)
 		{
 		}
@@ -39,16 +19,9 @@ namespace UnityEngine
 			get { return true; }
 		}
 
-		public static bool enabled { get; set; } = true;
-
 		public static bool IsVersionCached(string url, int version)
 		{
 			return false;
-		}
-
-		public static bool CleanCache()
-		{
-			return true;
 		}
 	}
 }

@@ -1,18 +1,10 @@
-// Stand-in of the Unity engine (the host): the device and what it reports; a fixed desktop-like machine, nothing vibrates.
+// Stand-in of the Unity engine (the host): the device and what it reports; a fixed stand-in machine; there is no Java and nothing vibrates.
 using System;
 using System.Security.Cryptography;
 using System.Text;
 
 namespace UnityEngine
 {
-	public enum DeviceType
-	{
-		Unknown,
-		Handheld,
-		Console,
-		Desktop
-	}
-
 	public static class SystemInfo
 	{
 		static string uniqueId;
@@ -20,16 +12,6 @@ namespace UnityEngine
 		public static string deviceModel
 		{
 			get { return "Stand-in Device"; }
-		}
-
-		public static string deviceName
-		{
-			get { return Environment.MachineName; }
-		}
-
-		public static DeviceType deviceType
-		{
-			get { return DeviceType.Handheld; }
 		}
 
 		public static string deviceUniqueIdentifier
@@ -55,29 +37,9 @@ namespace UnityEngine
 			get { return "Stand-in GPU"; }
 		}
 
-		public static int graphicsMemorySize
-		{
-			get { return 1024; }
-		}
-
 		public static int systemMemorySize
 		{
 			get { return 4096; }
-		}
-
-		public static int processorCount
-		{
-			get { return Environment.ProcessorCount; }
-		}
-
-		public static string operatingSystem
-		{
-			get { return Environment.OSVersion.ToString(); }
-		}
-
-		public static bool supportsVibration
-		{
-			get { return false; }
 		}
 	}
 
@@ -91,28 +53,13 @@ namespace UnityEngine
 		{
 			return false;
 		}
-
-		public static void SetActivityIndicatorStyle(int style)
-		{
-		}
-
-		public static void StartActivityIndicator()
-		{
-		}
-
-		public static void StopActivityIndicator()
-		{
-		}
 	}
 
 	public class AndroidJavaObject : IDisposable
 	{
 		public AndroidJavaObject(string className, params object[] args)
 		{
-			this.className = className;
 		}
-
-		internal string className;
 
 		static T Nothing<T>()
 		{
@@ -155,14 +102,6 @@ namespace UnityEngine
 			return AndroidJavaObject.Nothing<T>();
 		}
 
-		public void Set<T>(string fieldName, T value)
-		{
-		}
-
-		public void SetStatic<T>(string fieldName, T value)
-		{
-		}
-
 		public void Dispose()
 		{
 		}
@@ -188,15 +127,6 @@ namespace UnityEngine.iOS
 		public static DeviceGeneration generation
 		{
 			get { return DeviceGeneration.Unknown; }
-		}
-
-		public static string vendorIdentifier
-		{
-			get { return SystemInfo.deviceUniqueIdentifier; }
-		}
-
-		public static void SetNoBackupFlag(string path)
-		{
 		}
 	}
 }

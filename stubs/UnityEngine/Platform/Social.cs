@@ -7,28 +7,14 @@ namespace UnityEngine.SocialPlatforms
 	{
 		bool authenticated { get; }
 
-		string userName { get; }
-
-		string id { get; }
-
 		void Authenticate(Action<bool> callback);
 	}
 
-	public class LocalUser : ILocalUser
+	sealed class LocalUser : ILocalUser
 	{
 		public bool authenticated
 		{
 			get { return false; }
-		}
-
-		public string userName
-		{
-			get { return ""; }
-		}
-
-		public string id
-		{
-			get { return "0"; }
 		}
 
 		public void Authenticate(Action<bool> callback)
@@ -50,30 +36,6 @@ namespace UnityEngine
 		public static UnityEngine.SocialPlatforms.ILocalUser localUser
 		{
 			get { return Social.user; }
-		}
-
-		public static void ReportScore(long score, string board, Action<bool> callback)
-		{
-			if (callback != null)
-			{
-				callback(false);
-			}
-		}
-
-		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
-		{
-			if (callback != null)
-			{
-				callback(false);
-			}
-		}
-
-		public static void ShowLeaderboardUI()
-		{
-		}
-
-		public static void ShowAchievementsUI()
-		{
 		}
 	}
 }

@@ -35,11 +35,7 @@ namespace UnityEngine
 
 		public float length { get; set; } = 1f;
 
-		public float frameRate { get; set; } = 30f;
-
 		public WrapMode wrapMode { get; set; }
-
-		public bool legacy { get; set; } = true;
 	}
 
 	[Serializable]
@@ -82,8 +78,6 @@ namespace UnityEngine
 		public int layer { get; set; }
 
 		public float weight { get; set; } = 1f;
-
-		public AnimationBlendMode blendMode { get; set; }
 
 		public WrapMode wrapMode
 		{
@@ -164,12 +158,6 @@ namespace UnityEngine
 			set { this.time = value * this.length; }
 		}
 
-		public float normalizedSpeed
-		{
-			get { return this.length > 0f ? this.speed / this.length : 0f; }
-			set { this.speed = value * this.length; }
-		}
-
 		float Current()
 		{
 			return this.baseTime + (Time.time - this.startedAt) * this.stateSpeed;
@@ -244,8 +232,6 @@ namespace UnityEngine
 		public WrapMode wrapMode { get; set; }
 
 		public bool playAutomatically { get; set; } = true;
-
-		public bool animatePhysics { get; set; }
 
 		public AnimationClip clip
 		{
@@ -447,16 +433,6 @@ namespace UnityEngine
 			return s;
 		}
 
-		public AnimationState CrossFadeQueued(string animation)
-		{
-			return this.PlayQueued(animation);
-		}
-
-		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue)
-		{
-			return this.PlayQueued(animation, queue);
-		}
-
 		public void Stop()
 		{
 			this.queue.Clear();
@@ -475,27 +451,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void Rewind()
-		{
-			foreach (AnimationState s in this.states)
-			{
-				s.time = 0f;
-			}
-		}
-
-		public void Rewind(string name)
-		{
-			AnimationState s = this.Find(name);
-			if (s != null)
-			{
-				s.time = 0f;
-			}
-		}
-
-		public void Sample()
-		{
-		}
-
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			AnimationState s = this.Find(newName);
@@ -512,25 +467,10 @@ namespace UnityEngine
 			this.AddClip(clip, newName);
 		}
 
-		public void RemoveClip(string clipName)
-		{
-			this.states.RemoveAll(s => s.stateName == clipName);
-		}
-
-		public void RemoveClip(AnimationClip clip)
-		{
-			this.states.RemoveAll(s => s.stateClip == clip);
-		}
-
 		public AnimationClip GetClip(string name)
 		{
 			AnimationState s = this.Find(name);
 			return s == null ? null : s.stateClip;
-		}
-
-		public int GetClipCount()
-		{
-			return this.states.Count;
 		}
 
 		public IEnumerator GetEnumerator()

@@ -9,23 +9,6 @@ namespace UnityEngine
 		public RuntimeAnimatorController()
 		{
 		}
-
-		public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
-	}
-
-	public enum AnimatorControllerParameterType
-	{
-		Float = 1,
-		Int = 3,
-		Bool = 4,
-		Trigger = 9
-	}
-
-	public enum AnimatorCullingMode
-	{
-		AlwaysAnimate = 0,
-		CullUpdateTransforms = 1,
-		CullCompletely = 2
 	}
 
 	public struct AnimatorStateInfo
@@ -37,8 +20,6 @@ namespace UnityEngine
 		internal float normalized;
 
 		internal float stateLength;
-
-		internal float stateSpeed;
 
 		public int fullPathHash
 		{
@@ -65,21 +46,6 @@ namespace UnityEngine
 			get { return this.stateLength; }
 		}
 
-		public float speed
-		{
-			get { return this.stateSpeed; }
-		}
-
-		public float speedMultiplier
-		{
-			get { return 1f; }
-		}
-
-		public int tagHash
-		{
-			get { return 0; }
-		}
-
 		public bool loop
 		{
 			get { return false; }
@@ -103,8 +69,6 @@ namespace UnityEngine
 		class Parameter
 		{
 			internal int hash;
-
-			internal AnimatorControllerParameterType type;
 
 			internal float value;
 		}
@@ -137,16 +101,21 @@ namespace UnityEngine
 
 		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 
-		public bool applyRootMotion { get; set; }
-
-		public AnimatorCullingMode cullingMode { get; set; }
-
-		public Avatar avatar { get; set; }
-
-		public bool isInitialized
+		public float speed
 		{
-			get { return true; }
+			get { return this.animatorSpeed; }
+			set
+			{
+				foreach (Layer l in this.layers)
+				{
+					l.baseTime = this.Elapsed(l);
+					l.enteredAt = Time.time;
+				}
+				this.animatorSpeed = value;
+			}
 		}
+
+		public bool applyRootMotion { get; set; }
 
 		static uint[] MakeTable()
 		{
@@ -182,20 +151,6 @@ namespace UnityEngine
 			return hash;
 		}
 
-		public float speed
-		{
-			get { return this.animatorSpeed; }
-			set
-			{
-				foreach (Layer l in this.layers)
-				{
-					l.baseTime = this.Elapsed(l);
-					l.enteredAt = Time.time;
-				}
-				this.animatorSpeed = value;
-			}
-		}
-
 		public int layerCount
 		{
 			get
@@ -209,17 +164,7 @@ namespace UnityEngine
 			}
 		}
 
-		public bool hasRootMotion
-		{
-			get { return false; }
-		}
-
-		public int parameterCount
-		{
-			get { return this.parameters.Count; }
-		}
-
-		Parameter Param(int hash, AnimatorControllerParameterType type)
+		Parameter Param(int hash)
 		{
 			foreach (Parameter p in this.parameters)
 			{
@@ -228,7 +173,7 @@ namespace UnityEngine
 					return p;
 				}
 			}
-			Parameter n = new Parameter { hash = hash, type = type };
+			Parameter n = new Parameter { hash = hash };
 			this.parameters.Add(n);
 			return n;
 		}
@@ -252,7 +197,7 @@ namespace UnityEngine
 
 		public void SetBool(int id, bool value)
 		{
-			this.Param(id, AnimatorControllerParameterType.Bool).value = value ? 1f : 0f;
+			this.Param(id).value = value ? 1f : 0f;
 		}
 
 		public bool GetBool(string name)
@@ -272,7 +217,7 @@ namespace UnityEngine
 
 		public void SetFloat(int id, float value)
 		{
-			this.Param(id, AnimatorControllerParameterType.Float).value = value;
+			this.Param(id).value = value;
 		}
 
 		public void SetFloat(string name, float value, float dampTime, float deltaTime)
@@ -297,7 +242,7 @@ namespace UnityEngine
 
 		public void SetInteger(int id, int value)
 		{
-			this.Param(id, AnimatorControllerParameterType.Int).value = value;
+			this.Param(id).value = value;
 		}
 
 		public int GetInteger(string name)
@@ -317,7 +262,7 @@ namespace UnityEngine
 
 		public void SetTrigger(int id)
 		{
-			this.Param(id, AnimatorControllerParameterType.Trigger).value = 1f;
+			this.Param(id).value = 1f;
 		}
 
 		public void ResetTrigger(string name)
@@ -327,7 +272,7 @@ namespace UnityEngine
 
 		public void ResetTrigger(int id)
 		{
-			this.Param(id, AnimatorControllerParameterType.Trigger).value = 0f;
+			this.Param(id).value = 0f;
 		}
 
 		Layer LayerAt(int index)
@@ -353,14 +298,9 @@ namespace UnityEngine
 			return l.baseTime + (Time.time - l.enteredAt) * this.animatorSpeed;
 		}
 
-		public string GetLayerName(int layerIndex)
+		string LayerName(int layerIndex)
 		{
 			return layerIndex <= 0 ? "Base Layer" : "Layer " + layerIndex;
-		}
-
-		public float GetLayerWeight(int layerIndex)
-		{
-			return this.LayerAt(layerIndex).weight;
 		}
 
 		public void SetLayerWeight(int layerIndex, float weight)
@@ -385,7 +325,7 @@ namespace UnityEngine
 			else if (name != null)
 			{
 				l.shortName = hash;
-				l.fullPath = Animator.StringToHash(this.GetLayerName(l.index) + "." + name);
+				l.fullPath = Animator.StringToHash(this.LayerName(l.index) + "." + name);
 			}
 			else
 			{
@@ -472,8 +412,7 @@ namespace UnityEngine
 				fullPath = l.fullPath,
 				shortName = l.shortName,
 				normalized = this.Elapsed(l),
-				stateLength = 1f,
-				stateSpeed = this.animatorSpeed
+				stateLength = 1f
 			};
 		}
 
@@ -498,22 +437,6 @@ namespace UnityEngine
 		public bool IsInTransition(int layerIndex)
 		{
 			return false;
-		}
-
-		public void Rebind()
-		{
-			this.layers.Clear();
-		}
-
-		public void Update(float deltaTime)
-		{
-		}
-	}
-
-	public class Avatar : Object
-	{
-		public Avatar()
-		{
 		}
 	}
 }

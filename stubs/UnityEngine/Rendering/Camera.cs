@@ -35,12 +35,6 @@ namespace UnityEngine
 
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
-		public bool useOcclusionCulling { get; set; } = true;
-
-		public float[] layerCullDistances { get; set; } = new float[32];
-
-		public bool layerCullSpherical { get; set; }
-
 		float fixedAspect = -1f;
 
 		public static Camera main
@@ -80,11 +74,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static int allCamerasCount
-		{
-			get { return Camera.allCameras.Length; }
-		}
-
 		public Rect pixelRect
 		{
 			get
@@ -106,16 +95,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int pixelWidth
-		{
-			get { return (int)this.pixelRect.width; }
-		}
-
-		public int pixelHeight
-		{
-			get { return (int)this.pixelRect.height; }
-		}
-
 		public float aspect
 		{
 			get
@@ -128,16 +107,6 @@ namespace UnityEngine
 				return p.height > 0f ? p.width / p.height : 1f;
 			}
 			set { this.fixedAspect = value; }
-		}
-
-		public void ResetAspect()
-		{
-			this.fixedAspect = -1f;
-		}
-
-		public Vector3 velocity
-		{
-			get { return Vector3.zero; }
 		}
 
 		Vector3 Position
@@ -218,30 +187,6 @@ namespace UnityEngine
 		public Ray ScreenPointToRay(Vector3 position)
 		{
 			return this.ViewportPointToRay(this.ScreenToViewportPoint(position));
-		}
-
-		public void Render()
-		{
-		}
-
-		public void CopyFrom(Camera other)
-		{
-			this.fieldOfView = other.fieldOfView;
-			this.orthographic = other.orthographic;
-			this.orthographicSize = other.orthographicSize;
-			this.nearClipPlane = other.nearClipPlane;
-			this.farClipPlane = other.farClipPlane;
-			this.depth = other.depth;
-			this.cullingMask = other.cullingMask;
-			this.clearFlags = other.clearFlags;
-			this.backgroundColor = other.backgroundColor;
-			this.rect = other.rect;
-			this.fixedAspect = other.fixedAspect;
-			if (this.transform != null && other.transform != null)
-			{
-				this.transform.position = other.transform.position;
-				this.transform.rotation = other.transform.rotation;
-			}
 		}
 
 		internal static float ScreenWidth

@@ -43,12 +43,6 @@ namespace UnityEngine
 
 		public float range { get; set; } = 10f;
 
-		public float spotAngle { get; set; } = 30f;
-
-		public LightShadows shadows { get; set; }
-
-		public float shadowStrength { get; set; } = 1f;
-
 		public int cullingMask { get; set; } = -1;
 	}
 
@@ -63,32 +57,11 @@ namespace UnityEngine
 		public static Color ambientEquatorColor { get; set; } = new Color(0.2f, 0.2f, 0.2f, 1f);
 
 		public static Color ambientGroundColor { get; set; } = new Color(0.2f, 0.2f, 0.2f, 1f);
-
-		public static float ambientIntensity { get; set; } = 1f;
-
-		public static bool fog { get; set; }
-
-		public static Color fogColor { get; set; } = Color.gray;
-
-		public static FogMode fogMode { get; set; } = FogMode.ExponentialSquared;
-
-		public static float fogDensity { get; set; } = 0.01f;
-
-		public static float fogStartDistance { get; set; }
-
-		public static float fogEndDistance { get; set; } = 300f;
-
-		public static Material skybox { get; set; }
 	}
 
 	public static class QualitySettings
 	{
 		static int level = 5;
-
-		public static string[] names
-		{
-			get { return System.Enum.GetNames(typeof(QualityLevel)); }
-		}
 
 		public static QualityLevel currentLevel
 		{
@@ -96,31 +69,8 @@ namespace UnityEngine
 			set { QualitySettings.level = (int)value; }
 		}
 
-		public static int GetQualityLevel()
-		{
-			return QualitySettings.level;
-		}
-
-		public static void SetQualityLevel(int index)
-		{
-			QualitySettings.level = Mathf.Clamp(index, 0, 5);
-		}
-
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges)
-		{
-			QualitySettings.SetQualityLevel(index);
-		}
-
 		public static int masterTextureLimit { get; set; }
 
 		public static float shadowDistance { get; set; } = 150f;
-
-		public static int antiAliasing { get; set; }
-
-		public static int vSyncCount { get; set; } = 1;
-
-		public static int pixelLightCount { get; set; } = 4;
-
-		public static float lodBias { get; set; } = 1f;
 	}
 }

@@ -5,59 +5,13 @@ namespace UnityEngine
 {
 	public class Shader : Object
 	{
-		static readonly Dictionary<string, int> ids = new Dictionary<string, int>();
-
 		public Shader()
 		{
-		}
-
-		public int maximumLOD { get; set; }
-
-		public bool isSupported
-		{
-			get { return true; }
 		}
 
 		public static Shader Find(string name)
 		{
 			return new Shader { name = name ?? "" };
-		}
-
-		public static int PropertyToID(string name)
-		{
-			lock (Shader.ids)
-			{
-				int id;
-				if (!Shader.ids.TryGetValue(name, out id))
-				{
-					id = Shader.ids.Count + 1;
-					Shader.ids[name] = id;
-				}
-				return id;
-			}
-		}
-
-		internal static string NameOf(int id)
-		{
-			lock (Shader.ids)
-			{
-				foreach (KeyValuePair<string, int> kv in Shader.ids)
-				{
-					if (kv.Value == id)
-					{
-						return kv.Key;
-					}
-				}
-			}
-			return "#" + id;
-		}
-
-		public static void SetGlobalColor(string name, Color value)
-		{
-		}
-
-		public static void SetGlobalFloat(string name, float value)
-		{
 		}
 	}
 
@@ -109,12 +63,6 @@ namespace UnityEngine
 			this.offsets = new Dictionary<string, Vector2>(source.offsets);
 			this.scales = new Dictionary<string, Vector2>(source.scales);
 			this.valuesOwner = this;
-			this.shaderKeywords = source.shaderKeywords == null ? null : (string[])source.shaderKeywords.Clone();
-		}
-
-		public Material(string contents)
-		{
-			this.materialShader = Shader.Find(contents);
 		}
 
 		public Shader shader
@@ -134,13 +82,6 @@ namespace UnityEngine
 		{
 			get { return this.queue < 0 ? 2000 : this.queue; }
 			set { this.queue = value; }
-		}
-
-		public string[] shaderKeywords { get; set; } = new string[0];
-
-		public int passCount
-		{
-			get { return 1; }
 		}
 
 		public Color color
@@ -172,11 +113,6 @@ namespace UnityEngine
 			return name != null;
 		}
 
-		public bool HasProperty(int nameID)
-		{
-			return true;
-		}
-
 		T Get<T>(string name, T fallback)
 		{
 			object v;
@@ -201,19 +137,9 @@ namespace UnityEngine
 			this.Set(name, value);
 		}
 
-		public void SetColor(int nameID, Color value)
-		{
-			this.SetColor(Shader.NameOf(nameID), value);
-		}
-
 		public Color GetColor(string name)
 		{
 			return this.Get(name, Color.white);
-		}
-
-		public Color GetColor(int nameID)
-		{
-			return this.GetColor(Shader.NameOf(nameID));
 		}
 
 		public void SetFloat(string name, float value)
@@ -221,39 +147,9 @@ namespace UnityEngine
 			this.Set(name, value);
 		}
 
-		public void SetFloat(int nameID, float value)
-		{
-			this.SetFloat(Shader.NameOf(nameID), value);
-		}
-
 		public float GetFloat(string name)
 		{
 			return this.Get(name, 0f);
-		}
-
-		public float GetFloat(int nameID)
-		{
-			return this.GetFloat(Shader.NameOf(nameID));
-		}
-
-		public void SetInt(string name, int value)
-		{
-			this.Set(name, (float)value);
-		}
-
-		public int GetInt(string name)
-		{
-			return (int)this.GetFloat(name);
-		}
-
-		public void SetVector(string name, Vector4 value)
-		{
-			this.Set(name, value);
-		}
-
-		public Vector4 GetVector(string name)
-		{
-			return this.Get(name, Vector4.zero);
 		}
 
 		public void SetTexture(string name, Texture value)
@@ -261,19 +157,9 @@ namespace UnityEngine
 			this.Set(name, value);
 		}
 
-		public void SetTexture(int nameID, Texture value)
-		{
-			this.SetTexture(Shader.NameOf(nameID), value);
-		}
-
 		public Texture GetTexture(string name)
 		{
 			return this.Get<Texture>(name, null);
-		}
-
-		public Texture GetTexture(int nameID)
-		{
-			return this.GetTexture(Shader.NameOf(nameID));
 		}
 
 		public void SetTextureOffset(string name, Vector2 value)
@@ -282,7 +168,7 @@ namespace UnityEngine
 			this.offsets[name] = value;
 		}
 
-		public Vector2 GetTextureOffset(string name)
+		Vector2 GetTextureOffset(string name)
 		{
 			Vector2 v;
 			return this.offsets.TryGetValue(name, out v) ? v : Vector2.zero;
@@ -294,35 +180,10 @@ namespace UnityEngine
 			this.scales[name] = value;
 		}
 
-		public Vector2 GetTextureScale(string name)
+		Vector2 GetTextureScale(string name)
 		{
 			Vector2 v;
 			return this.scales.TryGetValue(name, out v) ? v : Vector2.one;
-		}
-
-		public void CopyPropertiesFromMaterial(Material source)
-		{
-			if (source == null)
-			{
-				return;
-			}
-			this.values = new Dictionary<string, object>(source.values);
-			this.offsets = new Dictionary<string, Vector2>(source.offsets);
-			this.scales = new Dictionary<string, Vector2>(source.scales);
-			this.valuesOwner = this;
-		}
-
-		public void EnableKeyword(string keyword)
-		{
-		}
-
-		public void DisableKeyword(string keyword)
-		{
-		}
-
-		public void Lerp(Material start, Material end, float t)
-		{
-			this.color = Color.Lerp(start.color, end.color, t);
 		}
 	}
 }

@@ -23,16 +23,6 @@ namespace UnityEngine
 		{
 		}
 
-		public bool isReadable
-		{
-			get { return true; }
-		}
-
-		public int vertexCount
-		{
-			get { return this.meshVertices.Length; }
-		}
-
 		public Vector3[] vertices
 		{
 			get { return (Vector3[])this.meshVertices.Clone(); }
@@ -49,22 +39,10 @@ namespace UnityEngine
 			set { this.meshNormals = value == null ? new Vector3[0] : (Vector3[])value.Clone(); }
 		}
 
-		public Vector4[] tangents
-		{
-			get { return (Vector4[])this.meshTangents.Clone(); }
-			set { this.meshTangents = value == null ? new Vector4[0] : (Vector4[])value.Clone(); }
-		}
-
 		public Vector2[] uv
 		{
 			get { return (Vector2[])this.meshUv.Clone(); }
 			set { this.meshUv = value == null ? new Vector2[0] : (Vector2[])value.Clone(); }
-		}
-
-		public Vector2[] uv2
-		{
-			get { return (Vector2[])this.meshUv2.Clone(); }
-			set { this.meshUv2 = value == null ? new Vector2[0] : (Vector2[])value.Clone(); }
 		}
 
 		public Color[] colors
@@ -95,39 +73,6 @@ namespace UnityEngine
 			{
 				this.meshTriangles = new int[][] { value == null ? new int[0] : (int[])value.Clone() };
 			}
-		}
-
-		public int subMeshCount
-		{
-			get { return this.meshTriangles.Length; }
-			set
-			{
-				int[][] sub = new int[Mathf.Max(1, value)][];
-				for (int i = 0; i < sub.Length; i++)
-				{
-					sub[i] = i < this.meshTriangles.Length ? this.meshTriangles[i] : new int[0];
-				}
-				this.meshTriangles = sub;
-			}
-		}
-
-		public int[] GetTriangles(int submesh)
-		{
-			return (int[])this.meshTriangles[submesh].Clone();
-		}
-
-		public int[] GetIndices(int submesh)
-		{
-			return this.GetTriangles(submesh);
-		}
-
-		public void SetTriangles(int[] triangles, int submesh)
-		{
-			if (submesh >= this.meshTriangles.Length)
-			{
-				this.subMeshCount = submesh + 1;
-			}
-			this.meshTriangles[submesh] = triangles == null ? new int[0] : (int[])triangles.Clone();
 		}
 
 		public Bounds bounds
@@ -191,23 +136,6 @@ namespace UnityEngine
 				sums[i] = sums[i].normalized;
 			}
 			this.meshNormals = sums;
-		}
-
-		public void RecalculateTangents()
-		{
-			this.meshTangents = new Vector4[this.meshVertices.Length];
-		}
-
-		public void Optimize()
-		{
-		}
-
-		public void MarkDynamic()
-		{
-		}
-
-		public void UploadMeshData(bool markNoLongerReadable)
-		{
 		}
 
 		internal void CopyFrom(Mesh other)

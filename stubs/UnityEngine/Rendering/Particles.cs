@@ -42,10 +42,6 @@ namespace UnityEngine
 
 		public Color startColor { get; set; } = Color.white;
 
-		public float startDelay { get; set; }
-
-		public float playbackSpeed { get; set; } = 1f;
-
 		public EmissionModule emission
 		{
 			get { return new EmissionModule { system = this }; }
@@ -63,7 +59,7 @@ namespace UnityEngine
 				{
 					return false;
 				}
-				if (!this.loop && Time.time - this.startedAt >= this.startDelay + this.duration)
+				if (!this.loop && Time.time - this.startedAt >= this.duration)
 				{
 					this.playing = false;
 				}
@@ -76,40 +72,14 @@ namespace UnityEngine
 			get { return this.Running; }
 		}
 
-		public bool isPaused
+		bool Paused
 		{
 			get { return this.touched && this.playing && this.pausedTime >= 0f; }
 		}
 
 		public bool isStopped
 		{
-			get { return !this.Running && !this.isPaused && this.particleCount == 0; }
-		}
-
-		public bool isEmitting
-		{
-			get { return this.Running && this.enableEmission; }
-		}
-
-		public float time
-		{
-			get
-			{
-				if (this.isPaused)
-				{
-					return this.pausedTime;
-				}
-				if (!this.Running || !this.touched)
-				{
-					return 0f;
-				}
-				float t = Time.time - this.startedAt;
-				return this.loop ? t % this.duration : Mathf.Min(t, this.duration);
-			}
-			set
-			{
-				this.startedAt = Time.time - value;
-			}
+			get { return !this.Running && !this.Paused && this.particleCount == 0; }
 		}
 
 		public int particleCount
@@ -140,7 +110,7 @@ namespace UnityEngine
 		{
 			foreach (ParticleSystem ps in this.Systems(withChildren))
 			{
-				if (ps.isPaused)
+				if (ps.Paused)
 				{
 					ps.startedAt = Time.time - ps.pausedTime;
 				}
@@ -180,7 +150,9 @@ namespace UnityEngine
 			{
 				if (ps.Running)
 				{
-					ps.pausedTime = ps.time;
+					ps.touched = true;
+					ps.playing = true;
+					ps.pausedTime = Time.time - ps.startedAt;
 				}
 			}
 		}
@@ -204,32 +176,6 @@ namespace UnityEngine
 			{
 				this.particleDeaths.Add(Time.time + this.startLifetime);
 			}
-		}
-
-		public bool IsAlive()
-		{
-			return this.IsAlive(true);
-		}
-
-		public bool IsAlive(bool withChildren)
-		{
-			foreach (ParticleSystem ps in this.Systems(withChildren))
-			{
-				if (ps.Running || ps.particleCount > 0)
-				{
-					return true;
-				}
-			}
-			return false;
-		}
-
-		public void Simulate(float t)
-		{
-			this.touched = true;
-			this.playing = true;
-			this.pausedTime = -1f;
-			this.startedAt = Time.time - t;
-			this.Pause(false);
 		}
 	}
 
@@ -269,10 +215,6 @@ namespace UnityEngine
 		public float maxSize { get; set; } = 0.1f;
 
 		public Vector3 localVelocity { get; set; }
-
-		public Vector3 worldVelocity { get; set; }
-
-		public Vector3 rndVelocity { get; set; }
 
 		public bool useWorldSpace { get; set; } = true;
 
@@ -327,10 +269,6 @@ namespace UnityEngine
 		public ParticleRenderMode particleRenderMode { get; set; }
 
 		public float velocityScale { get; set; }
-
-		public float lengthScale { get; set; } = 2f;
-
-		public float maxParticleSize { get; set; } = 0.25f;
 	}
 
 	public static class ParticleComponents

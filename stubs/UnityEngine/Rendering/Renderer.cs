@@ -139,14 +139,6 @@ namespace UnityEngine
 		public bool receiveShadows { get; set; } = true;
 
 		public int sortingOrder { get; set; }
-
-		public int sortingLayerID { get; set; }
-
-		public string sortingLayerName { get; set; } = "Default";
-
-		public int lightmapIndex { get; set; } = -1;
-
-		public bool useLightProbes { get; set; }
 	}
 
 	public class MeshRenderer : Renderer
@@ -159,12 +151,6 @@ namespace UnityEngine
 
 		public Transform[] bones { get; set; } = new Transform[0];
 
-		public Transform rootBone { get; set; }
-
-		public bool updateWhenOffscreen { get; set; }
-
-		public Bounds localBounds { get; set; } = new Bounds(Vector3.zero, Vector3.one);
-
 		public override Bounds bounds
 		{
 			get
@@ -174,15 +160,7 @@ namespace UnityEngine
 				{
 					return new Bounds(Vector3.zero, Vector3.zero);
 				}
-				return Renderer.ToWorld(t, this.sharedMesh != null ? this.sharedMesh.bounds : this.localBounds);
-			}
-		}
-
-		public void BakeMesh(Mesh mesh)
-		{
-			if (mesh != null && this.sharedMesh != null)
-			{
-				mesh.CopyFrom(this.sharedMesh);
+				return Renderer.ToWorld(t, this.sharedMesh != null ? this.sharedMesh.bounds : new Bounds(Vector3.zero, Vector3.one));
 			}
 		}
 	}
@@ -234,18 +212,6 @@ namespace UnityEngine
 
 		public bool useWorldSpace { get; set; } = true;
 
-		public bool loop { get; set; }
-
-		public float startWidth { get; set; } = 1f;
-
-		public float endWidth { get; set; } = 1f;
-
-		public Color startColor { get; set; } = Color.white;
-
-		public Color endColor { get; set; } = Color.white;
-
-		public float widthMultiplier { get; set; } = 1f;
-
 		public int positionCount
 		{
 			get { return this.points.Count; }
@@ -262,12 +228,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int numPositions
-		{
-			get { return this.positionCount; }
-			set { this.positionCount = value; }
-		}
-
 		public void SetVertexCount(int count)
 		{
 			this.positionCount = count;
@@ -276,29 +236,6 @@ namespace UnityEngine
 		public void SetPosition(int index, Vector3 position)
 		{
 			this.points[index] = position;
-		}
-
-		public Vector3 GetPosition(int index)
-		{
-			return this.points[index];
-		}
-
-		public void SetPositions(Vector3[] positions)
-		{
-			this.points.Clear();
-			this.points.AddRange(positions);
-		}
-
-		public void SetWidth(float start, float end)
-		{
-			this.startWidth = start;
-			this.endWidth = end;
-		}
-
-		public void SetColors(Color start, Color end)
-		{
-			this.startColor = start;
-			this.endColor = end;
 		}
 	}
 }
