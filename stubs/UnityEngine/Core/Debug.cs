@@ -16,6 +16,11 @@ namespace UnityEngine
 	{
 		public static event Action<string, LogType> Logged;
 
+		internal static void ResetState()
+		{
+			Debug.Logged = null;
+		}
+
 		static void Write(object message, LogType type)
 		{
 			string text = message == null ? "Null" : message.ToString();

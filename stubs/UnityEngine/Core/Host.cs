@@ -94,6 +94,7 @@ namespace UnityEngine
 			PlayerPrefs.ResetState();
 			Resources.ResetState();
 			Random.ResetState();
+			Debug.ResetState();
 		}
 
 		public static GameObject CreateObject(string name, params Type[] scripts)
