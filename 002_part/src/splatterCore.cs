@@ -15,7 +15,7 @@ public class splatterCore : MonoBehaviour
 		int DistortinSize = UnityEngine.Random.Range(40, 80);
 
 		// Post-increment from -1 runs i = 0..size, so size + 1 casts, which comes to 41 to 80.
-		while(  i++ <= DistortinSize ) {
+		while(  i++ < DistortinSize ) {
 
 			Vector3 rayDirection = transform.TransformDirection(UnityEngine.Random.onUnitSphere * 5f);
 
