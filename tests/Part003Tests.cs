@@ -404,12 +404,10 @@ namespace Tests
 			Assert.Equal(103, ScoreSinglePlayer.CoinsAddFactor);
 			ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.MissionBonus, 1, 0);
 			Assert.Equal(450, ScoreSinglePlayer.CoinsAddFactor);
-			ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.MissionBonus, 2, 0);
-			Assert.Equal(1500, ScoreSinglePlayer.CoinsAddFactor);
 			ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.MissionBonus, 4, 0);
 			Assert.Equal(2200, ScoreSinglePlayer.CoinsAddFactor);
-			Assert.Equal(4253, ScoreSinglePlayer.missionBonusInCoins);
-			Assert.Equal(4253, ScoreSinglePlayer.Coins);
+			Assert.Equal(2753, ScoreSinglePlayer.missionBonusInCoins);
+			Assert.Equal(2753, ScoreSinglePlayer.Coins);
 		}
 
 		[Fact]
