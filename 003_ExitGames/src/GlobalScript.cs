@@ -578,7 +578,7 @@ public class GlobalScript : MonoBehaviour
 		Constant.PopulateTextAssets();
 		once = true;
 		GlobalScript.popUPOnlyOnce = true;
-		Debug.Log ("APP PREFS DATA: " + AppPrefs.GetAllData());
+		Debug.Log ("APP PREFS DATA: " + AppPrefsNew.GetAllData());
 		
 		hudEffect = Resources.Load("Particles/HudEffect") as GameObject;
 		

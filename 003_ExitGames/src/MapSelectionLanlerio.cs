@@ -1922,10 +1922,10 @@ public class MapSelectionLanlerio : MonoBehaviour
         }
 
 
-        Debug.Log("rate once******" +AppPrefs.GetBool("rateOnce"));
+        Debug.Log("rate once******" +AppPrefsNew.GetBool("rateOnce"));
         // Asks for a rating at every fifth won mission in the episode, but not at exactly 5 in the
         // first episode, not after "rateOnce" is set, and at most once per Start.
-        if ((wonMissions % 5 == 0) && wonMissions > 0 && !(AppPrefs.GetBool("rateOnce")) && !(firsttimeRate) && comeOnce)
+        if ((wonMissions % 5 == 0) && wonMissions > 0 && !(AppPrefsNew.GetBool("rateOnce")) && !(firsttimeRate) && comeOnce)
          {
             // Waits until no other popup is open, so the prompt does not stack on them.
             while (NotificationScreenScript.instance || WeaponUnlockScript.instance || (facebookShare.instance && facebookShare.instance.isActiveAndEnabled) || AboutUsScript.instance ||

@@ -1824,7 +1824,7 @@ public class NotificationScreenScript: MonoBehaviour
 			// The rate dialog skips the animated destroy path, because destroyquick closes it at
 			// the end of this method.
 			destroyquick=true;
-			AppPrefs.SetBool("rateOnce", true);
+			AppPrefsNew.SetBool("rateOnce", true);
 			isDestroyOnAction=false;
 			if (keyboardFeed!=null)
 			{
@@ -1857,7 +1857,7 @@ public class NotificationScreenScript: MonoBehaviour
 			}
 			break;
 		case "not":
-			AppPrefs.SetBool("rateOnce", false);
+			AppPrefsNew.SetBool("rateOnce", false);
 			destroyquick=true;
 			isDestroyOnAction=false;
 			break;

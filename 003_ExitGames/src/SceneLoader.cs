@@ -24,7 +24,7 @@ public class SceneLoader : MonoBehaviour
 		this.SettingDeviceCheck();
 		this.hintsloader = base.GetComponent<HintsLoader>();
 		this.hintsloader.StartHints();
-		Debug.Log(">> after  del & flush :" + AppPrefs.GetAllData());
+		Debug.Log(">> after  del & flush :" + AppPrefsNew.GetAllData());
 		// Clears all prefs but keeps the three tutorial keys. Their values are read before Flush
 		// and written back after it, so the tutorial state survives the wipe.
 		if (AppPrefsNew.GetBool("IsStartingTut", true))

@@ -1,0 +1,6 @@
+public enum GameMode
+{
+	None,
+	Team_vs_Team,
+	MissileMission
+}

@@ -1,0 +1,7 @@
+public enum GameType
+{
+	SinglePlayer = 0,
+	MultiPlayer = 1,
+	BIO,
+	GUNGAME
+}

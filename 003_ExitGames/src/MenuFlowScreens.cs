@@ -1,0 +1,20 @@
+public enum MenuFlowScreens
+{
+	None,
+	BioMenu,
+	MainMenu,
+	MapSelection,
+	LevelSelection,
+	ArenaSelector,
+	SquadSelector,
+	EquippedItems,
+	Upgrade,
+	Store,
+	InAppPurchase,
+	LoadPrefab,
+	Profile,
+	ProfileScreen,
+	LeaderBoard,
+	FacebookMain,
+	MultiplayerModeSelection
+}

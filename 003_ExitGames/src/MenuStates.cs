@@ -1,0 +1,9 @@
+public enum MenuStates
+{
+	MainMenu,
+	Start,
+	MultiPlayer,
+	Recommedation,
+	MissionScreen,
+	JoinScreen
+}

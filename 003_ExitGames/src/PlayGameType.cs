@@ -1,0 +1,10 @@
+public class PlayGameType
+{
+	public static SinglePlayGameType singlePlayGameType;
+
+	public static int singlePlayGameTypeLevel;
+
+	public static SinglePlayWeapon singlePlayWeapon;
+
+	public static EnvironmentType environmentType;
+}

@@ -1,0 +1,5 @@
+public enum PopUpType
+{
+	Continue,
+	YesNo
+}

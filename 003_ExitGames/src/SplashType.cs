@@ -1,0 +1,5 @@
+public enum SplashType
+{
+	Splash,
+	BackGround
+}
