@@ -223,7 +223,7 @@ namespace Tests
 			AnimatorOn(crane, true);
 			rope = Make("rope").transform;
 			rope.SetParent(crane.transform);
-			AnimatorOn(rope.gameObject, true);
+			AnimatorOn(rope.gameObject, true).Play("Drop");
 			basket = Make("baskettHook").transform;
 			basket.SetParent(crane.transform);
 			ControlGru gru = crane.AddComponent<ControlGru>();
@@ -280,6 +280,7 @@ namespace Tests
 			Animator ropeAnim = rope.GetComponent<Animator>();
 			Assert.True(ropeAnim.enabled);
 			Assert.True(ropeAnim.GetBool("RopeDown"));
+			Assert.Equal(0f, ropeAnim.GetCurrentAnimatorStateInfo(0).normalizedTime);
 		}
 
 		[Fact]
@@ -320,6 +321,7 @@ namespace Tests
 			Animator ropeAnim = rope.GetComponent<Animator>();
 			Assert.True(ropeAnim.enabled);
 			Assert.True(ropeAnim.GetBool("RopeDown"));
+			Assert.Equal(0f, ropeAnim.GetCurrentAnimatorStateInfo(0).normalizedTime);
 		}
 
 		[Fact]
@@ -545,8 +547,8 @@ namespace Tests
 			start.segnaposto = spot;
 			Host.Run(2);
 			Assert.Equal(0, Named("Trunk(Clone)"));
-			Input.ScriptTap(10f, 10f);
-			Host.Run(2);
+			Input.ScriptPress(10f, 10f);
+			Host.Run(5);
 			Transform trunk = Object.FindObjectsOfType<Transform>().Single(t => t.gameObject.name == "Trunk(Clone)");
 			Assert.Equal(spot.position, trunk.position);
 			Assert.True(Quaternion.Angle(spot.rotation, trunk.rotation) < 0.01f);
