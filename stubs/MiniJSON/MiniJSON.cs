@@ -104,7 +104,7 @@ public static class MiniJsonExtensions
 		return MiniJSON.Parse(json, true) as Dictionary<string, object>;
 	}
 
-	public static string toJson(this object obj)
+	public static string toJson(this IDictionary obj)
 	{
 		return MiniJSON.jsonEncode(obj);
 	}
