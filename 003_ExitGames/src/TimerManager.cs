@@ -300,7 +300,7 @@ public class TimerManager : MonoBehaviour
 
                 // During a live single-player match the server save is skipped and the pause
                 // screen is shown instead.
-                if (HUD.instance && BIOMenu.gameType == (int)BIOMenu.GameType.SINGLEPLAYER && WonSinglePlayer.instance == null && InGameDeath.instance == null //dieing n billing causes pause at first hud screen
+                if (HUD.instance && BIOMenu.gameType == GameType.SinglePlayer && WonSinglePlayer.instance == null && InGameDeath.instance == null //dieing n billing causes pause at first hud screen
                     && FirstHUDScreen.instance && !FirstHUDScreen.instance.gameObject.activeSelf) {
                     UnityEngine.Debug.Log("CANT SAVE ON HUD, but calling PAUSE Screen");
                     //lets bring pause screen here. OnPause
