@@ -121,5 +121,32 @@ namespace Tests
 			PlayGameType.singlePlayGameType = SinglePlayGameType.TypeTwelve;
 			Assert.Equal("Don’t waste your shots on horses. Aim for the carts.", hints.passHint("T1E2"));
 		}
+
+		[Fact]
+		public void AStoneLandingInWaterSplashesAndGoes()
+		{
+			PlayGameType.singlePlayGameType = SinglePlayGameType.TypeFour;
+			GameObject water = Make("Water", typeof(BoxCollider));
+			water.layer = 4;
+			water.GetComponent<BoxCollider>().size = new Vector3(20f, 1f, 20f);
+			GameObject stone = Make("Stone", typeof(Rigidbody), typeof(SphereCollider), typeof(WaterSplashDetector));
+			stone.transform.position = new Vector3(0f, 3f, 0f);
+			stone.GetComponent<WaterSplashDetector>().waterSplash = Make("Splash", typeof(AudioSource));
+			Host.RunSeconds(1.5f);
+			Assert.True(stone == null);
+			Assert.InRange(GameObject.Find("Splash(Clone)").transform.position.y, 0.9f, 1.1f);
+		}
+
+		[Fact]
+		public void EnemyTimingsHardenWithTheLevel()
+		{
+			PlayGameType.singlePlayGameTypeLevel = 5;
+			enemy_time early = Make("Early", typeof(enemy_time)).GetComponent<enemy_time>();
+			PlayGameType.singlePlayGameTypeLevel = 50;
+			enemy_time late = Make("Late", typeof(enemy_time)).GetComponent<enemy_time>();
+			Host.Run(1);
+			Assert.Equal(4.0f, early.fire_stand_max);
+			Assert.Equal(1.2f, late.fire_stand_max);
+		}
 	}
 }
