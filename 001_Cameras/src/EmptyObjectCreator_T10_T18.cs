@@ -52,7 +52,7 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
         index = 0;
         string tempFile = "";
 
-        if (PlayGameType.singlePlayGameType == SinglePlayGameType.Play_TEST_10)
+        if (PlayGameType.singlePlayGameType == SinglePlayGameType.TypeTen)
         {
             tempFile = "T10L" + gameLevelType + "_positions";
         }
@@ -263,7 +263,7 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
 
         // Extra terrain rows are present only for these environments; the table for each
         // environment must contain exactly the rows read here, in this order, or later rows shift.
-        if (PlayGameType.environmentType == EnvironmentType.Env4 || PlayGameType.environmentType == EnvironmentType.Env5)
+        if (PlayGameType.environmentType == EnvironmentType.EnvironmentFour || PlayGameType.environmentType == EnvironmentType.EnvironmentFive)
         {
 
             index++;
@@ -289,7 +289,7 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
             g.transform.rotation = rot;
         }
         // Env6 reads two more rows in sequence: the player platform first, then the building.
-        if (PlayGameType.environmentType == EnvironmentType.Env6)
+        if (PlayGameType.environmentType == EnvironmentType.EnvironmentSix)
         {
 
             index++;
@@ -314,7 +314,7 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
             g.transform.position = pos;
             g.transform.rotation = rot;
         }
-        if (PlayGameType.environmentType == EnvironmentType.Env6)
+        if (PlayGameType.environmentType == EnvironmentType.EnvironmentSix)
         {
 
             index++;

@@ -224,7 +224,7 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
         // Each environment block takes the next rows in order: env5 one row, env4 two, env6 two,
         // env1 and env2 one. Other environments take none, so the table must hold exactly the rows
         // for its environment.
-        if (PlayGameType.environmentType == EnvironmentType.env5)
+        if (PlayGameType.environmentType == EnvironmentType.EnvironmentFive)
         {
             //sacks
             index++;
@@ -247,7 +247,7 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
             g.transform.position = pos;
             g.transform.rotation = rot;
         }
-        if (PlayGameType.environmentType == EnvironmentType.env4)
+        if (PlayGameType.environmentType == EnvironmentType.EnvironmentFour)
         {
             //SackE2
             index++;
@@ -291,7 +291,7 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
             g.transform.position = pos;
             g.transform.rotation = rot;
         }
-        if (PlayGameType.environmentType == EnvironmentType.env6)
+        if (PlayGameType.environmentType == EnvironmentType.EnvironmentSix)
         {
             //Building_env6
             index++;
@@ -335,7 +335,7 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
             g.transform.position = pos;
             g.transform.rotation = rot;
         }
-        if (PlayGameType.environmentType == EnvironmentType.env1 || PlayGameType.environmentType == EnvironmentType.env2 )
+        if (PlayGameType.environmentType == EnvironmentType.EnvironmentOne || PlayGameType.environmentType == EnvironmentType.EnvironmentTwo )
         {
             //Player_platform
             index++;

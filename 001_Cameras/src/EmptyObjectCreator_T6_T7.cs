@@ -75,7 +75,7 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 
 		index = 0;
 		string readFileName;
-		if (PlayGameType.singlePlayGameType == SinglePlayGameType.Singleplay_Simulation_Deploy_Level_1_Realistic) {
+		if (PlayGameType.singlePlayGameType == SinglePlayGameType.TypeSix) {
 			readFileName = "T6L" + gameLevelType + "_positions";
 		} else {
 			readFileName = "T7L" + gameLevelType + "_positions";

@@ -51,7 +51,7 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 	void Awake () {
 		switch (PlayGameType.environmentType)
 		{
-		case EnvironmentType.Environment_1:
+		case EnvironmentType.EnvironmentOne:
 			gameLevelType = PlayGameType.singlePlayGameTypeLevel ;
 
 			g2 = new GameObject[2];
@@ -258,7 +258,7 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 
 			
 			break;
-		case EnvironmentType.Environment_2:
+		case EnvironmentType.EnvironmentTwo:
 
 
 			// Environment 2 follows the same row order as environment 1. Only the choice of demo
@@ -451,7 +451,7 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			
 
 			break;
-		case EnvironmentType.Environment_3:
+		case EnvironmentType.EnvironmentThree:
 
 			// Environment 3 follows the same row order. Every level here uses DemoObject1.
 			gameLevelType = PlayGameType.singlePlayGameTypeLevel ;
@@ -623,11 +623,11 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			
 			break;
 		// Environment 4 loads no table and places nothing.
-		case EnvironmentType.Environment_4:
+		case EnvironmentType.EnvironmentFour:
 			
 
 			break;
-		case EnvironmentType.Environment_5:
+		case EnvironmentType.EnvironmentFive:
 			// Environment 5 follows the same row order as the others.
 			gameLevelType = PlayGameType.singlePlayGameTypeLevel ;
 			

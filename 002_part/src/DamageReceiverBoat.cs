@@ -76,7 +76,7 @@ public class DamageReceiverBoat : MonoBehaviour {
         // Constructor values are replaced here; fractional health is truncated, so 99.9 becomes
         // 99.
         this.hitPoints = (int) this.maxhitpoint; 
-        if ((PlayGameType.singlePlayWeapon == SinglePlayWeapon.CATAPULT)) {
+        if ((PlayGameType.singlePlayWeapon == SinglePlayWeapon.Catapult)) {
             // explodeDamage is only preset in catapult mode; Update falls back to the same value
             // when it is zero.
             this.explodeDamage = CatapultLauncher.damage;

@@ -123,10 +123,10 @@ public class DamageReceiverT14BoatGaurd : MonoBehaviour {
 			// if the weapon is neither catapult nor spear.
 			if (explodeDamage == 0)
 			{
-				if(PlayGameType.singlePlayWeapon==SinglePlayWeapon.CATAPULT)
+				if(PlayGameType.singlePlayWeapon==SinglePlayWeapon.Catapult)
 				explodeDamage=CatapultLauncher.damage;	
 
-				 if(PlayGameType.singlePlayWeapon==SinglePlayWeapon.SPEAR)
+				 if(PlayGameType.singlePlayWeapon==SinglePlayWeapon.Spear)
 				explodeDamage=SpearLauncher.damage;
 			}
 			damage = explodeDamage;

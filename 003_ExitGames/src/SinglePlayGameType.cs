@@ -27,7 +27,5 @@ public enum SinglePlayGameType
 	bomber,
 	levelStealth,
 	TankAttack,
-	DefenseCatapultBoatT9,
-	Play_TEST_10,
-	Singleplay_Simulation_Deploy_Level_1_Realistic
+	DefenseCatapultBoatT9
 }
