@@ -2,7 +2,6 @@ public enum MenuFlowScreens
 {
 	None,
 	BioMenu,
-	MainMenu,
 	MapSelection,
 	LevelSelection,
 	ArenaSelector,
@@ -11,9 +10,7 @@ public enum MenuFlowScreens
 	Upgrade,
 	Store,
 	InAppPurchase,
-	LoadPrefab,
 	Profile,
-	ProfileScreen,
 	LeaderBoard,
 	FacebookMain,
 	MultiplayerModeSelection

@@ -133,7 +133,7 @@ public class facebookShare : MonoBehaviour
 			BIOMenu.instance.ToggleBowVisibility(false, 0);
 			UpperHeader.instance.ToggleBackSettingsButton(true);
 		}
-		else if (UpperHeader.prevMenuFlowScreen == MenuFlowScreens.MainMenu)
+		else if (UpperHeader.prevMenuFlowScreen == MenuFlowScreens.EquippedItems)
 		{
 			if (EquippedGuns.instance == null)
 			{

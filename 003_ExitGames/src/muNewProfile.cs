@@ -70,7 +70,7 @@ public class muNewProfile : MonoBehaviour
 
         // Only these three previous screens are restored here; for any other value menuFlowScreen
         // keeps the Profile value set in Start.
-        if (UpperHeader.prevMenuFlowScreen == MenuFlowScreens.LoadPrefab)
+        if (UpperHeader.prevMenuFlowScreen == MenuFlowScreens.EquippedItems)
         {
             if (EquippedGuns.instance == null)
             {

@@ -186,7 +186,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 		
 		// Only the screens listed here are restored. From any other previous screen the menu flow
 		// stays LeaderBoard after this object is gone.
-		if(UpperHeader.prevMenuFlowScreen == MenuFlowScreens.ProfileScreen){
+		if(UpperHeader.prevMenuFlowScreen == MenuFlowScreens.EquippedItems){
 			if(EquippedGuns.instance == null)
 			{
 				Instantiate(Resources.Load ("EquippedGuns"));
