@@ -28,6 +28,6 @@ public enum SinglePlayGameType
 	levelStealth,
 	TankAttack,
 	DefenseCatapultBoatT9,
-	Play_TEST_10,
-	Singleplay_Simulation_Deploy_Level_1_Realistic
+	Play_TEST_10 = TypeTen,
+	Singleplay_Simulation_Deploy_Level_1_Realistic = TypeSix
 }

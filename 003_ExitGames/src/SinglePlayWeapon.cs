@@ -3,9 +3,9 @@ public enum SinglePlayWeapon
 	Bow = 0,
 	Spear = 2,
 	Catapult = 3,
-	CATAPULT,
-	SPEAR,
 	Wizard,
 	Tank,
-	EMP
+	EMP,
+	CATAPULT = Catapult,
+	SPEAR = Spear
 }
