@@ -1,0 +1,5 @@
+public enum MultiPlayLevel
+{
+	LevelOne,
+	LevelTwo
+}

@@ -1,0 +1,8 @@
+public enum MultiPlayType
+{
+	None,
+	TypeSingle,
+	OneOnOne,
+	OneToOne,
+	FreeToAll
+}
