@@ -146,9 +146,8 @@ public class Game : LoadBalancingClient
 	{
 		GameObject shown = (GameObject)Object.Instantiate(Resources.Load("PlayerRemote"));
 		player.remote = shown.GetComponent<PlayerRemote>();
-		if (!player.remote)
-			player.remote = shown.AddComponent<PlayerRemote>();
 		player.remote.ActorNr = player.ID;
+		player.remote.Name = player.Name;
 		player.remote.SetInfo(player.CustomProperties);
 	}
 
@@ -261,8 +260,6 @@ public class Game : LoadBalancingClient
 		int id = (int)hash["ID"];
 		GameObject shown = (GameObject)Object.Instantiate(Resources.Load("AIRemote"));
 		AIRemote bot = shown.GetComponent<AIRemote>();
-		if (!bot)
-			bot = shown.AddComponent<AIRemote>();
 		bot.ID = id;
 		bot.player = owner;
 		bot.SetProperties(hash);
