@@ -38,7 +38,7 @@ namespace ExitGames.Client.Photon.LoadBalancing
 
 		public void SetCustomProperties(Hashtable propertiesToSet)
 		{
-			foreach (KeyValuePair<object, object> pair in propertiesToSet)
+			foreach (KeyValuePair<object, object> pair in new Hashtable(propertiesToSet))
 			{
 				this.CustomProperties[pair.Key] = pair.Value;
 			}
@@ -82,7 +82,7 @@ namespace ExitGames.Client.Photon.LoadBalancing
 			{
 				return false;
 			}
-			foreach (KeyValuePair<object, object> pair in propertiesToSet)
+			foreach (KeyValuePair<object, object> pair in new Hashtable(propertiesToSet))
 			{
 				this.CustomProperties[pair.Key] = pair.Value;
 			}
