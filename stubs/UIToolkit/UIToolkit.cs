@@ -162,6 +162,16 @@ public class UIDriver : MonoBehaviour
 		return UIDriver.current;
 	}
 
+	// gone only when the whole world is reset: the library starts afresh too
+	void OnDestroy()
+	{
+		UIToolkit.isTouchActive = true;
+		UIToolkit.status = false;
+		UIToolkit.angleH1 = 0f;
+		UIToolkit.angleV1 = 0f;
+		UI.instance = null;
+	}
+
 	void Update()
 	{
 		foreach (UIObjectAnimation a in this.animations.ToArray())
