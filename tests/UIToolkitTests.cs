@@ -68,5 +68,21 @@ namespace Tests
 			Host.RunSeconds(1.2f);
 			Assert.Equal("env_loading", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 		}
+
+		[Fact]
+		public void ScrollScreenLinesUpImagesAndStaggersButtons()
+		{
+			GameObject go = Make("Scroll");
+			Scrolllll screen = go.AddComponent<Scrolllll>();
+			screen.imageToolkit = Make("Images", typeof(UIToolkit)).GetComponent<UIToolkit>();
+			screen.buttonToolkit = Make("Buttons", typeof(UIToolkit)).GetComponent<UIToolkit>();
+			screen.Scrolable = Make("Scrolable");
+			Host.Run(1);
+			float[] left = UIObject.Live().OfType<UISprite>().Where(s => s.spriteName == "Scrolllll.png").Select(s => s.screenRect.x).ToArray();
+			Assert.Equal(new float[] { 0f, 64f, 128f, 192f }, left);
+			Assert.Equal(0.1f * Screen.width, Find<UIButton>("button0").screenRect.x, 3);
+			Assert.Equal(0.3f * Screen.width, Find<UIButton>("button1").screenRect.x, 3);
+			Assert.Equal(screen.Scrolable.transform, Find<UIButton>("button1").parent);
+		}
 	}
 }

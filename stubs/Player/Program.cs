@@ -66,7 +66,8 @@ namespace Player
 			{
 				Program.ScriptInput(File.ReadAllLines(inputFile));
 			}
-			Host.CreateObject(types.Count == 1 ? types[0].Name : "Game", types.ToArray());
+			GameObject root = Host.CreateObject(types.Count == 1 ? types[0].Name : "Game", types.ToArray());
+			Program.GiveToolkits(root);
 			Host.Run(frames);
 			PlayerPrefs.Save();
 			Program.PrintScreen();
@@ -124,12 +125,48 @@ namespace Player
 			};
 		}
 
+		// the scene would hand each script its UI toolkits: an unset UIToolkit field gets one of its own
+		static void GiveToolkits(GameObject root)
+		{
+			foreach (MonoBehaviour script in root.GetComponents<MonoBehaviour>())
+			{
+				foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+				{
+					if (f.FieldType == typeof(UIToolkit) && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && f.GetValue(script) as UIToolkit == null)
+					{
+						GameObject holder = new GameObject(f.Name);
+						holder.transform.parent = root.transform;
+						f.SetValue(script, holder.AddComponent<UIToolkit>());
+					}
+				}
+			}
+		}
+
 		static void PrintScreen()
 		{
 			Console.WriteLine("== screen " + Screen.width + "x" + Screen.height);
 			foreach (GUI.Entry e in GUI.LastFrame)
 			{
 				Console.WriteLine(e.ToString());
+			}
+			foreach (UIObject o in UIObject.Live())
+			{
+				if (o.isLetter || !o.shown || o is UIAbstractContainer)
+				{
+					continue;
+				}
+				Rect r = o.screenRect;
+				string rect = string.Format(CultureInfo.InvariantCulture, "({0:0.#;-0.#;0}, {1:0.#;-0.#;0}, {2:0.#;-0.#;0}, {3:0.#;-0.#;0})", r.x, r.y, r.width, r.height);
+				UITextInstance text = o as UITextInstance;
+				UISprite sprite = o as UISprite;
+				if (text != null)
+				{
+					Console.WriteLine("UIText " + rect + " \"" + text.text + "\"");
+				}
+				else if (sprite != null)
+				{
+					Console.WriteLine(o.GetType().Name + " " + rect + " " + sprite.spriteName + (string.IsNullOrEmpty(sprite.Name) ? "" : " (" + sprite.Name + ")"));
+				}
 			}
 		}
 	}
