@@ -253,6 +253,45 @@ public abstract class UIAbstractTouchableContainer : UIAbstractContainer
 		this.layoutChildren();
 	}
 
+	// a finger moved by delta (screen pixels, y up): the content follows it along the axis, kept within the window
+	internal void drag(Vector2 delta)
+	{
+		this.isDragging = true;
+		float along = this.layoutType == UILayoutType.Horizontal ? delta.x : -delta.y;
+		this.scrollOffset = this.clampOffset(this.scrollOffset + along);
+		this.layoutChildren();
+		if (this.onScrollMoved != null)
+		{
+			this.onScrollMoved(this);
+		}
+		if (this.onTransformChanged != null)
+		{
+			this.onTransformChanged();
+		}
+	}
+
+	// the finger lifted: with paging the content settles on the nearest page
+	internal void endDrag()
+	{
+		this.isDragging = false;
+		if (this.pagingEnabled && this.pageWidth > 0f)
+		{
+			this.scrollOffset = this.clampOffset(Mathf.Round(this.scrollOffset / this.pageWidth) * this.pageWidth);
+			this.layoutChildren();
+		}
+		if (this.onScrollEnded != null)
+		{
+			this.onScrollEnded(this);
+		}
+	}
+
+	float clampOffset(float offset)
+	{
+		float content = this.layoutType == UILayoutType.Horizontal ? this.contentWidth : this.contentHeight;
+		float window = this.layoutType == UILayoutType.Horizontal ? this._width : this._height;
+		return Mathf.Clamp(offset, Mathf.Min(0f, window - content), 0f);
+	}
+
 	public int getCurrentPage()
 	{
 		return this.pageWidth > 0f ? Mathf.RoundToInt(-this.scrollOffset / this.pageWidth) : 0;

@@ -214,7 +214,7 @@ public class UIButton : UITouchableSprite
 		return UIButton.create(UI.firstToolkit, filename, highlightedFilename, xPos, yPos);
 	}
 
-	public static UIButton create(UIToolkit manager, string filename, string highlightedFilename, int xPos = 0, int yPos = 0, int depth = 1)
+	public static UIButton create(UIToolkit manager, string filename, string highlightedFilename, int xPos = 0, int yPos = 0, int depth = 0)
 	{
 		UIButton button = new UIButton(manager, filename, highlightedFilename, UIToolkit.placeholderSize, UIToolkit.placeholderSize);
 		button.localPosition = new Vector3(xPos, -yPos, depth);

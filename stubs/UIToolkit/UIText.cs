@@ -60,12 +60,12 @@ public class UIText
 
 	public UITextInstance addTextInstance(string text, float xPos, float yPos)
 	{
-		return this.addTextInstance(text, xPos, yPos, 1f, 1, Color.white, UITextAlignMode.Left, UITextVerticalAlignMode.Top);
+		return this.addTextInstance(text, xPos, yPos, 1f, 0, Color.white, UITextAlignMode.Left, UITextVerticalAlignMode.Top);
 	}
 
 	public UITextInstance addTextInstance(string text, float xPos, float yPos, float scale)
 	{
-		return this.addTextInstance(text, xPos, yPos, scale, 1, Color.white, UITextAlignMode.Left, UITextVerticalAlignMode.Top);
+		return this.addTextInstance(text, xPos, yPos, scale, 0, Color.white, UITextAlignMode.Left, UITextVerticalAlignMode.Top);
 	}
 
 	public UITextInstance addTextInstance(string text, float xPos, float yPos, float scale, int depth)

@@ -151,6 +151,8 @@ public class UIDriver : MonoBehaviour
 
 	readonly Dictionary<int, UITouchableSprite> tracked = new Dictionary<int, UITouchableSprite>();
 
+	readonly Dictionary<int, UIAbstractTouchableContainer> scrolling = new Dictionary<int, UIAbstractTouchableContainer>();
+
 	internal static UIDriver Get()
 	{
 		if (UIDriver.current == null)
@@ -184,6 +186,7 @@ public class UIDriver : MonoBehaviour
 		if (!UIToolkit.isTouchActive)
 		{
 			this.tracked.Clear();
+			this.scrolling.Clear();
 			return;
 		}
 		foreach (Touch touch in Input.touches)
@@ -191,6 +194,37 @@ public class UIDriver : MonoBehaviour
 			Vector2 p = new Vector2(touch.position.x, Screen.height - touch.position.y);
 			UITouchableSprite target;
 			this.tracked.TryGetValue(touch.fingerId, out target);
+			UIAbstractTouchableContainer scroll;
+			if (this.scrolling.TryGetValue(touch.fingerId, out scroll))
+			{
+				if (touch.phase == TouchPhase.Moved)
+				{
+					scroll.drag(touch.deltaPosition);
+				}
+				else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
+				{
+					this.scrolling.Remove(touch.fingerId);
+					scroll.endDrag();
+				}
+				continue;
+			}
+			// a touch that moves on a touchable inside a scrollable drags the scrollable instead
+			scroll = target != null && touch.phase == TouchPhase.Moved ? UIDriver.ScrollableHolding(target) : null;
+			if (scroll == null && target == null && touch.phase == TouchPhase.Moved)
+			{
+				scroll = UIDriver.ScrollableAt(p);
+			}
+			if (scroll != null)
+			{
+				if (target != null)
+				{
+					this.tracked.Remove(touch.fingerId);
+					target.onTouchEnded(touch, p, false);
+				}
+				this.scrolling[touch.fingerId] = scroll;
+				scroll.drag(touch.deltaPosition);
+				continue;
+			}
 			if (touch.phase == TouchPhase.Began)
 			{
 				target = UIDriver.TouchableAt(p);
@@ -231,6 +265,32 @@ public class UIDriver : MonoBehaviour
 				this.tracked.Remove(kv.Key);
 			}
 		}
+	}
+
+	static UIAbstractTouchableContainer ScrollableHolding(UIObject o)
+	{
+		for (UIObject p = o.parentUIObject; p != null; p = p.parentUIObject)
+		{
+			UIAbstractTouchableContainer c = p as UIAbstractTouchableContainer;
+			if (c != null)
+			{
+				return c;
+			}
+		}
+		return null;
+	}
+
+	static UIAbstractTouchableContainer ScrollableAt(Vector2 p)
+	{
+		foreach (UIObject o in UIObject.Live())
+		{
+			UIAbstractTouchableContainer c = o as UIAbstractTouchableContainer;
+			if (c != null && c.shown && (c.manager == null || !c.manager.useOutsideTouchControl) && c.screenRect.Contains(p))
+			{
+				return c;
+			}
+		}
+		return null;
 	}
 
 	// the front-most shown, enabled touchable whose touch area holds the point

@@ -21,12 +21,12 @@ public class UIProgressBar : UISprite
 
 	public static UIProgressBar create(UIToolkit manager, string barFilename)
 	{
-		return UIProgressBar.create(manager, barFilename, 0, 0, false, 1);
+		return UIProgressBar.create(manager, barFilename, 0, 0, false, 0);
 	}
 
 	public static UIProgressBar create(UIToolkit manager, string barFilename, float xPos, float yPos)
 	{
-		return UIProgressBar.create(manager, barFilename, xPos, yPos, false, 1);
+		return UIProgressBar.create(manager, barFilename, xPos, yPos, false, 0);
 	}
 
 	public static UIProgressBar create(UIToolkit manager, string barFilename, float xPos, float yPos, bool rightToLeft, int depth)
@@ -192,7 +192,7 @@ public class UISwipeDetector : UITouchableSprite
 	public UISwipeDetector(UIToolkit manager, Rect frame, SwipeType swipesToDetect) : base(manager, "swipe", frame.width, frame.height)
 	{
 		this.swipesToDetect = swipesToDetect;
-		this.localPosition = new Vector3(frame.x, -frame.y, 1f);
+		this.localPosition = new Vector3(frame.x, -frame.y, 0f);
 	}
 
 	public static UISwipeDetector create(UIToolkit manager, Rect frame, SwipeType swipesToDetect)
