@@ -38,10 +38,10 @@ public class UIToolkit : MonoBehaviour
 		get { return this.textureMain != null ? new Vector2(this.textureMain.width, this.textureMain.height) : Vector2.zero; }
 	}
 
-	// the atlas texture named by texturePackerConfigName, through Resources (a blank placeholder when it is not shipped)
+	// the atlas texture named by texturePackerConfigName (else the toolkit's name), through Resources (a blank placeholder when it is not shipped)
 	public void loadTextureAndPrepareForUse()
 	{
-		this.textureMain = Resources.Load(this.texturePackerConfigName, typeof(Texture2D)) as Texture2D;
+		this.textureMain = Resources.Load(this.texturePackerConfigName ?? this.name, typeof(Texture2D)) as Texture2D;
 	}
 
 	public void setTextureProperties(UIToolkit other)
