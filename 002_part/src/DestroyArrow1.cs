@@ -7,7 +7,7 @@ public class DestroyArrow1 : MonoBehaviour {
 
 	public bool activeArrow= false;
 
-	public ArrowScript1 arrowScript;
+	public ArrowScript arrowScript;
 	void  Update (){
 
 		// activeArrow is cleared just before the test, so a wait starts on every active frame.
@@ -15,7 +15,7 @@ public class DestroyArrow1 : MonoBehaviour {
 		activeArrow=false;
 		if(this.gameObject.activeSelf == isActive && activeArrow == false)
 		{
-			arrowScript = (ArrowScript1)GetComponent(typeof(ArrowScript1));
+			arrowScript = (ArrowScript)GetComponent(typeof(ArrowScript));
 					StartCoroutine(wait());
 		}
 		

@@ -1,0 +1,125 @@
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	public class WeaponTests : Frames
+	{
+		public WeaponTests()
+		{
+			ArrowScript.machinefire = false;
+			ArrowScript.machineFire = false;
+		}
+
+		GameObject Target(Vector3 at)
+		{
+			GameObject target = Make("Target", typeof(BoxCollider), typeof(Rigidbody));
+			target.GetComponent<Rigidbody>().useGravity = false;
+			target.GetComponent<Rigidbody>().isKinematic = true;
+			target.transform.position = at;
+			return target;
+		}
+
+		GameObject Arrow(System.Type keeper)
+		{
+			GameObject arrow = Make("Arrow", typeof(ArrowScript), keeper);
+			ArrowScript script = arrow.GetComponent<ArrowScript>();
+			script.finalPos = new Vector3(0.001f, 0, 10);
+			script.speed = 100;
+			script.Initialize();
+			return arrow;
+		}
+
+		[Fact]
+		public void ArrowFliesToTheTargetSticksAndRaisesTheFireFlags()
+		{
+			GameObject target = Target(new Vector3(0, 0, 10));
+			GameObject arrow = Arrow(typeof(DestroyArrow));
+			Host.Run(10);
+			Assert.True(ArrowScript.machinefire && ArrowScript.machineFire);
+			Assert.Equal(target.GetComponent<BoxCollider>(), ArrowScript.hit.collider);
+			Assert.Equal(arrow.transform, ArrowScript.arrowTransform);
+			Assert.Equal(target.transform, arrow.transform.parent);
+			Assert.True(Mathf.Abs(arrow.transform.position.z - 9.5f) < 0.01f);
+			Assert.False(arrow.GetComponent<ArrowScript>().enabled);
+		}
+
+		[Fact]
+		public void ArrowThatHitsNothingKeepsFlyingAndRaisesNoFlag()
+		{
+			GameObject arrow = Arrow(typeof(DestroyArrow));
+			Host.Run(10);
+			Assert.False(ArrowScript.machinefire);
+			Assert.True(arrow.transform.position.z > 30);
+		}
+
+		[Fact]
+		public void DestroyArrowHidesTheArrowAtTheRootAfterTwoSecondsForThePool()
+		{
+			GameObject target = Target(new Vector3(0, 0, 10));
+			GameObject arrow = Arrow(typeof(DestroyArrow));
+			Host.RunSeconds(1.9f);
+			Assert.True(arrow.activeSelf);
+			Host.RunSeconds(0.2f);
+			Assert.False(arrow.activeSelf);
+			Assert.Null(arrow.transform.parent);
+			Assert.True(arrow.GetComponent<ArrowScript>().enabled);
+		}
+
+		[Fact]
+		public void DestroyArrow1HidesTheArrowUnderItsTargetAfterFiveSeconds()
+		{
+			GameObject target = Target(new Vector3(0, 0, 10));
+			GameObject arrow = Arrow(typeof(DestroyArrow1));
+			Host.RunSeconds(4.9f);
+			Assert.True(arrow.activeSelf);
+			Host.RunSeconds(0.2f);
+			Assert.False(arrow.activeSelf);
+			Assert.Equal(target.transform, arrow.transform.parent);
+			Assert.True(arrow.GetComponent<ArrowScript>().enabled);
+		}
+
+		[Fact]
+		public void BulletFliesForwardThenIsRemovedAfterItsLifeTime()
+		{
+			GameObject bullet = Make("Bullet", typeof(SimpleBullet));
+			Host.Run(3);
+			Assert.True(bullet.transform.position.z > 0.5f);
+			Host.RunSeconds(0.5f);
+			Assert.True(bullet == null);
+		}
+
+		[Fact]
+		public void BuildingBreaksIntoLoosePartsThatFallAndAreRemoved()
+		{
+			GameObject building = Make("Building", typeof(Destructable));
+			GameObject part = Make("Wall", typeof(MeshRenderer), typeof(BoxCollider), typeof(Rigidbody));
+			part.transform.parent = building.transform;
+			part.transform.position = new Vector3(0, 5, 0);
+			part.GetComponent<MeshRenderer>().enabled = false;
+			part.GetComponent<Rigidbody>().isKinematic = true;
+			Host.Run(2);
+			building.GetComponent<Destructable>().Destruct();
+			Host.Run(5);
+			Assert.True(building == null);
+			Assert.Null(part.transform.parent);
+			Assert.True(part.GetComponent<MeshRenderer>().enabled);
+			Assert.True(part.transform.position.y < 5);
+			Assert.NotNull(part.GetComponent<TrainingDummyPartDestructor>());
+			Host.RunSeconds(5);
+			Assert.True(part == null);
+		}
+
+		[Fact]
+		public void RainsplashBoxTakesTheManagersMeshAndWaitsToBeSeen()
+		{
+			GameObject rain = Make("Rain", typeof(RainsplashManager));
+			GameObject box = Make("Box", typeof(MeshFilter), typeof(RainsplashBox));
+			box.transform.parent = rain.transform;
+			Host.Run(2);
+			Mesh mesh = box.GetComponent<MeshFilter>().sharedMesh;
+			Assert.Same(rain.GetComponent<RainsplashManager>().GetPreGennedMesh(), mesh);
+			Assert.False(box.GetComponent<RainsplashBox>().enabled);
+		}
+	}
+}
