@@ -1,0 +1,15 @@
+using UnityEngine;
+
+// A blast going off: where the last one went off is kept in pos, the centre from which the damage receivers measure
+// their splash damage and its direction.
+[System.Serializable]
+public class explosion : MonoBehaviour
+{
+	[System.NonSerialized]
+	public static Vector3 pos;
+
+	public virtual void OnEnable()
+	{
+		pos = transform.position;
+	}
+}
