@@ -20,57 +20,70 @@ namespace Tests
 			return target;
 		}
 
-		GameObject Arrow(System.Type keeper)
+		ArrowPool Pool()
 		{
-			GameObject arrow = Make("Arrow", typeof(ArrowScript), keeper);
+			GameObject prefab = Make("Arrow", typeof(ArrowScript), typeof(DestroyArrow));
+			prefab.SetActive(false);
+			GameObject holder = Make("Pool");
+			holder.SetActive(false);
+			ArrowPool pool = holder.AddComponent<ArrowPool>();
+			pool.pooledObject = prefab;
+			pool.pooledAmount = 1;
+			holder.SetActive(true);
+			return pool;
+		}
+
+		static GameObject Shoot(ArrowPool pool)
+		{
+			GameObject arrow = pool.GetPooledObject();
 			ArrowScript script = arrow.GetComponent<ArrowScript>();
 			script.finalPos = new Vector3(0.001f, 0, 10);
+			arrow.transform.position = Vector3.zero;
 			script.speed = 100;
 			script.Initialize();
+			arrow.SetActive(true);
 			return arrow;
 		}
 
 		[Fact]
-		public void ArrowFliesToTheTargetSticksAndRaisesTheFireFlags()
+		public void PooledArrowHitsSticksRaisesTheFireFlagsAndReturnsToThePool()
 		{
 			GameObject target = Target(new Vector3(0, 0, 10));
-			GameObject arrow = Arrow(typeof(DestroyArrow));
+			ArrowPool pool = Pool();
+			GameObject arrow = Shoot(pool);
 			Host.Run(10);
 			Assert.True(ArrowScript.machinefire && ArrowScript.machineFire);
 			Assert.Equal(target.GetComponent<BoxCollider>(), ArrowScript.hit.collider);
 			Assert.Equal(arrow.transform, ArrowScript.arrowTransform);
 			Assert.Equal(target.transform, arrow.transform.parent);
 			Assert.True(Mathf.Abs(arrow.transform.position.z - 9.5f) < 0.01f);
-			Assert.False(arrow.GetComponent<ArrowScript>().enabled);
+			Assert.Null(pool.GetPooledObject());
+			Host.RunSeconds(2f);
+			Assert.False(arrow.activeSelf);
+			Assert.Null(arrow.transform.parent);
+			Assert.Same(arrow, Shoot(pool));
+			Assert.True(arrow.GetComponent<ArrowScript>().enabled);
+			Host.RunSeconds(1.5f);
+			Assert.True(arrow.activeSelf);
 		}
 
 		[Fact]
 		public void ArrowThatHitsNothingKeepsFlyingAndRaisesNoFlag()
 		{
-			GameObject arrow = Arrow(typeof(DestroyArrow));
+			GameObject arrow = Shoot(Pool());
 			Host.Run(10);
 			Assert.False(ArrowScript.machinefire);
 			Assert.True(arrow.transform.position.z > 30);
 		}
 
 		[Fact]
-		public void DestroyArrowHidesTheArrowAtTheRootAfterTwoSecondsForThePool()
-		{
-			GameObject target = Target(new Vector3(0, 0, 10));
-			GameObject arrow = Arrow(typeof(DestroyArrow));
-			Host.RunSeconds(1.9f);
-			Assert.True(arrow.activeSelf);
-			Host.RunSeconds(0.2f);
-			Assert.False(arrow.activeSelf);
-			Assert.Null(arrow.transform.parent);
-			Assert.True(arrow.GetComponent<ArrowScript>().enabled);
-		}
-
-		[Fact]
 		public void DestroyArrow1HidesTheArrowUnderItsTargetAfterFiveSeconds()
 		{
 			GameObject target = Target(new Vector3(0, 0, 10));
-			GameObject arrow = Arrow(typeof(DestroyArrow1));
+			GameObject arrow = Make("Arrow", typeof(ArrowScript), typeof(DestroyArrow1));
+			arrow.GetComponent<ArrowScript>().finalPos = new Vector3(0.001f, 0, 10);
+			arrow.GetComponent<ArrowScript>().speed = 100;
+			arrow.GetComponent<ArrowScript>().Initialize();
 			Host.RunSeconds(4.9f);
 			Assert.True(arrow.activeSelf);
 			Host.RunSeconds(0.2f);

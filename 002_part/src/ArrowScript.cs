@@ -41,7 +41,6 @@ public class ArrowScript : MonoBehaviour
 		// An x of exactly 0 counts as no target, as for the spear: the arrow flies along its forward axis.
 		Vector3 direction = finalPos.x == 0 ? transform.forward : (finalPos - newPos).normalized;
 		velocity = speed * direction;
-		enabled = true;
 	}
 
 	public virtual void Update()
