@@ -331,12 +331,11 @@ public partial class BowFireScript : MonoBehaviour
 		timer += (float)Time.deltaTime;
 		objectInRange = directionfromC;
 		offSet = (objectInRange - transform.position).normalized;
-		// Holding Q fires on every frame that is not reloading, so the rate is limited only by the
-		// nextFireTime bookkeeping inside Fire.
+		// Holding Q fires on every frame that is not reloading.
 		if ((HUD.fireenabled || Input.GetKey(KeyCode.Q)) && !reloading && !firstAnimScript.standingUp)
 		{
 			HUD.fireenabled = false;
-			Fire();
+			showHealthHit();
 			crosschange = (float)(crosschange - 0.05f);
 			crosschange = Mathf.Clamp(crosschange, (float)0, (float)5);
 		}
@@ -694,7 +693,7 @@ public partial class BowFireScript : MonoBehaviour
 						}
 						if (BIOMenu.gameType != GameType.MultiPlayer)
 						{
-							ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.headMultiplyer, GlobalScript.episode, GlobalScript.level, (float)0);
+							ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.HeadShotBonus, GlobalScript.episode, GlobalScript.level, (float)0);
 						}
 						if (FirstAnimatorScript.sniperbaba)
 						{
@@ -811,7 +810,7 @@ public partial class BowFireScript : MonoBehaviour
 						_shotType = "HEADSHOT";
 						if (PlayGameType.singlePlayGameType != SinglePlayGameType.commandoStealth)
 						{
-							ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.headMultiplyer, GlobalScript.episode, GlobalScript.level, (float)0);
+							ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.HeadShotBonus, GlobalScript.episode, GlobalScript.level, (float)0);
 						}
 						KnightHorseGenerator.headShots++;
 						StartCoroutine(guiskinoff());
@@ -851,7 +850,7 @@ public partial class BowFireScript : MonoBehaviour
 						enemy_ji.headshots++;
 						isHeadShot = true;
 						_shotType = "HEADSHOT";
-						ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.headMultiplyer, GlobalScript.episode, GlobalScript.level, (float)0);
+						ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.HeadShotBonus, GlobalScript.episode, GlobalScript.level, (float)0);
 						tempDamage = new damagePar((float)(damage * damageMultiplier), Camera.main.transform.forward, (float)1);
 					}
 					((SoldierDamageController)hit.collider.transform.root.GetComponent(typeof(SoldierDamageController))).ApplyDamage(tempDamage);
@@ -871,7 +870,7 @@ public partial class BowFireScript : MonoBehaviour
 						guiskin = true;
 						isHeadShot = true;
 						_shotType = "HEADSHOT";
-						ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.headMultiplyer, GlobalScript.episode, GlobalScript.level, (float)0);
+						ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.HeadShotBonus, GlobalScript.episode, GlobalScript.level, (float)0);
 						BotsGenerator.headShots++;
 						StartCoroutine(guiskinoff());
 					}
@@ -917,7 +916,7 @@ public partial class BowFireScript : MonoBehaviour
 							_shotType = "HEADSHOT";
 							if (PlayGameType.singlePlayGameType != SinglePlayGameType.commandoStealth)
 							{
-								ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.headMultiplyer, GlobalScript.episode, GlobalScript.level, (float)0);
+								ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.HeadShotBonus, GlobalScript.episode, GlobalScript.level, (float)0);
 							}
 							KnightHorseGenerator.headShots++;
 							StartCoroutine(guiskinoff());
@@ -991,7 +990,7 @@ public partial class BowFireScript : MonoBehaviour
 						isHeadShot = true;
 						_shotType = "HEADSHOT";
 						tempDamage = new damagePar((float)(damage * damageMultiplier), Camera.main.transform.forward, (float)1);
-						ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.headMultiplyer, GlobalScript.episode, GlobalScript.level, (float)0);
+						ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.HeadShotBonus, GlobalScript.episode, GlobalScript.level, (float)0);
 					}
 					((VkDamageReceiver)hit.collider.transform.root.GetComponent(typeof(VkDamageReceiver))).ApplyDamage(tempDamage);
 				}
@@ -1087,7 +1086,7 @@ public partial class BowFireScript : MonoBehaviour
 		{
 			multiplier = (int)10;
 			if (onceTen)
-			ScoreMultiplayer.ExperienceCalculate(ScoreMultiplayer.ExperienceFactor.killsMultipyer);
+			ScoreMultiplayer.ExperienceCalculate(ScoreMultiplayer.ExperienceFactor.Multiplier10x);
 			HUD.multiplierPlayer = multiplier;
 			HUD.instance.UpdateMultiplierOfPlayer();
 			onceTen = false;

@@ -1,13 +1,7 @@
 using UnityEngine;
 
-// Notes what last collided with the elephant.
+// A part of the elephant that ElephantDamageReceiver keeps a reference to; nothing reads from it.
 [System.Serializable]
 public class CollisionDetector : MonoBehaviour
 {
-	public GameObject lastHit;
-
-	public virtual void OnCollisionEnter(Collision collision)
-	{
-		lastHit = collision.gameObject;
-	}
 }

@@ -254,14 +254,14 @@ public	float scalefactor;
 			// The coin award for a one-hit kill depends on count, which ApplyDamage increments
 			// only while health is positive.
 			if (count == 1 && opponent)
-				ScoreSinglePlayer.CoinCalculate (ScoreSinglePlayer.CoinFactor.KillUnibrowRocke, GlobalScript.episode, GlobalScript.level, 0);
+				ScoreSinglePlayer.CoinCalculate (ScoreSinglePlayer.CoinFactor.SingleShotKillBonus, GlobalScript.episode, GlobalScript.level, 0);
 
 			if (opponent)
 			{
 				if (BIOMenu.gameType == GameType.MultiPlayer)
-					ScoreMultiplayer.ExperienceCalculate (ScoreMultiplayer.ExperienceFactor.KillEnemy);
+					ScoreMultiplayer.ExperienceCalculate (ScoreMultiplayer.ExperienceFactor.SoldierKill);
 				else
-					ScoreSinglePlayer.ExperienceCalculate (ScoreSinglePlayer.ExperienceFactor.KillEnemy);
+					ScoreSinglePlayer.ExperienceCalculate (ScoreSinglePlayer.ExperienceFactor.SoldierKill);
 				//For UI
 				BowFireScript.totalPoints += 50
 					* BowFireScript.multiplier + 5

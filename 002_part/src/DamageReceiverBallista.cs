@@ -295,7 +295,7 @@ public class DamageReceiverBallista : MonoBehaviour
 			// Coins are awarded only if the kill came on the first hit (count == 1).
 			if (count == 1)
 			{
-				ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.Coin, GlobalScript.episode, GlobalScript.level, 0f);
+				ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.SingleShotKillBonus, GlobalScript.episode, GlobalScript.level, 0f);
 			}
 			if (fireBallista != null)
 			{

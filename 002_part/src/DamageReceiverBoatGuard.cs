@@ -263,7 +263,7 @@ public class DamageReceiverBoatGuard : MonoBehaviour
             // Coins are awarded once, when the first landing hit is already lethal. onlyForOnce is
             // set on every hit, so a kill that takes several hits pays no coins here.
             if (hitPoints <= damage && !onlyForOnce)
-                ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.KILL_BOTS_PUNCH, GlobalScript.episode, GlobalScript.level, 0f);
+                ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.SingleShotKillBonus, GlobalScript.episode, GlobalScript.level, 0f);
             onlyForOnce = true;
             boatGuardAnim.is_hit = true;
             // The truncation to int drops fractional damage. With 10 hit points and 2.7 damage,
@@ -274,7 +274,7 @@ public class DamageReceiverBoatGuard : MonoBehaviour
         if ((float)hitPoints <= 0f && alive)
         {
             boatGuardAnim.died = true;
-            ScoreSinglePlayer.ExperienceCalculate(ScoreSinglePlayer.ExperienceFactor.KILL_ENEMY_SOLDIER);
+            ScoreSinglePlayer.ExperienceCalculate(ScoreSinglePlayer.ExperienceFactor.SoldierKill);
             BotsGenerator.totalKilledSoldiersInTheScene++;
             HUD.deadCountHUD++;
             HUD.instance.UpdateKillsInsinglePlayer();

@@ -208,7 +208,7 @@ public class DamageReceiverHorseCart : MonoBehaviour
 			// Coins are paid only when a single hit killed the cart.
 			if (count == 1)
 			{
-				ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.Coin, GlobalScript.episode, GlobalScript.level, 0f);
+				ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.SingleShotKillBonus, GlobalScript.episode, GlobalScript.level, 0f);
 			}
 			if (checkk)
 			{

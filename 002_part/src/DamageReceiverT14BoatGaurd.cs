@@ -140,7 +140,7 @@ public class DamageReceiverT14BoatGaurd : MonoBehaviour {
 		if(guardDeath == true){
 			
 			boatGuardAnim.died = true;
-			ScoreSinglePlayer.ExperienceCalculate(ScoreSinglePlayer.ExperienceFactor.SHOOTOBJECT);              
+			ScoreSinglePlayer.ExperienceCalculate(ScoreSinglePlayer.ExperienceFactor.SoldierKill);              
 			
 			// Once deathcount reaches length, the stored ragdolls are cleared and the limit drops
 			// back to 1.
@@ -179,7 +179,7 @@ public class DamageReceiverT14BoatGaurd : MonoBehaviour {
 		if (hitPoints<=0 && alive){
 				
 				boatGuardAnim.died=true;
-				ScoreSinglePlayer.ExperienceCalculate(ScoreSinglePlayer.ExperienceFactor.SHOOTOBJECT);              
+				ScoreSinglePlayer.ExperienceCalculate(ScoreSinglePlayer.ExperienceFactor.SoldierKill);              
 				
 				if(RagdoLLinstantiatorNEW.deathcount>length-1 &&!isEnemyHeli)
 				 { 

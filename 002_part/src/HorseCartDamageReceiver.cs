@@ -145,7 +145,7 @@ public class HorseCartDamageReceiver : MonoBehaviour
         {
             // This is compared before subtracting, so it tests whether this hit is lethal.
             if (hitPoints <= damage1 && !onlyForOnce)
-                ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.EnemyHorse, GlobalScript.episode, GlobalScript.level, 0f);
+                ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.SingleShotKillBonus, GlobalScript.episode, GlobalScript.level, 0f);
             onlyForOnce = true;
             // The result is truncated to int: 100 - 249.9 gives -149.
             hitPoints = (int)(hitPoints - damage1);
@@ -159,7 +159,7 @@ public class HorseCartDamageReceiver : MonoBehaviour
         if (hitPoints <= 0.0f && alive)
         {
             cartController.horseDied = true;
-            ScoreSinglePlayer.ExperienceCalculate(ScoreSinglePlayer.ExperienceFactor.HorseDeadCatapult);
+            ScoreSinglePlayer.ExperienceCalculate(ScoreSinglePlayer.ExperienceFactor.HorseKill);
 
             HUD.deadCountHUD++;
             HUD.instance.UpdateKillsInsinglePlayer();

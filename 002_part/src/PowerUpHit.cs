@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // The four power-ups an arrow can hit (cube, sphere, capsule, cylinder): BowFireScript raises a flag; the pick-up sound
-// plays and the flag is cleared, counting the power-ups taken.
+// plays and the flag is cleared.
 [System.Serializable]
 public class PowerUpHit : MonoBehaviour
 {
@@ -9,14 +9,12 @@ public class PowerUpHit : MonoBehaviour
 	public bool isPowerHit2;
 	public bool isPowerHit3;
 	public bool isPowerHit4;
-	public int taken;
 
 	public virtual void Update()
 	{
 		if (!(isPowerHit1 || isPowerHit2 || isPowerHit3 || isPowerHit4))
 			return;
 		isPowerHit1 = isPowerHit2 = isPowerHit3 = isPowerHit4 = false;
-		taken++;
 		var source = GetComponent<AudioSource>();
 		if (source != null)
 			source.Play();

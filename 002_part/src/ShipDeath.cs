@@ -9,14 +9,12 @@ public class ShipDeath : MonoBehaviour
 	public float heelSpeed = 10f;
 	public float sinkTime = 5f;
 
-	public virtual void OnEnable()
-	{
-		Destroy(gameObject, sinkTime);
-	}
-
 	public virtual void Update()
 	{
 		transform.position += Vector3.down * sinkSpeed * Time.deltaTime;
 		transform.Rotate(0, 0, heelSpeed * Time.deltaTime);
+		sinkTime -= Time.deltaTime;
+		if (sinkTime <= 0)
+			Destroy(gameObject);
 	}
 }

@@ -268,7 +268,7 @@ public partial class SoldierDamageControl: MonoBehaviour {
 					Parent.SendMessage("Dead",true);
 					once = false;
 					rewardInit.LocalInitiateRewards(transform.position);
-					ScoreMultiplayer.ExperienceCalculate(ScoreMultiplayer.ExperienceFactor.KillTP);	
+					ScoreMultiplayer.ExperienceCalculate(ScoreMultiplayer.ExperienceFactor.SoldierKill);	
 				}
 			}
 

@@ -100,6 +100,11 @@ namespace UnityEngine
 			get { return this.children.Count; }
 		}
 
+		public int GetChildCount()
+		{
+			return this.children.Count;
+		}
+
 		public Transform GetChild(int index)
 		{
 			return this.children[index];
