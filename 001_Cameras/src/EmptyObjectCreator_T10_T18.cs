@@ -344,9 +344,9 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
 
         g = GameObject.Find("player_pos");
         g2[0] = g.transform.GetChild(0).gameObject;
-        g2[0].AddComponent<drawGizmo>();
+        g2[0].AddComponent<draw_gizmo_latest>();
         g2[1] = g.transform.GetChild(1).gameObject;
-        g2[1].AddComponent<drawGizmo>();
+        g2[1].AddComponent<draw_gizmo_latest>();
 
         playertype pt = g.AddComponent<playertype>();
 
@@ -376,7 +376,7 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
         for (j = 0; j < g.transform.childCount; j++)
         {
             g5 = g.transform.GetChild(j).gameObject;
-            g5.AddComponent<DrawGizmo2>();
+            g5.AddComponent<draw_gizmo_latest>();
         }
 
     }

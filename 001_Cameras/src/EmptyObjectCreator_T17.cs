@@ -362,9 +362,9 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
         //playerpos
 		g = GameObject.Find ("player_pos");
 		g2 [0] = g.transform.GetChild (0).gameObject;
-		g2[0].AddComponent<drawGizmo>();
+		g2[0].AddComponent<draw_gizmo_latest>();
 		g2 [1] = g.transform.GetChild (1).gameObject;
-		g2[1].AddComponent<drawGizmo>();
+		g2[1].AddComponent<draw_gizmo_latest>();
         // Exactly two player positions are registered, one per child of player_pos, each with
         // position type 3.
         playertype pt = g.AddComponent<playertype>();
@@ -390,7 +390,7 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
             for (j = 0; j < 7; j++)
             {
                 g5 = g1.transform.GetChild(j).gameObject;
-                g5.AddComponent<DrawGizmo2>();
+                g5.AddComponent<draw_gizmo_latest>();
             }
         }
 
@@ -399,7 +399,7 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
         for (i = 0; i < 3; i++)
         {
             g1 = g.transform.GetChild(i).gameObject;
-            g1.AddComponent<DrawGizmo2>();
+            g1.AddComponent<draw_gizmo_latest>();
         }
     }
 

@@ -378,9 +378,9 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
 		// it must have at least two children. GetChild throws if a child index is out of range.
 		g = GameObject.Find ("player_pos") ;
 		g2[0]=g.transform.GetChild (0).gameObject;
-		g2[0].AddComponent<drawGizmo>();
+		g2[0].AddComponent<draw_gizmo_latest>();
 		g2[1]=g.transform.GetChild (1).gameObject;
-		g2[1].AddComponent<drawGizmo>();
+		g2[1].AddComponent<draw_gizmo_latest>();
 		// Each of the two player positions is registered with position type 3. The array length of
 		// 2 matches the two children marked above.
 		playertype pt = g.AddComponent<playertype> ();
@@ -411,7 +411,7 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
 			for(j=0;j<7;j++)
 			 {
 			 	g5 = g1.transform.GetChild(j).gameObject;
-			g5.AddComponent<DrawGizmo2>();
+			g5.AddComponent<draw_gizmo_latest>();
 			
 			 }
 		}
@@ -423,7 +423,7 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
 		for(i=0;i<3;i++)
 		{
 			g1 = g.transform.GetChild(i).gameObject;
-			g1.AddComponent<DrawGizmo2>();
+			g1.AddComponent<draw_gizmo_latest>();
 		}
 		
 	}

@@ -452,9 +452,9 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 		// gizmos and become the two play positions.
 		g = GameObject.Find ("player_pos");
 		g2 [0] = g.transform.GetChild (0).gameObject;
-		g2 [0].AddComponent<drawGizmo> ();
+		g2 [0].AddComponent<draw_gizmo_latest> ();
 		g2 [1] = g.transform.GetChild (1).gameObject;
-		g2 [1].AddComponent<drawGizmo> ();
+		g2 [1].AddComponent<draw_gizmo_latest> ();
 
 		playertype pt = g.AddComponent<playertype> ();
 		pt.position_features = new properties_play[2];
@@ -482,7 +482,7 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 
 			for (j = 0; j < 7; ++j) {
 				g5 = g1.transform.GetChild (j).gameObject;
-				g5.AddComponent<DrawGizmo2> ();
+				g5.AddComponent<draw_gizmo_latest> ();
 			}
 		}
 		// This expects at least 3 spawn point children, each tagged directly.
@@ -490,7 +490,7 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 
 		for (i = 0; i < 3; ++i) {
 			g1 = g.transform.GetChild (i).gameObject;
-			g1.AddComponent<DrawGizmo2> ();
+			g1.AddComponent<draw_gizmo_latest> ();
 		}
 	}
 

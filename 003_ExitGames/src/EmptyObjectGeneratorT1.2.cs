@@ -180,9 +180,9 @@ public class EmptyObjectGeneratorT1E1 : MonoBehaviour
 			// two player starts in child order.
 			g=GameObject.Find("player_pos");
 			g2[0]=g.transform.GetChild(0).gameObject;
-			g2[0].AddComponent<drawGizmo>();
+			g2[0].AddComponent<draw_gizmo_latest>();
 			g2[1]=g.transform.GetChild(1).gameObject;
-			g2[1].AddComponent<drawGizmo>();
+			g2[1].AddComponent<draw_gizmo_latest>();
 			playertype script1;
 			script1=g.AddComponent<playertype>();
 	     	// Exactly two slots are created, one per start, and filled in the loop below.
@@ -425,9 +425,9 @@ public class EmptyObjectGeneratorT1E2 : MonoBehaviour
 			// "player_pos" must exist with at least two children.
 			g=GameObject.Find("player_pos");
 			g2[0]=g.transform.GetChild(0).gameObject;
-			g2[0].AddComponent<drawGizmo>();
+			g2[0].AddComponent<draw_gizmo_latest>();
 			g2[1]=g.transform.GetChild(1).gameObject;
-			g2[1].AddComponent<drawGizmo>();
+			g2[1].AddComponent<draw_gizmo_latest>();
 			playertype script1;
 			script1=g.AddComponent<playertype>();
 	     	script1.position_features = new properties_play[2];
@@ -656,9 +656,9 @@ public class EmptyObjectGeneratorT1E3 : MonoBehaviour
 			// "player_pos" must exist with at least two children.
 			g=GameObject.Find("player_pos");
 			g2[0]=g.transform.GetChild(0).gameObject;
-			g2[0].AddComponent<drawGizmo>();
+			g2[0].AddComponent<draw_gizmo_latest>();
 			g2[1]=g.transform.GetChild(1).gameObject;
-			g2[1].AddComponent<drawGizmo>();
+			g2[1].AddComponent<draw_gizmo_latest>();
 			playertype script1;
 			script1=g.AddComponent<playertype>();
 	     	script1.position_features = new properties_play[2];

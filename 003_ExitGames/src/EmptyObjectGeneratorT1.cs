@@ -357,9 +357,9 @@ public class EmptyObjectGeneratorT1 : MonoBehaviour {
      	// becomes a firing spot of type 3.
      	g = GameObject.Find("player_pos");
      	g2[0] = g.transform.GetChild(0).gameObject;
-     	g2[0].AddComponent<drawGizmo>();
+     	g2[0].AddComponent<draw_gizmo_latest>();
         g2[1] = g.transform.GetChild(1).gameObject;
-        g2[1].AddComponent<drawGizmo>();
+        g2[1].AddComponent<draw_gizmo_latest>();
         playertype p = g.AddComponent<playertype>();
         p.position_features = new properties_play[2];
         try

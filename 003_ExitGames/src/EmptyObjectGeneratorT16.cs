@@ -280,7 +280,7 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				// standing position.
 				g = GameObject.Find("player_pos");
 				g2[0] = g.transform.GetChild(0).gameObject;
-				g2[0].AddComponent<drawGizmo>();
+				g2[0].AddComponent<draw_gizmo_latest>();
 				playertype p = g.AddComponent<playertype>();
 				
 				// Two slots are allocated. The loop below bounds on g2.Length - 1, so with g2 of
@@ -447,7 +447,7 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				
 				g = GameObject.Find("player_pos");
 				g2[0] = g.transform.GetChild(0).gameObject;
-				g2[0].AddComponent<drawGizmo>();
+				g2[0].AddComponent<draw_gizmo_latest>();
 				playertype p = g.AddComponent<playertype>();
 				
 				p.position_features = new properties_play[2];
@@ -619,7 +619,7 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 			
 				g = GameObject.Find("player_pos");
 				g2[0] = g.transform.GetChild(0).gameObject;
-				g2[0].AddComponent<drawGizmo>();
+				g2[0].AddComponent<draw_gizmo_latest>();
 				playertype p = g.AddComponent<playertype>();
 				p.position_features = new properties_play[2];
 				try{
@@ -816,7 +816,7 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				
 				g2[0] = g.transform.GetChild(0).gameObject;
 
-				g2[0].AddComponent<drawGizmo>();
+				g2[0].AddComponent<draw_gizmo_latest>();
 
 				playertype p = g.AddComponent<playertype>();
 				

@@ -195,9 +195,9 @@ public class EmptyObjectGeneratorT1E4 : MonoBehaviour {
         // become the two start points.
         g = GameObject.Find("player_pos");
         g2[0] = g.transform.GetChild(0).gameObject;
-        g2[0].AddComponent<drawGizmo>();
+        g2[0].AddComponent<draw_gizmo_latest>();
         g2[1] = g.transform.GetChild(1).gameObject;
-        g2[1].AddComponent<drawGizmo>();
+        g2[1].AddComponent<draw_gizmo_latest>();
         playertype pt = g.AddComponent<playertype>();
         // Both entries start null; the loop below fills them.
         pt.position_features = new properties_play[2];

@@ -177,9 +177,9 @@ public class EmptyObjectGeneratorT1E5 : MonoBehaviour {
         // start point.
         g = GameObject.Find("player_pos");
         g2[0] = g.transform.GetChild(0).gameObject;
-        g2[0].AddComponent<drawGizmo>();
+        g2[0].AddComponent<draw_gizmo_latest>();
         g2[1] = g.transform.GetChild(1).gameObject;
-        g2[1].AddComponent<drawGizmo>();
+        g2[1].AddComponent<draw_gizmo_latest>();
         playertype pt = g.AddComponent<playertype>();
         // Entries stay null until the loop below creates them.
         pt.position_features = new properties_play[2];

@@ -172,9 +172,9 @@ public class EmptyObjectGeneratorT1E6 : MonoBehaviour {
         // Needs "player_pos" with at least two children after the scenery loads.
         g = GameObject.Find("player_pos");
         g2[0] = g.transform.GetChild(0).gameObject;
-        g2[0].AddComponent<drawGizmo>();
+        g2[0].AddComponent<draw_gizmo_latest>();
         g2[1] = g.transform.GetChild(1).gameObject;
-        g2[1].AddComponent<drawGizmo>();
+        g2[1].AddComponent<draw_gizmo_latest>();
         playertype pt = g.AddComponent<playertype>();
         // Filled in by the loop below.
         pt.position_features = new properties_play[2];

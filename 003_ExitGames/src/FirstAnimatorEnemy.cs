@@ -13,7 +13,7 @@ public class FirstAnimatorEnemy : MonoBehaviour
     int lengthEnemy;
     public bool extremeleft;
     public GameObject archerRef;
-    public EnemyBowAnimCopy bowScriptref;
+    public EnemyBowAnim bowScriptref;
     public Transform arrow;
 
     static public int t;
@@ -167,7 +167,7 @@ public class FirstAnimatorEnemy : MonoBehaviour
         }
 
         // archerRef must be assigned in the inspector. The bow component is read from it.
-        bowScriptref = archerRef.GetComponent<EnemyBowAnimCopy>();
+        bowScriptref = archerRef.GetComponent<EnemyBowAnim>();
 
         Debug.Log("playerEnemy position " + gameObject.transform.position);
         newposition = transform;

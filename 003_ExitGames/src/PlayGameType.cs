@@ -7,4 +7,6 @@ public class PlayGameType
 	public static SinglePlayWeapon singlePlayWeapon;
 
 	public static EnvironmentType environmentType;
+
+	public static ProtectionType protectionType;
 }

@@ -7,7 +7,7 @@ public class VkHorseController : MonoBehaviour {
 	private Quaternion rotaction;
 	public Transform horseMan;
 	private Animator horseManAnim;
-	private HorseAnimController horseAnimController; 
+	private VkHorseAnimController horseAnimController; 
 	private KnightAnimController knightAnimController;
 	public int wayPointCount;
 	public bool startAgain;
@@ -48,7 +48,7 @@ public class VkHorseController : MonoBehaviour {
 		secondStopTime = Mathf.RoundToInt(Random.Range(25f, 39f));
 		horseManAnim = horseMan.GetComponent<Animator>();
 		knightAnimController = horseMan.GetComponent<KnightAnimController>();
-		horseAnimController = this.GetComponent<HorseAnimController>();
+		horseAnimController = this.GetComponent<VkHorseAnimController>();
 		arrowOnScreen = this.GetComponent<ArrowOnScreen>();
 		totalWayPoints = VkHorseGeneratorLatest.totalNumberOfWayWayPoints;
 		startAgain = true;
