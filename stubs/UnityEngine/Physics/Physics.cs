@@ -107,7 +107,7 @@ namespace UnityEngine
 
 		static Dictionary<(Collider, Collider), Pair> touching = new Dictionary<(Collider, Collider), Pair>(new PairComparer());
 
-		internal static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
+		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 
 		internal static void ResetState()
 		{
