@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -206,6 +207,20 @@ namespace Tests
 			ball.breakwhile = true;
 			Host.RunSeconds(1f);
 			Assert.Equal(at, ball.transform.position);
+		}
+
+		[Fact]
+		public void BoatGeneratorPutsABoatAtEachPointAndCountsThem()
+		{
+			GameObject boat = new GameObject("Boat");
+			GameObject generator = new GameObject("Boats");
+			Child(generator, "b1", new Vector3(0, 0, 50));
+			Child(generator, "b2", new Vector3(20, 0, 50));
+			generator.AddComponent<BoatGenerator>().boat = boat;
+			Host.Run(1);
+			Assert.Equal(2, BoatGenerator.totalBoatsInTheScene);
+			Assert.Equal(new[] { new Vector3(0, 0, 50), new Vector3(20, 0, 50) },
+				Object.FindObjectsOfType<Transform>().Where(t => t.name == "Boat(Clone)").Select(t => t.position).OrderBy(p => p.x));
 		}
 
 		[Fact]
