@@ -105,7 +105,7 @@ public class Controller : MonoBehaviour
 
     List<Material[]> matsListSkin = new List<Material[]>();
     List<Material[]> matsListParts = new List<Material[]>();
-    KnightHorseGenerator KnightHorseGenerator;
+    KnightHorseGenerator KHGenerator;
     EnemyTriggering enemyTriggering;
 
     public bool elephantStopWithoutTriggering;
@@ -122,17 +122,17 @@ public class Controller : MonoBehaviour
     {
         // Soldiers spawn at this lane's spawn point and stay inactive until something else
         // activates them.
-        soldier[i] = Instantiate(Resources.Load("T5_T6/soldier19N"), KnightHorseGenerator.spawnPoints[lane_id], Quaternion.identity) as GameObject;
+        soldier[i] = Instantiate(Resources.Load("T5_T6/soldier19N"), KHGenerator.spawnPoints[lane_id], Quaternion.identity) as GameObject;
         soldier[i].gameObject.transform.GetComponent<KnightSoldierWalk>().group_id = group_id;
         soldier[i].gameObject.SetActive(false);
     }
 
     void Awake()
     {
-        KnightHorseGenerator = GameObject.Find("KnightLevelController").GetComponent<KnightHorseGenerator>();
+        KHGenerator = GameObject.Find("KnightLevelController").GetComponent<KnightHorseGenerator>();
         // One slot per escorting soldier. The count comes from the generator and is read again in
         // Start and Update, so it must not change while this knight lives.
-        soldier = new GameObject[KnightHorseGenerator.no_of_enemies];
+        soldier = new GameObject[KHGenerator.no_of_enemies];
         group_id = KnightHorseGenerator.group;
         // Knights are spread over three lanes by group, so group 7 walks lane 1 and group 9 walks
         // lane 0.
@@ -141,7 +141,7 @@ public class Controller : MonoBehaviour
         // asks for exactly three.
         InstantiateSoldier(0);
         InstantiateSoldier(1);
-        if (KnightHorseGenerator.no_of_enemies == 3)
+        if (KHGenerator.no_of_enemies == 3)
         {
             InstantiateSoldier(2);
         }
@@ -196,11 +196,11 @@ public class Controller : MonoBehaviour
 
                   if (PlayGameType.singlePlayGameType == SinglePlayGameType.TypeSix || PlayGameType.singlePlayGameType == SinglePlayGameType.TypeSeven)
                   {
-                         divineCam_1 = KnightHorseGenerator.divineCam;
+                         divineCam_1 = KHGenerator.divineCam;
                   }
 
         enemyTriggering = GetComponent<EnemyTriggering>();
-        enemyTriggering.generatorPoint = KnightHorseGenerator.spawnPoints[lane_id];
+        enemyTriggering.generatorPoint = KHGenerator.spawnPoints[lane_id];
         // The trigger window runs from waypoint 3 to three points before the end, so each lane
         // needs at least four waypoints.
         enemyTriggering.triggeringInitialPoint = KnightHorseGenerator.wayPointContainer[lane_id][3];
@@ -224,15 +224,15 @@ public class Controller : MonoBehaviour
         // can raise it to 4.
         walkSpeed = 1.5f + 0.0414f * (KnightHorseGenerator.L - 1);
 
-        soldiersInScene = KnightHorseGenerator.no_of_enemies;
-        soldierTypeContainer = new int[KnightHorseGenerator.no_of_enemies];
-        for (int i = 0; i < KnightHorseGenerator.no_of_enemies; i++)
+        soldiersInScene = KHGenerator.no_of_enemies;
+        soldierTypeContainer = new int[KHGenerator.no_of_enemies];
+        for (int i = 0; i < KHGenerator.no_of_enemies; i++)
         {
             // The integer overload of Random.Range excludes its maximum, so each type is 11 to 17.
             // CeilToInt leaves the int unchanged.
             soldierTypeContainer[i] = Mathf.CeilToInt(UnityEngine.Random.Range(11, 18));
         }
-        for (int i = 0; i < KnightHorseGenerator.no_of_enemies; i++)
+        for (int i = 0; i < KHGenerator.no_of_enemies; i++)
         {
              // This sets group_id again on soldiers already tagged in InstantiateSoldier, in case
              // the group was reassigned in between.
@@ -460,9 +460,9 @@ public class Controller : MonoBehaviour
             if (horsemanDead || wayPointCount == totalWayPoints - 1)
             {
                 if ((group_id % 2) != 0)
-                    KnightHorseGenerator.nextWaveOdd = true;
+                    KHGenerator.nextWaveOdd = true;
                 else
-                    KnightHorseGenerator.nextWaveEven = true;
+                    KHGenerator.nextWaveEven = true;
                 forOnceOnly = false;
             }
         }
@@ -566,7 +566,7 @@ public class Controller : MonoBehaviour
             // skipped.
             if (wayPointCount < 1)
             { hitHorse = false; return; }
-            KnightHorseGenerator.group_hit[group_id] = true;
+            KHGenerator.group_hit[group_id] = true;
             StartCoroutine("group_hit_false");
             stopBehind = true;
             TrigOverTrue();
@@ -594,7 +594,7 @@ public class Controller : MonoBehaviour
                     // A dead rider or a trot sends the horse off at 4 units/s once the wait ends.
                     // dont_run suppresses the trot, and T 17 never trots in this branch.
                     walkSpeed = 4f;
-                    for (int i = 0; i < KnightHorseGenerator.no_of_enemies; i++)
+                    for (int i = 0; i < KHGenerator.no_of_enemies; i++)
                     {
                         if (soldier[i] != null)
                         {
@@ -617,7 +617,7 @@ public class Controller : MonoBehaviour
                 {
                     horsemanDead = true;
                     walkSpeed = 4f;
-                    for (int i = 0; i < KnightHorseGenerator.no_of_enemies; i++)
+                    for (int i = 0; i < KHGenerator.no_of_enemies; i++)
                     {
                         if (soldier[i] != null)
                         {
@@ -633,14 +633,14 @@ public class Controller : MonoBehaviour
                 StartCoroutine("WaitaSecNew");
             }
 
-            KnightHorseGenerator.OverlapFunction(KnightHorseGenerator.soldier_array);
+            KHGenerator.OverlapFunction(KHGenerator.soldier_array);
             is_hit = true;
             // The whole group is sent into the hit state only if the last soldier has walked past
             // soldierActivator and no overlap was found.
             if (isWalking && !KnightHorseGenerator.overlap
-            && soldier[KnightHorseGenerator.no_of_enemies - 1] != null
-            && soldier[KnightHorseGenerator.no_of_enemies - 1].GetComponent<KnightSoldierWalk>().wayPointCount >= KnightHorseGenerator.soldierActivator)
-                KnightHorseGenerator.MakeThemHit2(group_id);
+            && soldier[KHGenerator.no_of_enemies - 1] != null
+            && soldier[KHGenerator.no_of_enemies - 1].GetComponent<KnightSoldierWalk>().wayPointCount >= KHGenerator.soldierActivator)
+                KHGenerator.MakeThemHit2(group_id);
             hitHorse = false;
             horseAnimController.health_show = false;
             knightAnimController.horseman_hit = true;
@@ -653,13 +653,13 @@ public class Controller : MonoBehaviour
             StartCoroutine("group_hit_false");
 
             //new changes for overlap calculations
-            if ((soldier[KnightHorseGenerator.no_of_enemies - 1] != null
-            && soldier[KnightHorseGenerator.no_of_enemies - 1].GetComponent<KnightSoldierWalk>().wayPointCount < KnightHorseGenerator.soldierActivator
-            && soldier[KnightHorseGenerator.no_of_enemies - 1].gameObject.activeSelf) || KnightHorseGenerator.overlap)
+            if ((soldier[KHGenerator.no_of_enemies - 1] != null
+            && soldier[KHGenerator.no_of_enemies - 1].GetComponent<KnightSoldierWalk>().wayPointCount < KHGenerator.soldierActivator
+            && soldier[KHGenerator.no_of_enemies - 1].gameObject.activeSelf) || KnightHorseGenerator.overlap)
             {
                 KnightHorseGenerator.isFighting = true;
-                KnightHorseGenerator.invWait = 2f;
-                StartCoroutine(KnightHorseGenerator.invisibleTrig(group_id));
+                KHGenerator.invWait = 2f;
+                StartCoroutine(KHGenerator.invisibleTrig(group_id));
             }
 
             TrigOverTrue();
@@ -668,16 +668,16 @@ public class Controller : MonoBehaviour
             KnightHorseGenerator.isFighting = true;
             enemyTriggering.enemyTriggered = true;
             OnSoldierHit = true;
-            KnightHorseGenerator.OverlapFunction(KnightHorseGenerator.soldier_array);
+            KHGenerator.OverlapFunction(KHGenerator.soldier_array);
             is_hit = true;
             if (isWalking && !KnightHorseGenerator.overlap
-            && soldier[KnightHorseGenerator.no_of_enemies - 1] != null
-            && soldier[KnightHorseGenerator.no_of_enemies - 1].GetComponent<KnightSoldierWalk>().wayPointCount >= KnightHorseGenerator.soldierActivator)
-                KnightHorseGenerator.MakeThemHit2(group_id);
+            && soldier[KHGenerator.no_of_enemies - 1] != null
+            && soldier[KHGenerator.no_of_enemies - 1].GetComponent<KnightSoldierWalk>().wayPointCount >= KHGenerator.soldierActivator)
+                KHGenerator.MakeThemHit2(group_id);
 
             // hitSoldier is static and shared by all knights. It is cleared only once this group
             // is flagged as hit.
-            if (KnightHorseGenerator.group_hit[group_id])
+            if (KHGenerator.group_hit[group_id])
             {
                 hitSoldier = false;
             }
@@ -687,7 +687,7 @@ public class Controller : MonoBehaviour
                 if (knightAnimController.horseman_dead)
                 {
                     waitTime = 3f;
-                    for (int i = 0; i < KnightHorseGenerator.no_of_enemies; i++)
+                    for (int i = 0; i < KHGenerator.no_of_enemies; i++)
                     {
                         if (soldier[i] != null)
                         {
@@ -714,7 +714,7 @@ public class Controller : MonoBehaviour
             {
                 if (knightAnimController.horseman_dead)
                 {
-                    for (int i = 0; i < KnightHorseGenerator.no_of_enemies; i++)
+                    for (int i = 0; i < KHGenerator.no_of_enemies; i++)
                     {
                         waitTime = 3f;
                         if (soldier[i] != null)
@@ -735,7 +735,7 @@ public class Controller : MonoBehaviour
             }
             horseAnimController.s_hit = true;
         }
-        KnightHorseGenerator.OverlapFunction(KnightHorseGenerator.soldier_array);
+        KHGenerator.OverlapFunction(KHGenerator.soldier_array);
         // Reaching the last waypoint means the knight escaped. Destroy takes effect after this
         // Update, so the bookkeeping below still runs.
         if (wayPointCount == totalWayPoints - 1)
@@ -825,7 +825,7 @@ public class Controller : MonoBehaviour
     void MakeSoldierStop()
     {
 
-        for (int i = 0; i < KnightHorseGenerator.no_of_enemies; i++)
+        for (int i = 0; i < KHGenerator.no_of_enemies; i++)
         {
             if (soldier[i] == null)
             {
@@ -852,7 +852,7 @@ public class Controller : MonoBehaviour
     void TrigOverTrue()
     {
         trigOver = true;
-        for (int i = 0; i < KnightHorseGenerator.no_of_enemies; ++i)
+        for (int i = 0; i < KHGenerator.no_of_enemies; ++i)
         {
             if (soldier[i] != null)
             {
@@ -883,10 +883,10 @@ public class Controller : MonoBehaviour
         // return them to idle.
         if (KnightHorseGenerator.T != 6 && KnightHorseGenerator.T != 7)
         {
-            KnightHorseGenerator.MakeThemIdle2(group_id);
+            KHGenerator.MakeThemIdle2(group_id);
         }
         else if (!aHit)
-        { KnightHorseGenerator.MakeThemIdle2(group_id); }
+        { KHGenerator.MakeThemIdle2(group_id); }
         StopCoroutine("WaitaSec");
     }
     /// <summary>
@@ -901,7 +901,7 @@ public class Controller : MonoBehaviour
             waitTime = 10f;
         }
         yield return new WaitForSeconds(waitTime);
-        KnightHorseGenerator.MakeThemIdle();
+        KHGenerator.MakeThemIdle();
         StopCoroutine("waitForSoldierStart");
     }
     /// <summary>
@@ -910,7 +910,7 @@ public class Controller : MonoBehaviour
     IEnumerator waitForSoldierStart_2()
     {
         yield return new WaitForSeconds(waitTime);
-        KnightHorseGenerator.MakeThemIdle2(group_id);
+        KHGenerator.MakeThemIdle2(group_id);
         StopCoroutine("waitForSoldierStart_2");
     }
 
@@ -948,7 +948,7 @@ public class Controller : MonoBehaviour
     IEnumerator group_hit_false()
     {
         yield return new WaitForSeconds(2f);
-        KnightHorseGenerator.group_hit[group_id] = false;
+        KHGenerator.group_hit[group_id] = false;
     }
 
 }

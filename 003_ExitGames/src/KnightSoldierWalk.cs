@@ -22,7 +22,7 @@ public class KnightSoldierWalk : MonoBehaviour {
 	public bool longRangeFlag_KSW;
 	public bool once=true;
 	
-	private KnightHorseGenerator KnightHorseGenerator;
+	private KnightHorseGenerator KHGenerator;
 	
 	public bool trigOverKSW;
 	
@@ -41,7 +41,7 @@ public class KnightSoldierWalk : MonoBehaviour {
 		soldierStartAgain=true;
 		// Speed grows by 0.0414 per level above 1: level 1 gives 1.5, level 11 gives 1.914.
 		walkSpeed=(1.5f)+0.0414f*(KnightHorseGenerator.L-1);
-		KnightHorseGenerator=GameObject.Find("KnightLevelController").GetComponent<KnightHorseGenerator>();
+		KHGenerator=GameObject.Find("KnightLevelController").GetComponent<KnightHorseGenerator>();
 	}
 	
 	void Update () {
@@ -71,7 +71,7 @@ public class KnightSoldierWalk : MonoBehaviour {
 					wayPointCount=wayPointCount+1;
 		}
 		// The once flag keeps the flee coroutine from being started again on every later frame.
-		if(KnightHorseGenerator.horse[group_id]==null && once==true)
+		if(KHGenerator.horse[group_id]==null && once==true)
 		{
 			once=false;
 			StartCoroutine("MakeThemRun");
@@ -81,16 +81,16 @@ public class KnightSoldierWalk : MonoBehaviour {
 	IEnumerator waitForSoldierStart()
 	{
 		yield return new WaitForSeconds(3);
-		KnightHorseGenerator.MakeThemIdle2(group_id);
+		KHGenerator.MakeThemIdle2(group_id);
 		StopCoroutine("waitForSoldierStart");
 	}
 	
 	IEnumerator postHitProcedure()
 	{   
 		yield return new WaitForSeconds(hitWait);
-		KnightHorseGenerator.MakeThemHit();
+		KHGenerator.MakeThemHit();
 		yield return new WaitForSeconds(2f);
-		KnightHorseGenerator.group_hit[group_id]=false;
+		KHGenerator.group_hit[group_id]=false;
 	}
 	
 	/// <summary>
