@@ -132,8 +132,9 @@ namespace Tests
 			GameObject points = new GameObject("zoom");
 			zoom.assaultzoom = Child(points, "assaultzoom", new Vector3(0, 1, 5)).transform;
 			zoom.sniperzoom = Child(points, "sniperzoom", new Vector3(0, 1, 20)).transform;
-			GameObject sniper = new GameObject("sniper");
+			GameObject sniper = Child(new GameObject("hide idle2"), "sniper", Vector3.zero);
 			sniper.tag = "sniper";
+			new GameObject("enemy gun").tag = "sniper";
 
 			zoooomcamera.iszoomclicked = true;
 			Host.RunSeconds(2f);

@@ -4,7 +4,7 @@ using UnityEngine;
 // "zoom" prefab (child 0 assault, child 1 sniper); switchweapon turns zoom on for the assault
 // gun and the sniper and off for the rocket; ShooterGameCamera sets the widest view of each
 // stance and reads isZoomed. While zoomed, the camera moves to the zoom point of the gun in
-// hand (the active object tagged "sniper" picks the sniper point).
+// hand: the sniper point while the player ("hide idle2") holds a weapon tagged "sniper".
 public class zoooomcamera : MonoBehaviour
 {
 	public static bool iszoomclicked;
@@ -23,9 +23,22 @@ public class zoooomcamera : MonoBehaviour
 		restPosition = cam.transform.localPosition;
 	}
 
+	bool HoldsSniper ()
+	{
+		GameObject player = GameObject.Find("hide idle2");
+		if (player == null)
+			return false;
+		foreach (Transform part in player.GetComponentsInChildren<Transform>())
+		{
+			if (part.tag == "sniper")
+				return true;
+		}
+		return false;
+	}
+
 	void LateUpdate ()
 	{
-		Transform point = GameObject.FindWithTag("sniper") != null ? sniperzoom : assaultzoom;
+		Transform point = HoldsSniper() ? sniperzoom : assaultzoom;
 		isZoomed = iszoomclicked && point != null;
 		float step = 10f * Time.deltaTime;
 		if (isZoomed)
