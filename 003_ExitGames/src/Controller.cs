@@ -13,7 +13,7 @@ public class Controller : MonoBehaviour
 
     public Transform horseMan;
     Animator horseManAnim;
-    HorseAnimController horseAnimController;
+    VkHorseAnimController horseAnimController;
     public KnightAnimController knightAnimController;
 
     public int wayPointCount;
@@ -213,7 +213,7 @@ public class Controller : MonoBehaviour
 
         horseManAnim = horseMan.GetComponent<Animator>();
         knightAnimController = horseMan.GetComponent<KnightAnimController>();
-        horseAnimController = GetComponent<HorseAnimController>();
+        horseAnimController = GetComponent<VkHorseAnimController>();
         totalWayPoints = KnightHorseGenerator.totalNumberOfWayPoints;
         matsStored = false;
         startAgain = true;
