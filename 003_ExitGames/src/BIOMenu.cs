@@ -676,7 +676,7 @@ public class BIOMenu : MonoBehaviour
                         else
                         {
                             GameObject notification10 = Instantiate(Resources.Load("Notification")) as GameObject;
-                            notification10.GetComponent<NotificationScreenScript>().infoPopup("SORRY", (GetVideoLink.error == ResponseErrors.INTERNET_ERROR ? "There is a problem in network. Check your internet connection." : "Unable to reach server."));
+                            notification10.GetComponent<NotificationScreenScript>().infoPopup("SORRY", (GetVideoLink.error == GetVideoLink.ErrorMode.NoInternet ? "There is a problem in network. Check your internet connection." : "Unable to reach server."));
                         }
                         break;
                 case 5: //Connect page for FaceBook

@@ -349,7 +349,7 @@ public class EvnoRenAds : MonoBehaviour {
 			yield return null;
 		}
 		// A reward type other than coin or energy shows no popup.
-		if (GlobalScript.instance.videoRewardType == VideoRewardTypes.coin)
+		if (GlobalScript.instance.videoRewardType == VideoRewardTypes.coins)
         {
             Debug.Log("Rewards coins>>>>");
             GameObject notification = Instantiate(Resources.Load("Notification")) as GameObject;

@@ -1957,7 +1957,7 @@ public class NotificationScreenScript: MonoBehaviour
 			// The reward is chosen by GlobalScript's videoRewardType: either 500 cash or 1 energy.
 			// The type is reset to none so the same reward cannot be collected twice. Only the
 			// cash branch saves data.
-			if (GlobalScript.instance.videoRewardType==VideoRewardTypes.currency)
+			if (GlobalScript.instance.videoRewardType==VideoRewardTypes.coins)
 			{
 				GlobalScript.Cash+=500;
 				GlobalScript.savedata();

@@ -1,0 +1,9 @@
+public enum EquippedGunsModes
+{
+	SwitchWeapon,
+	Armoury,
+	Next,
+	Profile,
+	Leaderboard,
+	Multiplayer
+}

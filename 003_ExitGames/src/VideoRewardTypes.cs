@@ -1,0 +1,6 @@
+public enum VideoRewardTypes
+{
+	none,
+	coins,
+	energy
+}
