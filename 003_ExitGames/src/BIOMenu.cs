@@ -700,7 +700,7 @@ public class BIOMenu : MonoBehaviour
                         {
                             Debug.Log("!!!!!!!! NOT LOGGED INSSS???? " + _userLoggedIn);
 
-                            facebookShare.instance.hideGameObject();
+                            facebookShare.instance.hideGameObject(false);
 
                         }
             }
