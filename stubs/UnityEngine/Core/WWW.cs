@@ -170,6 +170,11 @@ namespace UnityEngine
 			}
 		}
 
+		public void LoadImageIntoTexture(Texture2D tex)
+		{
+			tex.LoadImage(this.bytes);
+		}
+
 		public AssetBundle assetBundle
 		{
 			get { return null; }
