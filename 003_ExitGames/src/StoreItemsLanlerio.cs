@@ -27,13 +27,23 @@ public class StoreItemsLanlerio : StoreItemProperties
 		}
 	}
 
+	// From the billing store (InApp) the button holds the pack bought, which pays for the item on
+	// show.
 	public void upgradeButtonPressed(UIButton sender)
 	{
+		if (!(sender.userData is ButtonPurchaseStatus))
+		{
+			setItemPurchased(StoreItemProperties.currentItem, true);
+			equipShownItem();
+			GlobalScript.savedata(false);
+			return;
+		}
 		upgradeButtonPressed2(sender, itemprice.ToString());
 	}
 
 	public void upgradeButtonPressed2(UIButton sender, string price)
 	{
+		loadGunInfo(StoreItemProperties.currentItem);
 		ButtonPurchaseStatus status = (ButtonPurchaseStatus)sender.userData;
 		if (status == ButtonPurchaseStatus.Purchase)
 		{
