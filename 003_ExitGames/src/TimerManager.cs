@@ -66,6 +66,7 @@ public class TimerManager : MonoBehaviour
         timerscount = AppPrefsNew.GetInt(GlobalScript.playerId + "c", 0);
         timersCompletedcount = AppPrefsNew.GetInt(GlobalScript.playerId + "f", 0);
 
+        isTimersLoaded = false;
         StartCoroutine(waitForServerDataToPopulateGS());
     }
 
