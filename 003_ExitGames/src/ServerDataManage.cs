@@ -15,6 +15,11 @@ public class ServerDataManage : MonoBehaviour
 		instance = this;
 	}
 
+	void Start()
+	{
+		GetUserDataForGameCenter();
+	}
+
 	void OnDestroy()
 	{
 		if (instance == this)
