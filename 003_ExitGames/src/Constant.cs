@@ -15,6 +15,8 @@ public class Constant
 	// for <n> and 3 the objective.
 	public static List<List<List<string>>> CSVEpisode1 = new List<List<List<string>>>();
 
+	public static List<Prime31.IAPProduct> productList = new List<Prime31.IAPProduct>();
+
 	private static Dictionary<string, TextAsset> textAssets = new Dictionary<string, TextAsset>();
 
 	public static void PopulateTextAssets()

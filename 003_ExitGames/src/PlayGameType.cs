@@ -9,4 +9,8 @@ public class PlayGameType
 	public static EnvironmentType environmentType;
 
 	public static ProtectionType protectionType;
+
+	public static MultiPlayType multiPlayType;
+
+	public static MultiPlayLevel multiPlayLevel;
 }

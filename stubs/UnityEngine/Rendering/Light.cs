@@ -33,6 +33,10 @@ namespace UnityEngine
 		Fantastic
 	}
 
+	public class LensFlare : Behaviour
+	{
+	}
+
 	public class Light : Behaviour
 	{
 		public LightType type { get; set; } = LightType.Point;
