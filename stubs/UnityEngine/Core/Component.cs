@@ -225,8 +225,6 @@ namespace UnityEngine
 			this.invocations = new List<Host.Invocation>();
 		}
 
-		public bool useGUILayout { get; set; } = true;
-
 		public static void print(object message)
 		{
 			Debug.Log(message);

@@ -71,12 +71,6 @@ namespace UnityEngine
 
 		static bool clickTaken;
 
-		static int textFieldCount;
-
-		static int focusedTextField = -1;
-
-		static bool textTaken;
-
 		public static IList<Entry> LastFrame
 		{
 			get { return GUI.lastEntries.AsReadOnly(); }
@@ -123,19 +117,11 @@ namespace UnityEngine
 			GUI.entries = new List<Entry>();
 			GUI.clips.Clear();
 			GUI.clickTaken = false;
-			GUI.textTaken = false;
-			GUI.textFieldCount = 0;
 			GUI.currentSkin = null;
 			GUI.matrix = Matrix4x4.identity;
 			GUI.color = Color.white;
 			GUI.enabled = true;
 			GUI.depth = 0;
-			GUILayout.BeginFrame();
-			Vector2 p;
-			if (Input.PressedThisFrame(out p))
-			{
-				GUI.focusedTextField = -1;
-			}
 		}
 
 		internal static void BeginScript()
@@ -163,14 +149,10 @@ namespace UnityEngine
 			GUI.defaultSkin = null;
 			GUI.currentSkin = null;
 			GUI.clickTaken = false;
-			GUI.textTaken = false;
-			GUI.textFieldCount = 0;
-			GUI.focusedTextField = -1;
 			GUI.matrix = Matrix4x4.identity;
 			GUI.color = Color.white;
 			GUI.enabled = true;
 			GUI.depth = 0;
-			GUILayout.BeginFrame();
 		}
 
 		static string Number(float f)
@@ -268,13 +250,6 @@ namespace UnityEngine
 			return false;
 		}
 
-		static bool Held(Rect screen)
-		{
-			Vector2 down;
-			Vector2 at;
-			return GUI.enabled && Input.PointerHeld(out down, out at) && GUI.Hit(screen, down) && GUI.Hit(screen, at);
-		}
-
 		static string TextOf(GUIContent content)
 		{
 			return content == null ? string.Empty : content.text;
@@ -315,26 +290,6 @@ namespace UnityEngine
 			GUI.Record("Label", position, GUI.TextOf(content), GUI.ImageOf(content), style);
 		}
 
-		public static void Box(Rect position, string text)
-		{
-			GUI.Record("Box", position, text, null, GUI.skin.box);
-		}
-
-		public static void Box(Rect position, string text, GUIStyle style)
-		{
-			GUI.Record("Box", position, text, null, style);
-		}
-
-		public static void Box(Rect position, Texture image)
-		{
-			GUI.Record("Box", position, null, image, GUI.skin.box);
-		}
-
-		public static void Box(Rect position, GUIContent content, GUIStyle style)
-		{
-			GUI.Record("Box", position, GUI.TextOf(content), GUI.ImageOf(content), style);
-		}
-
 		public static bool Button(Rect position, string text)
 		{
 			return GUI.Clicked(GUI.Record("Button", position, text, null, GUI.skin.button));
@@ -363,95 +318,6 @@ namespace UnityEngine
 		public static bool Button(Rect position, GUIContent content, GUIStyle style)
 		{
 			return GUI.Clicked(GUI.Record("Button", position, GUI.TextOf(content), GUI.ImageOf(content), style));
-		}
-
-		public static bool RepeatButton(Rect position, string text)
-		{
-			return GUI.Held(GUI.Record("RepeatButton", position, text, null, GUI.skin.button));
-		}
-
-		public static bool RepeatButton(Rect position, Texture image)
-		{
-			return GUI.Held(GUI.Record("RepeatButton", position, null, image, GUI.skin.button));
-		}
-
-		public static bool RepeatButton(Rect position, string text, GUIStyle style)
-		{
-			return GUI.Held(GUI.Record("RepeatButton", position, text, null, style));
-		}
-
-		public static bool Toggle(Rect position, bool value, string text)
-		{
-			return GUI.Toggle(position, value, new GUIContent(text), GUI.skin.toggle);
-		}
-
-		public static bool Toggle(Rect position, bool value, string text, GUIStyle style)
-		{
-			return GUI.Toggle(position, value, new GUIContent(text), style);
-		}
-
-		public static bool Toggle(Rect position, bool value, Texture image)
-		{
-			return GUI.Toggle(position, value, new GUIContent(image), GUI.skin.toggle);
-		}
-
-		public static bool Toggle(Rect position, bool value, GUIContent content, GUIStyle style)
-		{
-			Rect screen = GUI.Record(value ? "Toggle(on)" : "Toggle", position, GUI.TextOf(content), GUI.ImageOf(content), style);
-			return GUI.Clicked(screen) ? !value : value;
-		}
-
-		public static string TextField(Rect position, string text)
-		{
-			return GUI.TextField(position, text, -1, GUI.skin.textField);
-		}
-
-		public static string TextField(Rect position, string text, int maxLength)
-		{
-			return GUI.TextField(position, text, maxLength, GUI.skin.textField);
-		}
-
-		public static string TextField(Rect position, string text, GUIStyle style)
-		{
-			return GUI.TextField(position, text, -1, style);
-		}
-
-		public static string TextField(Rect position, string text, int maxLength, GUIStyle style)
-		{
-			int id = GUI.textFieldCount++;
-			text = text ?? string.Empty;
-			Rect screen = GUI.ToScreen(position);
-			Vector2 p;
-			if (GUI.enabled && Input.PressedThisFrame(out p) && GUI.Hit(screen, p))
-			{
-				GUI.focusedTextField = id;
-			}
-			string typed = Input.TextForFields();
-			if (GUI.enabled && !GUI.textTaken && typed.Length > 0 && (GUI.focusedTextField == id || GUI.focusedTextField < 0))
-			{
-				GUI.focusedTextField = id;
-				GUI.textTaken = true;
-				foreach (char c in typed)
-				{
-					if (c == '\b')
-					{
-						if (text.Length > 0)
-						{
-							text = text.Substring(0, text.Length - 1);
-						}
-					}
-					else if (c != '\n' && c != '\r' && c != '\u001b')
-					{
-						text += c;
-					}
-				}
-				if (maxLength >= 0 && text.Length > maxLength)
-				{
-					text = text.Substring(0, maxLength);
-				}
-			}
-			GUI.Record("TextField", position, text, null, style);
-			return text;
 		}
 
 		public static void DrawTexture(Rect position, Texture image)
@@ -531,17 +397,6 @@ namespace UnityEngine
 			GUI.PopClip();
 		}
 
-		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
-		{
-			GUI.PushClip(position, new Vector2(viewRect.x - scrollPosition.x, viewRect.y - scrollPosition.y));
-			return scrollPosition;
-		}
-
-		public static void EndScrollView()
-		{
-			GUI.PopClip();
-		}
-
 		static void PushClip(Rect position, Vector2 inner)
 		{
 			Rect screen = GUI.ToScreen(position);
@@ -576,13 +431,6 @@ namespace UnityEngine
 			Vector3 p = GUI.matrix.inverse.MultiplyPoint3x4(new Vector3(screenPoint.x, screenPoint.y, 0f));
 			Vector2 o = GUI.GroupOffset();
 			return new Vector2(p.x - o.x, p.y - o.y);
-		}
-
-		public static Vector2 GUIToScreenPoint(Vector2 guiPoint)
-		{
-			Vector2 o = GUI.GroupOffset();
-			Vector3 p = GUI.matrix.MultiplyPoint3x4(new Vector3(guiPoint.x + o.x, guiPoint.y + o.y, 0f));
-			return new Vector2(p.x, p.y);
 		}
 	}
 }
