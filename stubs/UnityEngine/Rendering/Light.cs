@@ -61,6 +61,12 @@ namespace UnityEngine
 		public static Color ambientEquatorColor { get; set; } = new Color(0.2f, 0.2f, 0.2f, 1f);
 
 		public static Color ambientGroundColor { get; set; } = new Color(0.2f, 0.2f, 0.2f, 1f);
+
+		public static bool fog { get; set; }
+
+		public static Color fogColor { get; set; } = new Color(0.5f, 0.5f, 0.5f, 1f);
+
+		public static float fogDensity { get; set; } = 0.01f;
 	}
 
 	public static class QualitySettings
