@@ -85,7 +85,7 @@ public class Header : MonoBehaviour {
 		}
 		
 		int totalscore;
-		if(BIOMenu.gameType == GAMETYPE.SINGLE){
+		if(BIOMenu.gameType == GameType.SinglePlayer){
 			totalscore = AppPrefsNew.GetInt(GlobalScript.playerId + "TotalScore", 0); 
 		}
 		else{

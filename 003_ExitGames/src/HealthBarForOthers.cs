@@ -58,7 +58,7 @@ public class HealthBarForOthers : MonoBehaviour
 				_barBG_Width = _barBG.width;
 		_barBG_Height= _barBG.height ;	
 		
-		if(BIOMenu.gameType==GAMETYPE.SINGLE){
+		if(BIOMenu.gameType==GameType.SinglePlayer){
 			rankBarGreen = UIProgressBar.create(_healthBarToolkit, "GreenbarFaded .png", 0 , 0,false , -2);
 		}
 		else{

@@ -233,7 +233,7 @@ public class HealthBarRect : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Returns the flag name that equals CountryTest.countryName, or "Default" if no texture name
+	/// Returns the flag name that equals DeviceUUID.country, or "Default" if no texture name
 	/// matches.
 	/// </summary>
 	public string getRandomCountry2()
@@ -248,7 +248,7 @@ public class HealthBarRect : MonoBehaviour
 					Debug.Log(">>png: "+textenum.Current);
 					
 					returncountries = textenum.Current.Replace(".png" , string.Empty);
-				if(returncountries.Equals(CountryTest.countryName))
+				if(returncountries.Equals(DeviceUUID.country))
 				{
 					break;
 				}

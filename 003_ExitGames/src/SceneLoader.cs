@@ -1309,6 +1309,10 @@ public class SceneLoader : MonoBehaviour
 
 	public static string DEVICEFACTOR = "_ipad2";
 
+	public const string IPHONE5 = "_iphone5";
+
+	public const string IPHONE6 = "_iphone6";
+
 	public static string SUB_DEVICEFACTOR = SceneLoader.DEVICEFACTOR;
 
 	public static string skinDeviceFactor = "_ipad2";

@@ -1179,7 +1179,7 @@ public class UpperHeader : MonoBehaviour
 	
 	void updateCountryName()
 	{
-		GlobalScript.Country = CountryTest.countryName;
+		GlobalScript.Country = DeviceUUID.country;
 	}
 
 	#endregion
