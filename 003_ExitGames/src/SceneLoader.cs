@@ -1309,6 +1309,8 @@ public class SceneLoader : MonoBehaviour
 
 	public static string DEVICEFACTOR = "_ipad2";
 
+	public const string IPAD3 = "_ipad3";
+
 	public const string IPHONE5 = "_iphone5";
 
 	public const string IPHONE6 = "_iphone6";
