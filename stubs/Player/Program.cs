@@ -12,7 +12,7 @@ namespace Player
 {
 	public static class Program
 	{
-		static readonly string[] startScripts = { "GlobalScript", "SceneLoader", "ServerDataManage", "TimerManager", "TimerNotification", "FacebookManager" };
+		static readonly string[] startScripts = { "GlobalScript", "SceneLoader", "HintsLoader", "ServerDataManage", "TimerManager", "TimerNotification", "FacebookManager" };
 
 		public static int Main(string[] args)
 		{
