@@ -8,23 +8,39 @@ namespace Tests
 	// MultiplayerGameMode._photon are pointed at the client that acts.
 	public class MultiplayerRoomTests : Frames
 	{
-		static usePhoton Client(string name)
+		// As MultiArenaSelectionScript.playGame and then SceneLoader do: the Photon helper connects,
+		// a room is picked and MultiplayerStart creates or joins it. MultiplayerStart finds its
+		// usePhoton and player by type and tag, so the other client's are off meanwhile.
+		static usePhoton Client(string name, usePhoton other)
 		{
 			usePhoton photon = ((GameObject)Object.Instantiate(Resources.Load("UsePhoton"))).GetComponent<usePhoton>();
-			usePhoton.instance = photon;
 			MultiplayerGameMode._photon = photon;
 			photon.namePlayer = name;
-			photon.Player = Make("Player" + name).transform;
-			photon._Gamemode = Object.FindObjectOfType<MultiplayerGameMode>();
 			photon.StartGame();
 			Host.Run(1);
+			if (other)
+			{
+				other.gameObject.SetActive(false);
+				other.Player.tag = "Untagged";
+			}
+			Idle("Player" + name, typeof(FirstAnimatorScript)).tag = "Player";
 			photon.createOrJoinRoom();
-			if (MultiplayerStart.joinorcreate == MultiplayerCondition.JOIN)
-				photon.SendMessage("JoinRoom", MultiplayerStart.roomname);
-			else
-				photon.SendMessage("CreateGame", name + "~" + System.Guid.NewGuid());
+			Object.FindObjectOfType<MultiplayerStart>().StartGame();
+			if (other)
+				other.gameObject.SetActive(true);
 			Host.Run(2);
 			return photon;
+		}
+
+		// The player's and camera's own scripts only take the positions MultiplayerStart hands them here.
+		static GameObject Idle(string name, params System.Type[] scripts)
+		{
+			GameObject go = Make(name);
+			go.SetActive(false);
+			foreach (System.Type t in scripts)
+				((Behaviour)go.AddComponent(t)).enabled = false;
+			go.SetActive(true);
+			return go;
 		}
 
 		static usePhoton Arena()
@@ -35,8 +51,17 @@ namespace Tests
 			AIBotsGenerator bots = Make("bots", typeof(AIBotsGenerator)).GetComponent<AIBotsGenerator>();
 			bots.BOTPrefeb = Make("bot", typeof(AILocal), typeof(AIVision));
 			bots.BotsCount = 2;
+			Make("multi", typeof(MultiplayerStart));
+			Make("ReverseTimer", typeof(GUIText));
+			GameObject camera = Make("Camera", typeof(Camera));
+			camera.tag = "MainCamera";
+			camera.transform.parent = Idle("rig", typeof(enemy_jiEnemy), typeof(ShooterGameCamera)).transform;
+			foreach (string pos in new string[] { "player_pos", "player_posEnemy" })
+				Make("w1").transform.parent = Make(pos, typeof(playertype)).transform;
+			Make("Enemy_positions_assaultEnemy");
+			Make("spawnpts_assaultEnemy");
 			Host.Run(1);
-			return Client("A");
+			return Client("A", null);
 		}
 
 		[Fact]
@@ -48,19 +73,35 @@ namespace Tests
 			Assert.Equal("B", a.GameInstance.LocalPlayer.AIlocal[0].Team);
 			Assert.Equal("A", a.GameInstance.LocalPlayer.AIlocal[1].Team);
 			Assert.Equal(2, (int)a.GameInstance.CurrentRoom.CustomProperties["2"]);
+			Assert.Equal(0, Host.exceptionCount);
 			a.DestroyProperly();
 		}
 
 		[Fact]
-		public void ASecondPlayerJoinsAndTheEventsGoRound()
+		public void ASecondPlayerJoinsTheRoomWithItsBots()
 		{
 			usePhoton a = Arena();
-			usePhoton b = Client("B");
+			usePhoton b = Client("B", a);
 			GamePlayer aOnB = (GamePlayer)b.GameInstance.CurrentRoom.GetPlayer(1);
+			Assert.Equal(MultiplayerCondition.JOIN, MultiplayerStart.joinorcreate);
 			Assert.True(a.enemyArrived && b.enemyArrived);
 			Assert.Equal("A", aOnB.remote.team);
 			Assert.Equal("B", ((GamePlayer)a.GameInstance.CurrentRoom.GetPlayer(2)).remote.team);
+			Assert.NotNull(aOnB.AIremote[1]);
 
+			b.DestroyProperly();
+			Host.Run(2);
+			Assert.True(WonMultiPlayer.playerLeft);
+			Assert.Equal(0, Host.exceptionCount);
+			a.DestroyProperly();
+		}
+
+		[Fact]
+		public void AScoreAndABotsFireReachTheOtherSide()
+		{
+			usePhoton a = Arena();
+			usePhoton b = Client("B", a);
+			GamePlayer aOnB = (GamePlayer)b.GameInstance.CurrentRoom.GetPlayer(1);
 			usePhoton.instance = a;
 			a.GameInstance.LocalPlayer.AIlocal[0].SetFire(true);
 			Hashtable score = new Hashtable();
@@ -69,11 +110,8 @@ namespace Tests
 			Host.Run(2);
 			Assert.True(aOnB.AIremote[0].fire);
 			Assert.Equal(5, aOnB.remote.totalPoints);
-
-			b.DestroyProperly();
-			Host.Run(2);
-			Assert.True(WonMultiPlayer.playerLeft);
 			a.DestroyProperly();
+			b.DestroyProperly();
 		}
 	}
 }
