@@ -113,5 +113,36 @@ namespace Tests
 			a.DestroyProperly();
 			b.DestroyProperly();
 		}
+
+		static SoldierDamageControl Soldier(Transform player, int layer)
+		{
+			SoldierDamageControl soldier = Make("Soldier", typeof(AudioSource), typeof(SoldierDamageControl)).GetComponent<SoldierDamageControl>();
+			soldier.gameObject.layer = layer;
+			soldier.transform.parent = player;
+			soldier.horseman = Make("Horse", typeof(Horseman)).GetComponent<Horseman>();
+			return soldier;
+		}
+
+		[Fact]
+		public void AHitOnTheOtherPlayersCopyCostsHisSoldierLife()
+		{
+			usePhoton a = Arena();
+			usePhoton b = Client("B", a);
+			SoldierDamageControl own = Soldier(b.Player, 8);
+			SoldierDamageControl copy = Soldier(((GamePlayer)a.GameInstance.CurrentRoom.GetPlayer(2)).remote.transform, 0);
+			Host.Run(1);
+			float life = own.life;
+
+			Hashtable hit = new Hashtable();
+			hit.Add("D", 1f);
+			hit.Add("P", "A");
+			hit.Add("A", false);
+			copy.gameObject.SendMessage("HitSoldier", hit, SendMessageOptions.DontRequireReceiver);
+			Host.Run(2);
+			Assert.Equal(life - 6f, own.life);
+			Assert.Equal(0, Host.exceptionCount);
+			a.DestroyProperly();
+			b.DestroyProperly();
+		}
 	}
 }

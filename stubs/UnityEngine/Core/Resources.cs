@@ -126,6 +126,10 @@ namespace UnityEngine
 			{
 				return Resources.ReadPrefab(basePath + ".prefab", name);
 			}
+			if (type == null && File.Exists(basePath + ".guiskin"))
+			{
+				return new GUISkin() { name = name };
+			}
 			if (type == null || type == typeof(GameObject) || type == typeof(Object))
 			{
 				return Resources.NewAsset(name);
