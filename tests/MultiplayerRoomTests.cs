@@ -97,6 +97,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ARoomThatStoppedWaitingIsNotJoined()
+		{
+			usePhoton a = Arena();
+			Hashtable closed = new Hashtable();
+			closed.Add("8", false);
+			a.GameInstance.CurrentRoom.SetCustomProperties(closed, null, null);
+			Host.Run(2);
+			usePhoton b = Client("B", a);
+			Assert.Equal(MultiplayerCondition.CREATE, MultiplayerStart.joinorcreate);
+			Assert.Equal(1, b.GameInstance.CurrentRoom.PlayerCount);
+			Assert.False(a.enemyArrived || b.enemyArrived);
+			a.DestroyProperly();
+			b.DestroyProperly();
+		}
+
+		[Fact]
 		public void AScoreAndABotsFireReachTheOtherSide()
 		{
 			usePhoton a = Arena();
