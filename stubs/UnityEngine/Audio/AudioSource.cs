@@ -17,11 +17,6 @@ namespace UnityEngine
 		public float length { get; set; } = 1f;
 
 		public int frequency { get; set; } = 44100;
-
-		public int samples
-		{
-			get { return Mathf.RoundToInt(this.length * this.frequency); }
-		}
 	}
 
 	public class AudioListener : Behaviour
@@ -179,11 +174,6 @@ namespace UnityEngine
 		public void Play(ulong delay)
 		{
 			this.PlayAt(AudioSource.Now + delay / 44100f);
-		}
-
-		public void PlayDelayed(float delay)
-		{
-			this.PlayAt(AudioSource.Now + Mathf.Max(0f, delay));
 		}
 
 		void PlayAt(float start)

@@ -37,21 +37,9 @@ namespace UnityEngine
 
 		public static int targetFrameRate { get; set; } = -1;
 
-		public static bool runInBackground { get; set; }
-
 		public static bool isPlaying
 		{
 			get { return true; }
-		}
-
-		public static bool isEditor
-		{
-			get { return false; }
-		}
-
-		public static bool isMobilePlatform
-		{
-			get { return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer; }
 		}
 
 		public static string version { get; set; } = "1.0";
@@ -59,36 +47,6 @@ namespace UnityEngine
 		public static string dataPath
 		{
 			get { return Resources.Root; }
-		}
-
-		public static string persistentDataPath
-		{
-			get
-			{
-				string path = Path.Combine(Path.GetTempPath(), "game-persistent");
-				Directory.CreateDirectory(path);
-				return path;
-			}
-		}
-
-		public static string temporaryCachePath
-		{
-			get { return Path.GetTempPath(); }
-		}
-
-		public static string loadedLevelName
-		{
-			get { return SceneManagement.SceneManager.GetActiveScene().name; }
-		}
-
-		public static int loadedLevel
-		{
-			get { return SceneManagement.SceneManager.GetActiveScene().buildIndex; }
-		}
-
-		public static bool isLoadingLevel
-		{
-			get { return false; }
 		}
 
 		public static void LoadLevel(string name)

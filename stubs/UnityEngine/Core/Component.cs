@@ -246,11 +246,6 @@ namespace UnityEngine
 			return routine == null ? null : Host.StartCoroutine(this, routine, methodName);
 		}
 
-		public Coroutine StartCoroutine_Auto(IEnumerator routine)
-		{
-			return this.StartCoroutine(routine);
-		}
-
 		public void StopCoroutine(IEnumerator routine)
 		{
 			foreach (Coroutine c in this.coroutines)
@@ -292,11 +287,6 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time)
 		{
 			this.invocations.Add(new Host.Invocation(methodName, Time.time + Mathf.Max(0f, time), -1f));
-		}
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			this.invocations.Add(new Host.Invocation(methodName, Time.time + Mathf.Max(0f, time), repeatRate));
 		}
 
 		public void CancelInvoke()

@@ -43,11 +43,6 @@ namespace UnityEngine
 			Debug.Write(message, LogType.Log);
 		}
 
-		public static void LogFormat(string format, params object[] args)
-		{
-			Debug.Write(string.Format(format, args), LogType.Log);
-		}
-
 		public static void LogWarning(object message)
 		{
 			Debug.Write(message, LogType.Warning);

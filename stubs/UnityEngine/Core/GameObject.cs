@@ -70,8 +70,6 @@ namespace UnityEngine
 
 		public int layer { get; set; }
 
-		public bool isStatic { get; set; }
-
 		public string tag
 		{
 			get { return this.objectTag; }
@@ -133,26 +131,6 @@ namespace UnityEngine
 			{
 				t.gameObject.SetActive(state);
 			}
-		}
-
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			GameObject go = new GameObject(type.ToString());
-			go.AddComponent<MeshFilter>();
-			go.AddComponent<MeshRenderer>();
-			switch (type)
-			{
-			case PrimitiveType.Sphere:
-				go.AddComponent<SphereCollider>();
-				break;
-			case PrimitiveType.Capsule:
-				go.AddComponent<CapsuleCollider>();
-				break;
-			default:
-				go.AddComponent<BoxCollider>();
-				break;
-			}
-			return go;
 		}
 
 		public Component AddComponent(Type componentType)

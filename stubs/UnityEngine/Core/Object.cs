@@ -34,8 +34,6 @@ namespace UnityEngine
 			set { this.objectName = value ?? string.Empty; }
 		}
 
-		public HideFlags hideFlags { get; set; }
-
 		public int GetInstanceID()
 		{
 			return this.instanceId;

@@ -212,9 +212,5 @@ namespace UnityEngine
 		{
 			return new AsyncOperation { done = true };
 		}
-
-		public static void UnloadAsset(Object assetToUnload)
-		{
-		}
 	}
 }

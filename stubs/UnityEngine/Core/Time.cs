@@ -22,28 +22,14 @@ namespace UnityEngine
 
 		public static float fixedDeltaTime { get; set; } = 1f / 30f;
 
-		public static float fixedTime
-		{
-			get { return Time.time; }
-		}
-
 		public static float realtimeSinceStartup
 		{
 			get { return Time.unscaledTime; }
 		}
 
-		public static float timeSinceLevelLoad
-		{
-			get { return Time.time - Time.levelLoadTime; }
-		}
-
 		internal static float levelLoadTime;
 
 		public static int frameCount { get; internal set; }
-
-		public static int captureFramerate { get; set; }
-
-		public static float maximumDeltaTime { get; set; } = 1f / 3f;
 
 		public static float timeScale
 		{

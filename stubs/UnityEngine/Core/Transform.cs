@@ -110,11 +110,6 @@ namespace UnityEngine
 			return this.children[index];
 		}
 
-		public int GetSiblingIndex()
-		{
-			return (object)this.parentTransform == null ? 0 : this.parentTransform.children.IndexOf(this);
-		}
-
 		public void SetSiblingIndex(int index)
 		{
 			if ((object)this.parentTransform != null)
@@ -125,16 +120,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void SetAsFirstSibling()
-		{
-			this.SetSiblingIndex(0);
-		}
-
-		public void SetAsLastSibling()
-		{
-			this.SetSiblingIndex(int.MaxValue);
-		}
-
 		public void DetachChildren()
 		{
 			foreach (Transform c in new List<Transform>(this.children))
@@ -143,26 +128,9 @@ namespace UnityEngine
 			}
 		}
 
-		public bool IsChildOf(Transform p)
-		{
-			for (Transform t = this; (object)t != null; t = t.parentTransform)
-			{
-				if ((object)t == (object)p)
-				{
-					return true;
-				}
-			}
-			return false;
-		}
-
 		public Transform Find(string name)
 		{
 			return this.FindPath(name, false);
-		}
-
-		public Transform FindChild(string name)
-		{
-			return this.Find(name);
 		}
 
 		internal Transform FindPath(string path, bool selfIsFirst)
@@ -303,11 +271,6 @@ namespace UnityEngine
 			get { return Matrix4x4.TRS(this.position, this.rotation, this.lossyScale); }
 		}
 
-		public Matrix4x4 worldToLocalMatrix
-		{
-			get { return this.localToWorldMatrix.inverse; }
-		}
-
 		public Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 local = this.ownLocalRotation * Vector3.Scale(this.ownLocalScale, p) + this.ownLocalPosition;
@@ -349,11 +312,6 @@ namespace UnityEngine
 		public Vector3 InverseTransformDirection(float x, float y, float z)
 		{
 			return this.InverseTransformDirection(new Vector3(x, y, z));
-		}
-
-		public Vector3 TransformVector(Vector3 v)
-		{
-			return this.rotation * Vector3.Scale(this.lossyScale, v);
 		}
 
 		public void Translate(Vector3 translation)

@@ -25,11 +25,6 @@ namespace UnityEngine
 			this.AddField(fieldName, i.ToString());
 		}
 
-		public void AddBinaryData(string fieldName, byte[] contents)
-		{
-			this.AddField(fieldName, Convert.ToBase64String(contents));
-		}
-
 		public byte[] data
 		{
 			get
@@ -183,16 +178,6 @@ namespace UnityEngine
 		public static WWW LoadFromCacheOrDownload(string url, int version)
 		{
 			return new WWW(url);
-		}
-
-		public static string EscapeURL(string s)
-		{
-			return Uri.EscapeDataString(s);
-		}
-
-		public static string UnEscapeURL(string s)
-		{
-			return Uri.UnescapeDataString(s);
 		}
 
 		public void Dispose()

@@ -76,11 +76,6 @@ namespace UnityEngine
 			get { return GUI.lastEntries.AsReadOnly(); }
 		}
 
-		public static IList<Entry> CurrentFrame
-		{
-			get { return GUI.entries.AsReadOnly(); }
-		}
-
 		public static Color color { get; set; } = Color.white;
 
 		public static bool enabled { get; set; } = true;

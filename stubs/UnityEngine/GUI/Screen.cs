@@ -83,8 +83,6 @@ namespace UnityEngine
 	public sealed class Cursor
 	{
 		public static bool visible { get; set; } = true;
-
-		public static CursorLockMode lockState { get; set; }
 	}
 
 	public sealed class Gizmos

@@ -32,8 +32,6 @@ namespace UnityEngine
 		public virtual int height { get; set; }
 
 		public TextureWrapMode wrapMode { get; set; }
-
-		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
 	}
 
 	public class Texture2D : Texture
@@ -63,25 +61,6 @@ namespace UnityEngine
 			this.height = Math.Max(0, height);
 			this.pixels = new Color[this.width * this.height];
 			return true;
-		}
-
-		public void SetPixel(int x, int y, Color color)
-		{
-			if (x >= 0 && y >= 0 && x < this.width && y < this.height)
-			{
-				this.pixels[y * this.width + x] = color;
-			}
-		}
-
-		public Color GetPixel(int x, int y)
-		{
-			if (this.pixels.Length == 0)
-			{
-				return new Color(0f, 0f, 0f, 0f);
-			}
-			x = Mathf.Clamp(x, 0, this.width - 1);
-			y = Mathf.Clamp(y, 0, this.height - 1);
-			return this.pixels[y * this.width + x];
 		}
 
 		public void Apply()

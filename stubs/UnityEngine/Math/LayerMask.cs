@@ -64,35 +64,5 @@ namespace UnityEngine
 			}
 			return -1;
 		}
-
-		public static string LayerToName(int layer)
-		{
-			if (layer < 0 || layer > 31)
-			{
-				return "";
-			}
-			lock (gate)
-			{
-				return names[layer] ?? "";
-			}
-		}
-
-		public static int GetMask(params string[] layerNames)
-		{
-			int mask = 0;
-			if (layerNames == null)
-			{
-				return 0;
-			}
-			foreach (string layerName in layerNames)
-			{
-				int layer = NameToLayer(layerName);
-				if (layer >= 0)
-				{
-					mask |= 1 << layer;
-				}
-			}
-			return mask;
-		}
 	}
 }

@@ -158,11 +158,6 @@ namespace UnityEngine
 			return Clamp01((value - a) / (b - a));
 		}
 
-		public static float LerpAngle(float a, float b, float t)
-		{
-			return a + DeltaAngle(a, b) * Clamp01(t);
-		}
-
 		public static float MoveTowards(float current, float target, float maxDelta)
 		{
 			if (Abs(target - current) <= maxDelta)
@@ -170,23 +165,6 @@ namespace UnityEngine
 				return target;
 			}
 			return current + Sign(target - current) * maxDelta;
-		}
-
-		public static float MoveTowardsAngle(float current, float target, float maxDelta)
-		{
-			float delta = DeltaAngle(current, target);
-			if (-maxDelta < delta && delta < maxDelta)
-			{
-				return target;
-			}
-			return MoveTowards(current, current + delta, maxDelta);
-		}
-
-		public static float SmoothStep(float from, float to, float t)
-		{
-			t = Clamp01(t);
-			t = t * t * (3f - 2f * t);
-			return from + (to - from) * t;
 		}
 
 		// Critically damped spring (Game Programming Gems 4, 1.10).
@@ -209,12 +187,6 @@ namespace UnityEngine
 				currentVelocity = deltaTime > 0f ? (result - goal) / deltaTime : 0f;
 			}
 			return result;
-		}
-
-		public static float SmoothDampAngle(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
-		{
-			target = current + DeltaAngle(current, target);
-			return SmoothDamp(current, target, ref currentVelocity, smoothTime, maxSpeed, deltaTime);
 		}
 
 		public static bool Approximately(float a, float b)
@@ -241,21 +213,6 @@ namespace UnityEngine
 				delta -= 360f;
 			}
 			return delta;
-		}
-
-		public static bool IsPowerOfTwo(int value)
-		{
-			return value > 0 && (value & (value - 1)) == 0;
-		}
-
-		public static int NextPowerOfTwo(int value)
-		{
-			int p = 1;
-			while (p < value && p > 0)
-			{
-				p <<= 1;
-			}
-			return p;
 		}
 
 		// Classic 2D gradient noise, mapped to about 0..1.
@@ -305,26 +262,6 @@ namespace UnityEngine
 				case 6: return y;
 				default: return -y;
 			}
-		}
-
-		public static float PerlinNoise(float x, float y)
-		{
-			float fx = Floor(x);
-			float fy = Floor(y);
-			int xi = (int)((long)fx & 255);
-			int yi = (int)((long)fy & 255);
-			x -= fx;
-			y -= fy;
-			float u = Fade(x);
-			float v = Fade(y);
-			int aa = perm[perm[xi] + yi];
-			int ab = perm[perm[xi] + yi + 1];
-			int ba = perm[perm[xi + 1] + yi];
-			int bb = perm[perm[xi + 1] + yi + 1];
-			float n0 = LerpUnclamped(Grad(aa, x, y), Grad(ba, x - 1f, y), u);
-			float n1 = LerpUnclamped(Grad(ab, x, y - 1f), Grad(bb, x - 1f, y - 1f), u);
-			float n = LerpUnclamped(n0, n1, v);
-			return Clamp01(n * 0.5f + 0.5f);
 		}
 	}
 }

@@ -98,27 +98,6 @@ namespace UnityEngine
 			return new Vector4(this[0, index], this[1, index], this[2, index], this[3, index]);
 		}
 
-		public Vector4 GetRow(int index)
-		{
-			return new Vector4(this[index, 0], this[index, 1], this[index, 2], this[index, 3]);
-		}
-
-		public void SetColumn(int index, Vector4 column)
-		{
-			this[0, index] = column.x;
-			this[1, index] = column.y;
-			this[2, index] = column.z;
-			this[3, index] = column.w;
-		}
-
-		public void SetRow(int index, Vector4 row)
-		{
-			this[index, 0] = row.x;
-			this[index, 1] = row.y;
-			this[index, 2] = row.z;
-			this[index, 3] = row.w;
-		}
-
 		public static Matrix4x4 Scale(Vector3 vector)
 		{
 			Matrix4x4 m = identity;
@@ -168,11 +147,6 @@ namespace UnityEngine
 			return m;
 		}
 
-		public void SetTRS(Vector3 pos, Quaternion q, Vector3 s)
-		{
-			this = TRS(pos, q, s);
-		}
-
 		public Matrix4x4 transpose
 		{
 			get
@@ -186,26 +160,6 @@ namespace UnityEngine
 					}
 				}
 				return t;
-			}
-		}
-
-		public float determinant
-		{
-			get
-			{
-				float s0 = m00 * m11 - m10 * m01;
-				float s1 = m00 * m12 - m10 * m02;
-				float s2 = m00 * m13 - m10 * m03;
-				float s3 = m01 * m12 - m11 * m02;
-				float s4 = m01 * m13 - m11 * m03;
-				float s5 = m02 * m13 - m12 * m03;
-				float c5 = m22 * m33 - m32 * m23;
-				float c4 = m21 * m33 - m31 * m23;
-				float c3 = m21 * m32 - m31 * m22;
-				float c2 = m20 * m33 - m30 * m23;
-				float c1 = m20 * m32 - m30 * m22;
-				float c0 = m20 * m31 - m30 * m21;
-				return s0 * c5 - s1 * c4 + s2 * c3 + s3 * c2 - s4 * c1 + s5 * c0;
 			}
 		}
 
@@ -258,35 +212,12 @@ namespace UnityEngine
 			return m.inverse;
 		}
 
-		public static Matrix4x4 Transpose(Matrix4x4 m)
-		{
-			return m.transpose;
-		}
-
-		public Vector3 MultiplyPoint(Vector3 p)
-		{
-			float x = m00 * p.x + m01 * p.y + m02 * p.z + m03;
-			float y = m10 * p.x + m11 * p.y + m12 * p.z + m13;
-			float z = m20 * p.x + m21 * p.y + m22 * p.z + m23;
-			float w = m30 * p.x + m31 * p.y + m32 * p.z + m33;
-			w = 1f / w;
-			return new Vector3(x * w, y * w, z * w);
-		}
-
 		public Vector3 MultiplyPoint3x4(Vector3 p)
 		{
 			return new Vector3(
 				m00 * p.x + m01 * p.y + m02 * p.z + m03,
 				m10 * p.x + m11 * p.y + m12 * p.z + m13,
 				m20 * p.x + m21 * p.y + m22 * p.z + m23);
-		}
-
-		public Vector3 MultiplyVector(Vector3 v)
-		{
-			return new Vector3(
-				m00 * v.x + m01 * v.y + m02 * v.z,
-				m10 * v.x + m11 * v.y + m12 * v.z,
-				m20 * v.x + m21 * v.y + m22 * v.z);
 		}
 
 		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)

@@ -163,20 +163,6 @@ namespace UnityEngine
 			return self.Overlaps(other);
 		}
 
-		public static Vector2 NormalizedToPoint(Rect rectangle, Vector2 normalizedRectCoordinates)
-		{
-			return new Vector2(
-				Mathf.Lerp(rectangle.x, rectangle.xMax, normalizedRectCoordinates.x),
-				Mathf.Lerp(rectangle.y, rectangle.yMax, normalizedRectCoordinates.y));
-		}
-
-		public static Vector2 PointToNormalized(Rect rectangle, Vector2 point)
-		{
-			return new Vector2(
-				Mathf.InverseLerp(rectangle.x, rectangle.xMax, point.x),
-				Mathf.InverseLerp(rectangle.y, rectangle.yMax, point.y));
-		}
-
 		public static bool operator ==(Rect lhs, Rect rhs)
 		{
 			return lhs.m_XMin == rhs.m_XMin && lhs.m_YMin == rhs.m_YMin && lhs.m_Width == rhs.m_Width && lhs.m_Height == rhs.m_Height;

@@ -43,18 +43,6 @@ namespace UnityEngine
 		}
 	}
 
-	public static class Handheld
-	{
-		public static void Vibrate()
-		{
-		}
-
-		public static bool PlayFullScreenMovie(string path)
-		{
-			return false;
-		}
-	}
-
 	public class AndroidJavaObject : IDisposable
 	{
 		public AndroidJavaObject(string className, params object[] args)

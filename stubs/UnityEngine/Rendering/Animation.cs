@@ -207,12 +207,6 @@ namespace UnityEngine
 		}
 	}
 
-	public enum AnimationBlendMode
-	{
-		Blend = 0,
-		Additive = 1
-	}
-
 	public class Animation : Behaviour, IEnumerable
 	{
 		[Serializable]
@@ -465,12 +459,6 @@ namespace UnityEngine
 		public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame)
 		{
 			this.AddClip(clip, newName);
-		}
-
-		public AnimationClip GetClip(string name)
-		{
-			AnimationState s = this.Find(name);
-			return s == null ? null : s.stateClip;
 		}
 
 		public IEnumerator GetEnumerator()

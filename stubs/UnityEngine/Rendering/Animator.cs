@@ -21,19 +21,9 @@ namespace UnityEngine
 
 		internal float stateLength;
 
-		public int fullPathHash
-		{
-			get { return this.fullPath; }
-		}
-
 		public int nameHash
 		{
 			get { return this.fullPath; }
-		}
-
-		public int shortNameHash
-		{
-			get { return this.shortName; }
 		}
 
 		public float normalizedTime
@@ -55,11 +45,6 @@ namespace UnityEngine
 		{
 			int h = Animator.StringToHash(name);
 			return h == this.fullPath || h == this.shortName;
-		}
-
-		public bool IsTag(string tag)
-		{
-			return false;
 		}
 	}
 
@@ -99,8 +84,6 @@ namespace UnityEngine
 
 		float animatorSpeed = 1f;
 
-		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-
 		public float speed
 		{
 			get { return this.animatorSpeed; }
@@ -114,8 +97,6 @@ namespace UnityEngine
 				this.animatorSpeed = value;
 			}
 		}
-
-		public bool applyRootMotion { get; set; }
 
 		static uint[] MakeTable()
 		{

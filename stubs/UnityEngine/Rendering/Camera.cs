@@ -168,11 +168,6 @@ namespace UnityEngine
 			return this.ViewportToScreenPoint(this.WorldToViewportPoint(position));
 		}
 
-		public Vector3 ScreenToWorldPoint(Vector3 position)
-		{
-			return this.ViewportToWorldPoint(this.ScreenToViewportPoint(position));
-		}
-
 		public Ray ViewportPointToRay(Vector3 position)
 		{
 			Vector3 origin = this.ViewportToWorldPoint(new Vector3(position.x, position.y, this.nearClipPlane));

@@ -9,20 +9,6 @@ namespace UnityEngine
 		Area
 	}
 
-	public enum LightShadows
-	{
-		None,
-		Hard,
-		Soft
-	}
-
-	public enum FogMode
-	{
-		Linear = 1,
-		Exponential = 2,
-		ExponentialSquared = 3
-	}
-
 	public enum QualityLevel
 	{
 		Fastest,

@@ -108,11 +108,6 @@ namespace UnityEngine
 			set { this.SetTextureScale("_MainTex", value); }
 		}
 
-		public bool HasProperty(string name)
-		{
-			return name != null;
-		}
-
 		T Get<T>(string name, T fallback)
 		{
 			object v;

@@ -33,12 +33,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector3[] normals
-		{
-			get { return (Vector3[])this.meshNormals.Clone(); }
-			set { this.meshNormals = value == null ? new Vector3[0] : (Vector3[])value.Clone(); }
-		}
-
 		public Vector2[] uv
 		{
 			get { return (Vector2[])this.meshUv.Clone(); }
@@ -111,31 +105,6 @@ namespace UnityEngine
 				b.Encapsulate(v);
 			}
 			this.meshBounds = b;
-		}
-
-		public void RecalculateNormals()
-		{
-			Vector3[] sums = new Vector3[this.meshVertices.Length];
-			int[] tris = this.triangles;
-			for (int i = 0; i + 2 < tris.Length; i += 3)
-			{
-				int a = tris[i];
-				int b = tris[i + 1];
-				int c = tris[i + 2];
-				if (a >= sums.Length || b >= sums.Length || c >= sums.Length)
-				{
-					continue;
-				}
-				Vector3 n = Vector3.Cross(this.meshVertices[b] - this.meshVertices[a], this.meshVertices[c] - this.meshVertices[a]);
-				sums[a] += n;
-				sums[b] += n;
-				sums[c] += n;
-			}
-			for (int i = 0; i < sums.Length; i++)
-			{
-				sums[i] = sums[i].normalized;
-			}
-			this.meshNormals = sums;
 		}
 
 		internal void CopyFrom(Mesh other)

@@ -36,12 +36,6 @@ namespace UnityEngine
 
 		public float startLifetime { get; set; } = 5f;
 
-		public float startSpeed { get; set; } = 5f;
-
-		public float startSize { get; set; } = 1f;
-
-		public Color startColor { get; set; } = Color.white;
-
 		public EmissionModule emission
 		{
 			get { return new EmissionModule { system = this }; }
@@ -75,11 +69,6 @@ namespace UnityEngine
 		bool Paused
 		{
 			get { return this.touched && this.playing && this.pausedTime >= 0f; }
-		}
-
-		public bool isStopped
-		{
-			get { return !this.Running && !this.Paused && this.particleCount == 0; }
 		}
 
 		public int particleCount
@@ -246,12 +235,6 @@ namespace UnityEngine
 			{
 				this.particleDeaths.Add(Time.time + Random.Range(this.minEnergy, this.maxEnergy));
 			}
-		}
-
-		public void ClearParticles()
-		{
-			this.particleDeaths.Clear();
-			this.emitSince = Time.time;
 		}
 	}
 

@@ -17,11 +17,6 @@ namespace UnityEngine
 			set { this.isEnabled = value; }
 		}
 
-		public bool isVisible
-		{
-			get { return this.isEnabled && this.gameObject != null && this.gameObject.activeInHierarchy; }
-		}
-
 		public Material sharedMaterial
 		{
 			get { return this.shared.Length > 0 ? this.shared[0] : null; }
@@ -137,8 +132,6 @@ namespace UnityEngine
 		public UnityEngine.Rendering.ShadowCastingMode shadowCastingMode { get; set; } = UnityEngine.Rendering.ShadowCastingMode.On;
 
 		public bool receiveShadows { get; set; } = true;
-
-		public int sortingOrder { get; set; }
 	}
 
 	public class MeshRenderer : Renderer

@@ -16,16 +16,6 @@ namespace UnityEngine.SceneManagement
 		public string name { get; internal set; }
 
 		public int buildIndex { get; internal set; }
-
-		public bool isLoaded
-		{
-			get { return true; }
-		}
-
-		public bool IsValid()
-		{
-			return this.name != null;
-		}
 	}
 
 	public static class SceneManager
@@ -35,11 +25,6 @@ namespace UnityEngine.SceneManagement
 		static Scene active;
 
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
-
-		public static int sceneCountInBuildSettings
-		{
-			get { return SceneManager.names.Count; }
-		}
 
 		public static Scene GetActiveScene()
 		{
