@@ -1,5 +1,6 @@
 // Stand-in of the Unity engine (the host): Resources. A file under Resources/ at the asked path gives a
 // TextAsset (.txt .csv .json .xml .bytes) or a prefab (.prefab: the components on its root and children);
+// an image file (.png .jpg .psd .tga) a blank Texture2D;
 // any other path gives a blank placeholder of the asked type, or a blank GameObject named after the path.
 using System;
 using System.Collections.Generic;
@@ -46,6 +47,7 @@ namespace UnityEngine
 	public static class Resources
 	{
 		static readonly string[] textExtensions = { ".txt", ".csv", ".json", ".xml", ".bytes", ".html" };
+		static readonly string[] imageExtensions = { ".png", ".jpg", ".psd", ".tga" };
 
 		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 
@@ -121,6 +123,11 @@ namespace UnityEngine
 						return new TextAsset(File.ReadAllBytes(basePath + ext)) { name = name };
 					}
 				}
+			}
+			// An image file stands for its texture (blank, not decoded), so an untyped load gives a Texture2D.
+			if ((type == null || type == typeof(Texture2D) || type == typeof(Texture) || type == typeof(Object)) && Resources.imageExtensions.Any(ext => File.Exists(basePath + ext)))
+			{
+				return new Texture2D() { name = name };
 			}
 			if ((type == null || type == typeof(GameObject) || type == typeof(Object)) && File.Exists(basePath + ".prefab"))
 			{
