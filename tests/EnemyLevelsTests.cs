@@ -27,6 +27,55 @@ namespace Tests
 			camera.AddComponent<enemy_jiEnemy>();
 		}
 
+
+		static Transform Path(GameObject root, string path)
+		{
+			Transform at = root.transform;
+			foreach (string name in path.Split('/'))
+			{
+				Transform next = at.Find(name);
+				if (next == null)
+				{
+					next = new GameObject(name).transform;
+					next.parent = at;
+				}
+				at = next;
+			}
+			return at;
+		}
+
+		static GameObject Player(Vector3 at)
+		{
+			GameObject player = new GameObject("Player");
+			player.tag = "Player";
+			Path(player, "Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck/Bip001 Head");
+			Path(player, "Bip001/Bip001 Pelvis/Bip001 L Thigh/Bip001 L Calf/Bip001 L Foot");
+			player.transform.position = at;
+			return player;
+		}
+
+		static T Inactive<T>(string name) where T : Component
+		{
+			GameObject g = new GameObject(name);
+			g.SetActive(false);
+			return g.AddComponent<T>();
+		}
+
+		// One pooled enemy arrow, with the parts its script switches.
+		static ArrowPoolEnemy ArrowPool()
+		{
+			ArrowScriptEnemy arrow = Inactive<ArrowScriptEnemy>("EnemyArrow");
+			arrow.arrow = new GameObject("shaft");
+			arrow.trail = new GameObject("trail");
+			arrow.trailParticle = new[] { arrow.trail.AddComponent<ParticleSystem>(), arrow.trail.AddComponent<ParticleSystem>() };
+			arrow.mask = ~0;
+			ArrowPoolEnemy pool = Inactive<ArrowPoolEnemy>("ArrowPoolEnemy");
+			pool.pooledObject = arrow.gameObject;
+			pool.pooledAmount = 1;
+			pool.gameObject.SetActive(true);
+			return pool;
+		}
+
 		[Fact]
 		public void KnightGeneratorPutsAKnightAtEachSpawnPointAndWinsFourSecondsAfterTheLastDies()
 		{
@@ -49,6 +98,71 @@ namespace Tests
 			Assert.False(GameOverScript.win);
 			Host.RunSeconds(0.2f);
 			Assert.True(GameOverScript.win && GameOverScript.gameOver);
+		}
+
+		[Fact]
+		public void ArcherRunsItsWaypointsToItsCoverThenShootsAtThePlayerWithTheArmoursDamage()
+		{
+			BIOMenu.gameType = GameType.SinglePlayer;
+			PlayGameType.singlePlayGameTypeLevel = 1;
+			Constant.PopulateTextAssets();
+			GlobalScript.level = 1;
+			gunconfiguration.Health_Arm = 20;
+			ArmourSystem.getPlayerArmours();
+			GameObject rig = Make("Rig", typeof(enemy_time));
+			GameObject camera = new GameObject("Camera");
+			camera.tag = "MainCamera";
+			camera.AddComponent<Camera>();
+			camera.transform.parent = rig.transform;
+			SceneLoader.Instance = Inactive<SceneLoader>("Loader");
+			Make("Enemy_positions_assault", typeof(position)).GetComponent<position>().positionfeature = new[] { new properties { positiontype = 1 } };
+			enemy_ji.local_sel = 0;
+			enemy_ji.starting_waypoints_assault = new[] { 0 };
+			enemy_ji.number_of_waypoints_assault = new[] { 2 };
+			enemy_ji.waypoint_container_assault = new[] { new Vector3(0, 0, 5), new Vector3(5, 0, 5) };
+			enemy_ji.enemypositions_assault = new[] { new Vector3(5, 0, 10) };
+			ArrowPoolEnemy pool = ArrowPool();
+			GameObject player = Player(new Vector3(5, 0, 40));
+			player.layer = 8;
+			player.AddComponent<BoxCollider>().size = new Vector3(3, 3, 3);
+			DamageReciever1 health = player.AddComponent<DamageReciever1>();
+
+			enemy_script stats = Inactive<enemy_script>("Archer");
+			GameObject archer = stats.gameObject;
+			stats.aimtime_min = stats.aimtime_max = 1;
+			Animator anim = archer.AddComponent<Animator>();
+			enemy_ai_timimg ai = archer.AddComponent<enemy_ai_timimg>();
+			ai.enemytype = 1;
+			ai.footstep = archer.AddComponent<AudioSource>();
+			ai.arrow = Path(archer, "hand/arrow");
+			GameObject bow = Path(archer, "bow").gameObject;
+			bow.AddComponent<Animator>();
+			ai.bowScriptEnemyref = bow.AddComponent<EnemyBowAnim>();
+			ai.gunner = Path(archer, "gun").gameObject.AddComponent<enemygunsconfig>();
+			ai.gunner.refOfEnemyAi = ai;
+			ai.gunner.arrow = ai.arrow;
+			ai.gunner.bowScriptEnemyref = ai.bowScriptEnemyref;
+			archer.SetActive(true);
+			anim.Play("Base Layer.CrouchRun1");
+
+			Host.RunSeconds(1.5f);
+			Assert.Equal(5f, archer.transform.position.z);
+			Assert.InRange(archer.transform.position.x, 1f, 4f);
+			Host.RunSeconds(1.8f);
+			Assert.Equal(new Vector3(5, 0, 10), archer.transform.position);
+			Assert.True(ai.done && anim.GetBool("idle"));
+
+			anim.Play("Base Layer.idle 0");
+			Host.RunSeconds(1.1f);
+			Assert.True(anim.GetBool("fire_stand"));
+			anim.Play("Base Layer.StandingFire");
+			Host.Run(2);
+			ArrowScriptEnemy shot = pool.GetComponentInChildren<ArrowScriptEnemy>();
+			Assert.True(shot.gameObject.activeSelf);
+			Assert.Equal(5f, shot.Damage);
+			Assert.Equal(2, shot.arrowshooter);
+			Host.RunSeconds(0.5f);
+			Assert.Equal(95, health.hitPoints);
 		}
 	}
 }

@@ -146,9 +146,6 @@ public class ArrowScriptEnemy: MonoBehaviour
         // Static counter shared by every enemy arrow, so each new arrow that starts resets it for
         // all of them.
         hitsPlayerByBots = 0;
-        // 4 matches none of the damage branches in Update (0, 1, 2), so the arrow deals no player
-        // or bot damage until arrowshooter is set.
-        arrowshooter = 4;
 
         woodParticle = Resources.Load("woodParticle") as GameObject;
         sandParticle = Resources.Load("sandParticle") as GameObject;
