@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using Facebook.Unity;
 using GoogleMobileAds.Api;
 using UnityEngine;
@@ -147,6 +150,47 @@ namespace Tests
 			});
 			Assert.False(FB.IsLoggedIn);
 			Assert.Contains("share: not logged in", log);
+		}
+
+		[Fact]
+		public void AnInboxMessageFromTheServerIsListed()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			HttpListener server = new HttpListener();
+			server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			server.Start();
+			server.BeginGetContext(r =>
+			{
+				HttpListenerContext c = server.EndGetContext(r);
+				byte[] body = Encoding.UTF8.GetBytes("{\"data\":[{\"message_type\":\"Request\",\"message_body\":\"wants to join your legion\",\"sender_user_name\":\"Arjun\",\"serial_number\":\"7\",\"rank\":\"\",\"message_time\":\"93784\"}]}");
+				c.Response.OutputStream.Write(body, 0, body.Length);
+				c.Response.Close();
+			}, null);
+			Environment.SetEnvironmentVariable("WWW_REDIRECT", ServerUrls.url_base + "=http://127.0.0.1:" + port);
+			try
+			{
+				LeaderBoardParsing board = Make("Board", typeof(LeaderBoardParsing)).GetComponent<LeaderBoardParsing>();
+				Host.Run(1);
+				board.getInBoxMessages(0);
+				for (int i = 0; i < 200 && board.inbox.Count == 0; i++)
+				{
+					System.Threading.Thread.Sleep(10);
+					Host.Run(1);
+				}
+
+				Inbox message = board.inbox.Single();
+				Assert.Equal("wants to join your legion", message.RequestMessage.label);
+				Assert.Equal("Arjun", message.RequestMessage.name);
+				Assert.Equal(new[] { 1f, 2f, 3f }, new[] { message.timeOfMsgDay, message.timeOfMsgHrs, message.timeOfMsgMin });
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("WWW_REDIRECT", null);
+				server.Close();
+			}
 		}
 	}
 }
