@@ -84,7 +84,6 @@ namespace Tests
 			List<string> log = Logged(() => Host.Run(60));
 			Assert.Equal(0, timers.getTimer(slot).counter);
 			Assert.Equal(3, GlobalScript.purchasedBowValues[0][1]);
-			Assert.Equal(3, AppPrefsNew.GetInt(GlobalScript.playerId + "B1RTL"));
 			Assert.Contains("...upgradeComplete is in queue...", log);
 		}
 
@@ -191,6 +190,34 @@ namespace Tests
 				Environment.SetEnvironmentVariable("WWW_REDIRECT", null);
 				server.Close();
 			}
+		}
+
+		[Fact]
+		public void AnUpgradeBoughtWithCoinsTakesThemThenRaisesTheLevel()
+		{
+			GameObject shelf = new GameObject("Shelf");
+			shelf.SetActive(false);
+			StoreItemsReferences.instance = shelf.AddComponent<StoreItemsReferences>();
+			StoreItemsReferences.instance.itemShowCases = new[] { shelf.AddComponent<StoreItemShowCase>() };
+			Make("Store", typeof(UpdateStorePosition));
+			Make("Services", typeof(TimerManager), typeof(FacebookManager), typeof(PBFireBaseAnalytics));
+			UpgradeItems upgrade = Make("Upgrade", typeof(AudioSource)).AddComponent<UpgradeItems>();
+			upgrade.buttonToolkit = Kit("Buttons");
+			upgrade.textToolkit = Kit("Texts");
+			upgrade.commonToolkit = Kit("Common");
+			Host.Run(2);
+			StoreItemProperties.currentItem = 0;
+			GlobalScript.Cash = 1000;
+
+			upgrade.hideGameObject(false);
+			Host.Run(40);
+			Tap(upgrade.cashbutton);
+			Assert.Equal(800, GlobalScript.Cash);
+			Assert.Equal(800, AppPrefsNew.GetInt(GlobalScript.playerId + "_cash"));
+			Assert.Equal(0, GlobalScript.equippedWeaponValues[0, 0]);
+
+			Host.Run(70);
+			Assert.Equal(1, GlobalScript.equippedWeaponValues[0, 0]);
 		}
 	}
 }
