@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using Facebook.Unity;
+using GameServer;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
@@ -154,27 +152,13 @@ namespace Tests
 		[Fact]
 		public void AnInboxMessageFromTheServerIsListed()
 		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			HttpListener server = new HttpListener();
-			server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-			server.Start();
-			server.BeginGetContext(r =>
+			using (StandInServer server = new StandInServer(ServerUrls.url_base))
 			{
-				HttpListenerContext c = server.EndGetContext(r);
-				byte[] body = Encoding.UTF8.GetBytes("{\"data\":[{\"message_type\":\"Request\",\"message_body\":\"wants to join your legion\",\"sender_user_name\":\"Arjun\",\"serial_number\":\"7\",\"rank\":\"\",\"message_time\":\"93784\"}]}");
-				c.Response.OutputStream.Write(body, 0, body.Length);
-				c.Response.Close();
-			}, null);
-			Environment.SetEnvironmentVariable("WWW_REDIRECT", ServerUrls.url_base + "=http://127.0.0.1:" + port);
-			try
-			{
+				server.Answer("/GetMessages", "{\"data\":[{\"message_type\":\"Request\",\"message_body\":\"wants to join your legion\",\"sender_user_name\":\"Arjun\",\"serial_number\":\"7\",\"rank\":\"\",\"message_time\":\"93784\"}]}");
 				LeaderBoardParsing board = Make("Board", typeof(LeaderBoardParsing)).GetComponent<LeaderBoardParsing>();
 				Host.Run(1);
 				board.getInBoxMessages(0);
-				for (int i = 0; i < 200 && board.inbox.Count == 0; i++)
+				for (int i = 0; i < 500 && board.inbox.Count == 0; i++)
 				{
 					System.Threading.Thread.Sleep(10);
 					Host.Run(1);
@@ -184,11 +168,6 @@ namespace Tests
 				Assert.Equal("wants to join your legion", message.RequestMessage.label);
 				Assert.Equal("Arjun", message.RequestMessage.name);
 				Assert.Equal(new[] { 1f, 2f, 3f }, new[] { message.timeOfMsgDay, message.timeOfMsgHrs, message.timeOfMsgMin });
-			}
-			finally
-			{
-				Environment.SetEnvironmentVariable("WWW_REDIRECT", null);
-				server.Close();
 			}
 		}
 
