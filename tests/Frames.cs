@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -6,17 +9,137 @@ using Xunit;
 
 namespace Tests
 {
-	// Every test starts from an empty world on the engine stand-in.
+	// Every test starts as a fresh start of the game: an empty world on the engine stand-in, and the
+	// game's static fields (and those of the libraries it calls) back at their first values.
 	public abstract class Frames : IDisposable
 	{
+		sealed class Saved
+		{
+			internal FieldInfo field;
+
+			internal object value;
+
+			internal object[] contents;
+
+			internal object[] keys;
+
+			internal Array array;
+		}
+
+		static List<Saved> firstValues;
+
 		protected Frames()
 		{
 			Host.Reset();
+			if (Frames.firstValues == null)
+			{
+				Frames.firstValues = Frames.Snapshot();
+			}
 		}
 
 		public void Dispose()
 		{
 			Host.Reset();
+			Frames.Restore();
+		}
+
+		static IEnumerable<Assembly> GameAssemblies()
+		{
+			Assembly game = typeof(GlobalScript).Assembly;
+			yield return game;
+			foreach (AssemblyName name in game.GetReferencedAssemblies())
+			{
+				Assembly a = Assembly.Load(name);
+				if (a != typeof(Host).Assembly && !a.GlobalAssemblyCache && a.Location.Contains("/bin/") && !name.Name.StartsWith("System") && !name.Name.StartsWith("Newtonsoft"))
+				{
+					yield return a;
+				}
+			}
+		}
+
+		static List<Saved> Snapshot()
+		{
+			List<Saved> saved = new List<Saved>();
+			foreach (Assembly a in Frames.GameAssemblies())
+			{
+				foreach (Type t in a.GetTypes())
+				{
+					if (t.IsGenericTypeDefinition)
+					{
+						continue;
+					}
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						if (f.IsLiteral)
+						{
+							continue;
+						}
+						object v;
+						try
+						{
+							v = f.GetValue(null);
+						}
+						catch (TargetInvocationException)
+						{
+							continue;
+						}
+						Saved s = new Saved { field = f, value = v };
+						if (v is IDictionary)
+						{
+							IDictionary d = (IDictionary)v;
+							s.keys = new object[d.Count];
+							s.contents = new object[d.Count];
+							d.Keys.CopyTo(s.keys, 0);
+							d.Values.CopyTo(s.contents, 0);
+						}
+						else if (v is Array)
+						{
+							s.array = (Array)((Array)v).Clone();
+						}
+						else if (v is IList)
+						{
+							IList l = (IList)v;
+							s.contents = new object[l.Count];
+							l.CopyTo(s.contents, 0);
+						}
+						saved.Add(s);
+					}
+				}
+			}
+			return saved;
+		}
+
+		static void Restore()
+		{
+			foreach (Saved s in Frames.firstValues)
+			{
+				if (!s.field.IsInitOnly)
+				{
+					s.field.SetValue(null, s.value);
+				}
+				if (s.keys != null)
+				{
+					IDictionary d = (IDictionary)s.value;
+					d.Clear();
+					for (int i = 0; i < s.keys.Length; i++)
+					{
+						d[s.keys[i]] = s.contents[i];
+					}
+				}
+				else if (s.array != null)
+				{
+					Array.Copy(s.array, (Array)s.value, s.array.Length);
+				}
+				else if (s.contents != null)
+				{
+					IList l = (IList)s.value;
+					l.Clear();
+					foreach (object o in s.contents)
+					{
+						l.Add(o);
+					}
+				}
+			}
 		}
 
 		protected static GameObject Make(string name, params Type[] scripts)
