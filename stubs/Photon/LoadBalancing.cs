@@ -153,11 +153,6 @@ namespace ExitGames.Client.Photon.LoadBalancing
 			return GameServer.JoinRoom(this, roomName);
 		}
 
-		public bool OpLeaveRoom()
-		{
-			return GameServer.LeaveRoom(this);
-		}
-
 		// Hands on, in order, what the server has sent since the last call.
 		public void Service()
 		{

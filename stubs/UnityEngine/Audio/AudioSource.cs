@@ -15,8 +15,6 @@ namespace UnityEngine
 		}
 
 		public float length { get; set; } = 1f;
-
-		public int frequency { get; set; } = 44100;
 	}
 
 	public class AudioListener : Behaviour

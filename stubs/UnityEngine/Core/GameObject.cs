@@ -5,15 +5,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum PrimitiveType
-	{
-		Sphere,
-		Capsule,
-		Cylinder,
-		Cube,
-		Plane,
-		Quad
-	}
 
 	public sealed class GameObject : Object
 	{

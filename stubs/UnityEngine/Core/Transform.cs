@@ -110,16 +110,6 @@ namespace UnityEngine
 			return this.children[index];
 		}
 
-		public void SetSiblingIndex(int index)
-		{
-			if ((object)this.parentTransform != null)
-			{
-				List<Transform> list = this.parentTransform.children;
-				list.Remove(this);
-				list.Insert(Mathf.Clamp(index, 0, list.Count), this);
-			}
-		}
-
 		public void DetachChildren()
 		{
 			foreach (Transform c in new List<Transform>(this.children))
@@ -264,11 +254,6 @@ namespace UnityEngine
 		{
 			get { return this.rotation * Vector3.up; }
 			set { this.rotation = Quaternion.FromToRotation(Vector3.up, value); }
-		}
-
-		public Matrix4x4 localToWorldMatrix
-		{
-			get { return Matrix4x4.TRS(this.position, this.rotation, this.lossyScale); }
 		}
 
 		public Vector3 TransformPoint(Vector3 p)

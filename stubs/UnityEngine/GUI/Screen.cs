@@ -73,13 +73,6 @@ namespace UnityEngine
 		}
 	}
 
-	public enum CursorLockMode
-	{
-		None,
-		Locked,
-		Confined
-	}
-
 	public sealed class Cursor
 	{
 		public static bool visible { get; set; } = true;

@@ -18,13 +18,6 @@ namespace UnityEngine
 		Clamp
 	}
 
-	public enum FilterMode
-	{
-		Point,
-		Bilinear,
-		Trilinear
-	}
-
 	public class Texture : Object
 	{
 		public virtual int width { get; set; }

@@ -205,16 +205,6 @@ namespace UnityEngine
 			return length - Abs(t - length);
 		}
 
-		public static float DeltaAngle(float current, float target)
-		{
-			float delta = Repeat(target - current, 360f);
-			if (delta > 180f)
-			{
-				delta -= 360f;
-			}
-			return delta;
-		}
-
 		// Classic 2D gradient noise, mapped to about 0..1.
 		static readonly int[] perm = BuildPermutation();
 

@@ -39,11 +39,6 @@ namespace UnityEngine
 
 		public Plane flipped { get { return new Plane(-m_Normal, -m_Distance); } }
 
-		public float GetDistanceToPoint(Vector3 point)
-		{
-			return Vector3.Dot(m_Normal, point) + m_Distance;
-		}
-
 		public bool Raycast(Ray ray, out float enter)
 		{
 			float along = Vector3.Dot(ray.direction, m_Normal);

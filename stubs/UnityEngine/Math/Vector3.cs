@@ -182,11 +182,6 @@ namespace UnityEngine
 			return onNormal * (Dot(vector, onNormal) / sqr);
 		}
 
-		public static Vector3 ProjectOnPlane(Vector3 vector, Vector3 planeNormal)
-		{
-			return vector - Project(vector, planeNormal);
-		}
-
 		public static Vector3 Reflect(Vector3 inDirection, Vector3 inNormal)
 		{
 			return inDirection - 2f * Dot(inNormal, inDirection) * inNormal;
