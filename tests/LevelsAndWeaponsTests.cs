@@ -121,5 +121,50 @@ namespace Tests
 			none.GetComponent<BulletMarks>().GenerateDecal(HitType.METAL, wall);
 			Assert.Null(none.transform.parent);
 		}
+
+		static Transform Parts(Transform parent, int count)
+		{
+			for (int i = 0; i < count; i++)
+			{
+				new GameObject("part").transform.parent = parent;
+			}
+			return parent.GetChild(count - 1);
+		}
+
+		[Fact]
+		public void CatapultLaunchSendsAStoneFromTheSpoonToWhereTheCameraAimsThenReloads()
+		{
+			PlayGameType.singlePlayWeapon = SinglePlayWeapon.Catapult;
+			PlayGameType.singlePlayGameType = SinglePlayGameType.TypeOne;
+			SettingsLanlerio.isSound = false;
+			HUD.fireenabled = false;
+			Make("Target", typeof(BoxCollider)).transform.position = new Vector3(0, 0, 50);
+			Make("Camera", typeof(CatapultAim)).GetComponent<CatapultAim>().layerMask = -1;
+			// catapult_inuse/2/1/1 is the spoon that shoots, catapult_inuse/2/1/2 the fireball lying in it.
+			Transform arm = Parts(Parts(Make("catapult_inuse").transform, 3), 2);
+			Parts(arm, 3);
+			ProjectileShooter shooter = arm.GetChild(1).gameObject.AddComponent<ProjectileShooter>();
+			shooter.MAX_PROJECTILES = 1;
+			CatapultLauncher launcher = Make("Player", typeof(CatapultLauncher)).GetComponent<CatapultLauncher>();
+			Host.Run(1);
+			GameObject stone = shooter.arrows[0].gameObject;
+			stone.GetComponent<ProjectileStraight>().speed = 20;
+			MortarFire fire = stone.GetComponent<MortarFire>();
+			fire.ball = Make("ball");
+			fire.explosion = Make("explosion");
+			fire.hitObject = Make("hitObject");
+			fire.trailStart = Make("trailStart");
+			fire.trailEnd = Make("trailEnd");
+			HUD.fireenabled = true;
+			Host.RunSeconds(0.5f);
+			Assert.True(stone.activeSelf);
+			Assert.False(arm.GetChild(2).gameObject.activeSelf);
+			Assert.Equal(new Vector3(0, 0, 49.5f), shooter.targetPosition);
+			Assert.False(fire.explosion.activeSelf);
+			Assert.Equal(0, launcher.catapultInHand);
+			Host.RunSeconds(1f);
+			Assert.True(stone.transform.position.z > 20 && stone.transform.position.z < 40);
+			Assert.Equal(1, launcher.catapultInHand);
+		}
 	}
 }
