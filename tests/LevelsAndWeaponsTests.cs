@@ -166,5 +166,35 @@ namespace Tests
 			Assert.True(stone.transform.position.z > 20 && stone.transform.position.z < 40);
 			Assert.Equal(1, launcher.catapultInHand);
 		}
+
+		[Fact]
+		public void OpeningDemoTypesTheObjectiveThenFadesIntoPlay()
+		{
+			PlayGameType.singlePlayGameType = SinglePlayGameType.TypeOne;
+			PlayGameType.singlePlayGameTypeLevel = 3;
+			PlayGameType.environmentType = EnvironmentType.EnvironmentFour;
+			GlobalScript.level = 3;
+			GlobalScript.episode = 0;
+			CameraTransitions.startTheGame = false;
+			Constant.PopulateTextAssets();
+			Make("Main Camera", typeof(Camera), typeof(RCameraTransitions)).tag = "MainCamera";
+			GameObject hud = Make("HUD");
+			hud.SetActive(false);
+			HUD.instance = hud.AddComponent<HUD>();
+			HUD.instance.enabled = false;
+			Make("DemoObject");
+			GameObject demoCam = Make("DemoCam", typeof(Camera), typeof(CameraTransitions));
+			GameObject firstHud = Make("FirstHUDScreen", typeof(FirstHUDScreen));
+			Host.RunSeconds(0.3f);
+			Assert.Contains(GUI.LastFrame, e => e.text == "KILL ");
+			Assert.True(GlobalScript.isStartDemo);
+			Host.RunSeconds(1f);
+			Assert.Contains(GUI.LastFrame, e => e.text == "KILL 4 ENEMIES");
+			Host.RunSeconds(4f);
+			Assert.True(FirstHUDScreen.gamestarted && CameraTransitions.startTheGame);
+			Assert.False(GlobalScript.isStartDemo);
+			Assert.False(firstHud.activeSelf || demoCam.activeSelf);
+			Assert.True(hud.activeSelf);
+		}
 	}
 }
