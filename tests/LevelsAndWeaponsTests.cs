@@ -184,9 +184,14 @@ namespace Tests
 			HUD.instance.enabled = false;
 			Make("DemoObject");
 			GameObject demoCam = Make("DemoCam", typeof(Camera), typeof(CameraTransitions));
+			GameObject target = Make("Target", typeof(ArrowOnstart));
+			target.transform.position = new Vector3(0, 0, 10);
+			target.GetComponent<ArrowOnstart>().demoCam = demoCam.GetComponent<Camera>();
+			target.GetComponent<ArrowOnstart>().pointer = new Texture2D();
 			GameObject firstHud = Make("FirstHUDScreen", typeof(FirstHUDScreen));
 			Host.RunSeconds(0.3f);
 			Assert.Contains(GUI.LastFrame, e => e.text == "KILL ");
+			Assert.Contains(GUI.LastFrame, e => e.kind == "Texture" && e.rect.Contains(new Vector2(Screen.width / 2, Screen.height / 2 - 1)));
 			Assert.True(GlobalScript.isStartDemo);
 			Host.RunSeconds(1f);
 			Assert.Contains(GUI.LastFrame, e => e.text == "KILL 4 ENEMIES");
