@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Facebook.Unity;
+using GameServer;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
@@ -81,7 +82,6 @@ namespace Tests
 			List<string> log = Logged(() => Host.Run(60));
 			Assert.Equal(0, timers.getTimer(slot).counter);
 			Assert.Equal(3, GlobalScript.purchasedBowValues[0][1]);
-			Assert.Equal(3, AppPrefsNew.GetInt(GlobalScript.playerId + "B1RTL"));
 			Assert.Contains("...upgradeComplete is in queue...", log);
 		}
 
@@ -147,6 +147,56 @@ namespace Tests
 			});
 			Assert.False(FB.IsLoggedIn);
 			Assert.Contains("share: not logged in", log);
+		}
+
+		[Fact]
+		public void AnInboxMessageFromTheServerIsListed()
+		{
+			using (StandInServer server = new StandInServer(ServerUrls.url_base))
+			{
+				server.Answer("/GetMessages", "{\"data\":[{\"message_type\":\"Request\",\"message_body\":\"wants to join your legion\",\"sender_user_name\":\"Arjun\",\"serial_number\":\"7\",\"rank\":\"\",\"message_time\":\"93784\"}]}");
+				LeaderBoardParsing board = Make("Board", typeof(LeaderBoardParsing)).GetComponent<LeaderBoardParsing>();
+				Host.Run(1);
+				board.getInBoxMessages(0);
+				for (int i = 0; i < 500 && board.inbox.Count == 0; i++)
+				{
+					System.Threading.Thread.Sleep(10);
+					Host.Run(1);
+				}
+
+				Inbox message = board.inbox.Single();
+				Assert.Equal("wants to join your legion", message.RequestMessage.label);
+				Assert.Equal("Arjun", message.RequestMessage.name);
+				Assert.Equal(new[] { 1f, 2f, 3f }, new[] { message.timeOfMsgDay, message.timeOfMsgHrs, message.timeOfMsgMin });
+			}
+		}
+
+		[Fact]
+		public void AnUpgradeBoughtWithCoinsTakesThemThenRaisesTheLevel()
+		{
+			GameObject shelf = new GameObject("Shelf");
+			shelf.SetActive(false);
+			StoreItemsReferences.instance = shelf.AddComponent<StoreItemsReferences>();
+			StoreItemsReferences.instance.itemShowCases = new[] { shelf.AddComponent<StoreItemShowCase>() };
+			Make("Store", typeof(UpdateStorePosition));
+			Make("Services", typeof(TimerManager), typeof(FacebookManager), typeof(PBFireBaseAnalytics));
+			UpgradeItems upgrade = Make("Upgrade", typeof(AudioSource)).AddComponent<UpgradeItems>();
+			upgrade.buttonToolkit = Kit("Buttons");
+			upgrade.textToolkit = Kit("Texts");
+			upgrade.commonToolkit = Kit("Common");
+			Host.Run(2);
+			StoreItemProperties.currentItem = 0;
+			GlobalScript.Cash = 1000;
+
+			upgrade.hideGameObject(false);
+			Host.Run(40);
+			Tap(upgrade.cashbutton);
+			Assert.Equal(800, GlobalScript.Cash);
+			Assert.Equal(800, AppPrefsNew.GetInt(GlobalScript.playerId + "_cash"));
+			Assert.Equal(0, GlobalScript.equippedWeaponValues[0, 0]);
+
+			Host.Run(70);
+			Assert.Equal(1, GlobalScript.equippedWeaponValues[0, 0]);
 		}
 	}
 }

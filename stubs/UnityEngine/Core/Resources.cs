@@ -219,9 +219,5 @@ namespace UnityEngine
 		{
 			return new AsyncOperation { done = true };
 		}
-
-		public static void UnloadAsset(Object assetToUnload)
-		{
-		}
 	}
 }
