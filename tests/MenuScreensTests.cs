@@ -69,9 +69,13 @@ namespace Tests
 		}
 
 		[Fact]
-		public void UpgradeTimerCountsDownThenRaisesTheWeaponLevel()
+		public void UpgradeTimerCountsDownThenRaisesTheWeaponLevelAndNotifies()
 		{
-			TimerManager timers = Make("Timers", typeof(TimerManager)).GetComponent<TimerManager>();
+			GlobalScript._serverDataFetched = false;
+			TimerManager timers = Make("Timers", typeof(TimerManager), typeof(TimerNotification)).GetComponent<TimerManager>();
+			GameObject menu = new GameObject("BIO");
+			menu.SetActive(false);
+			BIOMenu.instance = menu.AddComponent<BIOMenu>();
 			GlobalScript.purchasedBowValues[0][1] = 2;
 			int slot = timers.createNewTimer(3, "B1RTL", "U3", 3, 0, 1);
 
@@ -79,23 +83,20 @@ namespace Tests
 			Assert.Equal(1, GlobalScript.timerCounter[slot]);
 			Assert.Equal(2, GlobalScript.purchasedBowValues[0][1]);
 
-			List<string> log = Logged(() => Host.Run(60));
+			Host.Run(60);
 			Assert.Equal(0, timers.getTimer(slot).counter);
 			Assert.Equal(3, GlobalScript.purchasedBowValues[0][1]);
-			Assert.Contains("...upgradeComplete is in queue...", log);
+			Assert.Contains(UIObject.Live().OfType<UITextInstance>(), t => t.text == "UPGRADE COMPLETED" && t.shown);
 		}
 
 		[Fact]
 		public void MissionResultCreditsTheBonusAndContinueGoesToTheStore()
 		{
-			WonSinglePlayer won = Make("Won", typeof(WonSinglePlayer)).GetComponent<WonSinglePlayer>();
-			won.textToolkit = Kit("Texts");
-			won.buttonToolkit = Kit("Buttons");
-			won.commonToolkit = Kit("Common");
 			GlobalScript.Coin = 100;
 
-			won.start(true, 40, 3, 50, 61f, 20, 10, "HeadShot");
+			WonSinglePlayer.PrintScore(true, 40, 3, 50, 61f, 20, 10, "HeadShot");
 			Host.Run(2);
+			WonSinglePlayer won = WonSinglePlayer.instance;
 			Assert.Equal(180, GlobalScript.Coin);
 			Assert.Equal(180, AppPrefsNew.GetInt(GlobalScript.playerId + "_coin"));
 
@@ -174,6 +175,7 @@ namespace Tests
 		[Fact]
 		public void AnUpgradeBoughtWithCoinsTakesThemThenRaisesTheLevel()
 		{
+			GlobalScript._serverDataFetched = false;
 			GameObject shelf = new GameObject("Shelf");
 			shelf.SetActive(false);
 			StoreItemsReferences.instance = shelf.AddComponent<StoreItemsReferences>();

@@ -1,5 +1,6 @@
 // Stand-in of the Unity engine (the host): Resources. A file under Resources/ at the asked path gives a
-// TextAsset (.txt .csv .json .xml .bytes) or a prefab (.prefab: the components on its root and children);
+// TextAsset (.txt .csv .json .xml .bytes) or a prefab (.prefab: the components on its root and children,
+// a script's unset UIToolkit fields given a toolkit each);
 // any other path gives a blank placeholder of the asked type, or a blank GameObject named after the path.
 using System;
 using System.Collections.Generic;
@@ -190,12 +191,34 @@ namespace UnityEngine
 						}
 					}
 				}
+				if (root != null)
+				{
+					Resources.GiveToolkits(root);
+				}
 			}
 			finally
 			{
 				Host.creatingAsset = was;
 			}
 			return root ?? Resources.NewAsset(name);
+		}
+
+		// A prefab script's unset UIToolkit field gets a toolkit on a child of its own, as the prefab's
+		// saved reference would give it.
+		static void GiveToolkits(GameObject root)
+		{
+			foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(true))
+			{
+				foreach (System.Reflection.FieldInfo f in script.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+				{
+					if (f.FieldType.Name == "UIToolkit" && typeof(Component).IsAssignableFrom(f.FieldType) && f.GetValue(script) as Object == null)
+					{
+						GameObject holder = new GameObject(f.Name, true);
+						holder.transform.SetParentSilently(script.transform);
+						f.SetValue(script, holder.AddComponent(f.FieldType));
+					}
+				}
+			}
 		}
 
 		public static T[] LoadAll<T>(string path) where T : Object
