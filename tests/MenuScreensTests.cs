@@ -45,20 +45,25 @@ namespace Tests
 		{
 			AppPrefsNew.SetBool("IsStartingTut", false);
 			AppPrefsNew.SetInt(GlobalScript.playerId + "p", 12);
-			AppPrefsNew.SetBool("gift_collected", true);
 			GameObject holder = new GameObject("BIO");
 			holder.SetActive(false);
 			BIOMenu bio = holder.AddComponent<BIOMenu>();
+			GlobalScript.Cash = 0;
+			using (new StandInServer(ServerUrls.url_base))
+			{
+				Make("Server", typeof(ServerDataManage));
 
-			Drain(bio.checkForDailyBonus("2026-12-13"));
-			DailyBonusScript popup = UnityEngine.Object.FindObjectsOfType<DailyBonusScript>().Single();
-			Assert.Equal(1, popup.k);
-			Assert.Equal(13, AppPrefsNew.GetInt(GlobalScript.playerId + "p"));
+				Drain(bio.checkForDailyBonus("2026-12-13"));
+				Host.Run(150);
+				Tap(UIObject.Live().OfType<UIButton>().First(b => b.Name == "collect"));
+				Assert.Equal(100, GlobalScript.Cash);
+				Assert.True(AppPrefsNew.GetBool("gift_collected"));
 
-			GlobalScript.clearWayForBonus = true;
-			Drain(bio.checkForDailyBonus("2026-12-13"));
-			Assert.Single(UnityEngine.Object.FindObjectsOfType<DailyBonusScript>());
-			Assert.False(GlobalScript.clearWayForBonus);
+				GlobalScript.clearWayForBonus = true;
+				Drain(bio.checkForDailyBonus("2026-12-13"));
+				Assert.Single(UnityEngine.Object.FindObjectsOfType<DailyBonusScript>());
+				Assert.False(GlobalScript.clearWayForBonus);
+			}
 		}
 
 		static void Drain(System.Collections.IEnumerator routine)
