@@ -98,6 +98,7 @@ namespace Tests
 		public void MissionResultCreditsTheBonusAndContinueGoesToTheStore()
 		{
 			GlobalScript.Coin = 100;
+			SceneLoader.isStoreMenu = false;
 
 			WonSinglePlayer.PrintScore(true, 40, 3, 50, 61f, 20, 10, "HeadShot");
 			Host.Run(2);
