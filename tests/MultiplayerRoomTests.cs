@@ -97,6 +97,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ARoomThatStoppedWaitingIsNotJoined()
+		{
+			usePhoton a = Arena();
+			Hashtable closed = new Hashtable();
+			closed.Add("8", false);
+			a.GameInstance.CurrentRoom.SetCustomProperties(closed, null, null);
+			Host.Run(2);
+			usePhoton b = Client("B", a);
+			Assert.Equal(MultiplayerCondition.CREATE, MultiplayerStart.joinorcreate);
+			Assert.Equal(1, b.GameInstance.CurrentRoom.PlayerCount);
+			Assert.False(a.enemyArrived || b.enemyArrived);
+			a.DestroyProperly();
+			b.DestroyProperly();
+		}
+
+		[Fact]
 		public void AScoreAndABotsFireReachTheOtherSide()
 		{
 			usePhoton a = Arena();
@@ -110,6 +126,37 @@ namespace Tests
 			Host.Run(2);
 			Assert.True(aOnB.AIremote[0].fire);
 			Assert.Equal(5, aOnB.remote.totalPoints);
+			a.DestroyProperly();
+			b.DestroyProperly();
+		}
+
+		static SoldierDamageControl Soldier(Transform player, int layer)
+		{
+			SoldierDamageControl soldier = Make("Soldier", typeof(AudioSource), typeof(SoldierDamageControl)).GetComponent<SoldierDamageControl>();
+			soldier.gameObject.layer = layer;
+			soldier.transform.parent = player;
+			soldier.horseman = Make("Horse", typeof(Horseman)).GetComponent<Horseman>();
+			return soldier;
+		}
+
+		[Fact]
+		public void AHitOnTheOtherPlayersCopyCostsHisSoldierLife()
+		{
+			usePhoton a = Arena();
+			usePhoton b = Client("B", a);
+			SoldierDamageControl own = Soldier(b.Player, 8);
+			SoldierDamageControl copy = Soldier(((GamePlayer)a.GameInstance.CurrentRoom.GetPlayer(2)).remote.transform, 0);
+			Host.Run(1);
+			float life = own.life;
+
+			Hashtable hit = new Hashtable();
+			hit.Add("D", 1f);
+			hit.Add("P", "A");
+			hit.Add("A", false);
+			copy.gameObject.SendMessage("HitSoldier", hit, SendMessageOptions.DontRequireReceiver);
+			Host.Run(2);
+			Assert.Equal(life - 6f, own.life);
+			Assert.Equal(0, Host.exceptionCount);
 			a.DestroyProperly();
 			b.DestroyProperly();
 		}
