@@ -164,5 +164,65 @@ namespace Tests
 			Host.RunSeconds(0.5f);
 			Assert.Equal(95, health.hitPoints);
 		}
+
+		[Fact]
+		public void ArcherSwitchesFromBowToSpearAndBackWhenTheSwitchButtonIsTapped()
+		{
+			BIOMenu.gameType = GameType.SinglePlayer;
+			SceneLoader.isLowerEndDevice = true;
+			gunconfiguration.QuiverSize_Bow = 8;
+			gunconfiguration.ReloadTime_Bow = gunconfiguration.FireRate_Sp = gunconfiguration.FireRate_Cat = 1;
+			UIToolkit toolkit = Make("Buttons", typeof(UIToolkit)).GetComponent<UIToolkit>();
+			HUD.fire = UIButton.create(toolkit, "fire.png", "fire.png");
+			HUD.zoom = UIButton.create(toolkit, "zoom.png", "zoom.png");
+			HUD.attack = UIButton.create(toolkit, "attack.png", "attack.png");
+			HUD.duck = UIButton.create(toolkit, "duck.png", "duck.png");
+			HUD.moveleft = UIButton.create(toolkit, "left.png", "left.png");
+			HUD.moveright = UIButton.create(toolkit, "right.png", "right.png");
+			Points("player_pos", ("w1", new Vector3(0, 0, 0)), ("w2", new Vector3(3, 0, 0))).AddComponent<playertype>();
+			FirstAnimatorScript.tmin = 0;
+			FirstAnimatorScript.tmax = 1;
+
+			GameObject player = new GameObject("Player");
+			player.SetActive(false);
+			player.tag = "Player";
+			for (int i = 1; i <= 8; i++)
+				Path(player, "Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck/Quiver/Arrow0" + i);
+			Animator anim = player.AddComponent<Animator>();
+			player.AddComponent<rotatespine>().enabled = false;
+			FirstAnimatorScript archer = player.AddComponent<FirstAnimatorScript>();
+			archer.archerRef = Path(player, "bow").gameObject;
+			archer.archerRef.AddComponent<Animator>();
+			archer.archerRef.AddComponent<BowAnimScript>();
+			archer.launchPosSpear = Path(player, "spearLaunch");
+			archer.launchPosSpear.gameObject.AddComponent<ProjectileShooter>();
+			archer.arrow = Path(player, "hand/arrow");
+			player.SetActive(true);
+			anim.Play("Base Layer.Idle");
+			Host.Run(2);
+			Assert.False(anim.GetBool("sw"));
+
+			HUD.swenabled = true;
+			Host.Run(1);
+			Assert.True(anim.GetBool("sw") && FirstAnimatorScript.issw);
+			anim.Play("Base Layer.Archer_putBow_back");
+			Host.Run(1);
+			Assert.True(HUD.fire.hidden && HUD.moveleft.hidden);
+			anim.Play("Base Layer.Spear_TookWeaponOut");
+			Host.Run(1);
+			Assert.True(anim.GetBool("sniper"));
+			Assert.False(anim.GetBool("sw"));
+
+			anim.Play("Base Layer.SpearAim");
+			HUD.swenabled = true;
+			Host.Run(1);
+			Assert.True(anim.GetBool("sw"));
+			anim.Play("Base Layer.Spear_PutWeapon_Back");
+			Host.Run(1);
+			Assert.False(anim.GetBool("sw"));
+			anim.Play("Base Layer.Archer_takeBow_out");
+			Host.Run(1);
+			Assert.False(anim.GetBool("sniper"));
+		}
 	}
 }
