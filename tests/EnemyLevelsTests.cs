@@ -170,6 +170,7 @@ namespace Tests
 		{
 			BIOMenu.gameType = GameType.SinglePlayer;
 			SceneLoader.isLowerEndDevice = true;
+			GameOverScript.gameOver = false;
 			gunconfiguration.QuiverSize_Bow = 8;
 			gunconfiguration.ReloadTime_Bow = gunconfiguration.FireRate_Sp = gunconfiguration.FireRate_Cat = 1;
 			UIToolkit toolkit = Make("Buttons", typeof(UIToolkit)).GetComponent<UIToolkit>();
