@@ -225,5 +225,54 @@ namespace Tests
 			Host.Run(1);
 			Assert.False(anim.GetBool("sniper"));
 		}
+
+		[Fact]
+		public void SoldierTakesHitsUntilItsHealthIsGoneThenCountsAsKilledAndFallsAsARagdoll()
+		{
+			BIOMenu.gameType = GameType.SinglePlayer;
+			GlobalScript.ismultiplayerEnemy = false;
+			SettingsLanlerio.isSound = false;
+			PlayGameType.singlePlayWeapon = SinglePlayWeapon.Bow;
+			Constant.PopulateTextAssets();
+			GlobalScript.level = 1;
+			gunconfiguration.FirePower_Bow = 10;
+			WeaponDetails.isEnemyHealthCalculated = false;
+			HUD.instance = Inactive<HUD>("HUD");
+			HUD.kills = new UIText(Make("Texts", typeof(UIToolkit)).GetComponent<UIToolkit>(), "Go_32", "Go_32.png").addTextInstance("", 0, 0);
+			HUD.totalEnemy = 5;
+			HUD.deadCountHUD = 0;
+			enemy_ji.killed_no = 0;
+
+			GameObject ragdoll = new GameObject("ragdoll prefab");
+			Path(ragdoll, "ragdoll/Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 Head").gameObject.AddComponent<Rigidbody>();
+			Path(ragdoll, "ragdoll/Bip01/Bip01 Pelvis/Bip01 Spine").gameObject.AddComponent<Rigidbody>();
+			GameObject soldier = new GameObject("Soldier");
+			soldier.SetActive(false);
+			soldier.transform.position = new Vector3(4, 0, 12);
+			soldier.AddComponent<Rigidbody>();
+			enemy_ai_timimg ai = soldier.AddComponent<enemy_ai_timimg>();
+			ai.enabled = false;
+			soldier.AddComponent<enemy_aitimingEnemy>().enabled = false;
+			soldier.AddComponent<RagdoLLinstantiatorNEW>().deadReplacement = ragdoll;
+			DamageReceiver health = soldier.AddComponent<DamageReceiver>();
+			soldier.SetActive(true);
+			Host.Run(1);
+			Assert.Equal(20, health.hitPoints);
+
+			health.ApplyDamage(10, Vector3.forward, 1);
+			Host.Run(2);
+			Assert.True(ai.is_hit);
+			Assert.False(ai.died);
+			Assert.Equal(0, enemy_ji.killed_no);
+
+			health.ApplyDamage(12, Vector3.forward, 1);
+			Assert.Equal(1, enemy_ji.killed_no);
+			Host.Run(3);
+			Assert.True(ai.died);
+			Assert.Equal("KILLS  01/05", HUD.kills.text);
+			Assert.True(soldier == null);
+			Vector3 fallen = Object.FindObjectsOfType<Transform>().Single(t => t.name == "ragdoll prefab(Clone)").position;
+			Assert.Equal((4f, 12f), (fallen.x, fallen.z));
+		}
 	}
 }
