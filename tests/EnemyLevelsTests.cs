@@ -76,8 +76,8 @@ namespace Tests
 			return pool;
 		}
 
-		[Fact]
-		public void KnightGeneratorPutsAKnightAtEachSpawnPointAndWinsFourSecondsAfterTheLastDies()
+		// A knight level as its scene holds it; the generator starts spawning with the game.
+		static GameObject[] SpawnKnights()
 		{
 			BIOMenu.gameType = GameType.SinglePlayer;
 			MainCamera();
@@ -87,10 +87,15 @@ namespace Tests
 			Points("w0_0", ("unused", Vector3.zero)).transform.parent = lane.transform.GetChild(0);
 			Points("spawnpoints_horse", ("sp0", Vector3.zero));
 			Make("Generator", typeof(VkHorseGenerator));
-
 			CameraTransitions.startTheGame = true;
 			Host.Run(2);
-			GameObject[] knights = Object.FindObjectsOfType<Transform>().Where(t => t.name == "VK_Horse(Clone)").Select(t => t.gameObject).ToArray();
+			return Object.FindObjectsOfType<Transform>().Where(t => t.name == "VK_Horse(Clone)").Select(t => t.gameObject).ToArray();
+		}
+
+		[Fact]
+		public void KnightGeneratorPutsAKnightAtEachSpawnPointAndWinsFourSecondsAfterTheLastDies()
+		{
+			GameObject[] knights = SpawnKnights();
 			Assert.Equal(new[] { new Vector3(1, 0, 20), new Vector3(2, 0, 20) }, knights.Select(k => k.transform.position).OrderBy(p => p.x));
 
 			VkHorseGenerator.totalKilledKnightsInTheScene = 2;
@@ -98,6 +103,16 @@ namespace Tests
 			Assert.False(GameOverScript.win);
 			Host.RunSeconds(0.2f);
 			Assert.True(GameOverScript.win && GameOverScript.gameOver);
+		}
+
+		[Fact]
+		public void KnightLevelIsLostWhenTheLastKnightIsGoneWithoutBeingKilled()
+		{
+			GameObject[] knights = SpawnKnights();
+			Object.Destroy(knights.OrderBy(k => k.transform.position.x).Last());
+			Host.Run(2);
+			Assert.True(GameOverScript.gameOver);
+			Assert.False(GameOverScript.win);
 		}
 
 		[Fact]
