@@ -76,8 +76,8 @@ namespace Tests
 			return pool;
 		}
 
-		[Fact]
-		public void KnightGeneratorPutsAKnightAtEachSpawnPointAndWinsFourSecondsAfterTheLastDies()
+		// A knight level as its scene holds it; the generator starts spawning with the game.
+		static GameObject[] SpawnKnights()
 		{
 			BIOMenu.gameType = GameType.SinglePlayer;
 			MainCamera();
@@ -87,10 +87,15 @@ namespace Tests
 			Points("w0_0", ("unused", Vector3.zero)).transform.parent = lane.transform.GetChild(0);
 			Points("spawnpoints_horse", ("sp0", Vector3.zero));
 			Make("Generator", typeof(VkHorseGenerator));
-
 			CameraTransitions.startTheGame = true;
 			Host.Run(2);
-			GameObject[] knights = Object.FindObjectsOfType<Transform>().Where(t => t.name == "VK_Horse(Clone)").Select(t => t.gameObject).ToArray();
+			return Object.FindObjectsOfType<Transform>().Where(t => t.name == "VK_Horse(Clone)").Select(t => t.gameObject).ToArray();
+		}
+
+		[Fact]
+		public void KnightGeneratorPutsAKnightAtEachSpawnPointAndWinsFourSecondsAfterTheLastDies()
+		{
+			GameObject[] knights = SpawnKnights();
 			Assert.Equal(new[] { new Vector3(1, 0, 20), new Vector3(2, 0, 20) }, knights.Select(k => k.transform.position).OrderBy(p => p.x));
 
 			VkHorseGenerator.totalKilledKnightsInTheScene = 2;
@@ -98,6 +103,16 @@ namespace Tests
 			Assert.False(GameOverScript.win);
 			Host.RunSeconds(0.2f);
 			Assert.True(GameOverScript.win && GameOverScript.gameOver);
+		}
+
+		[Fact]
+		public void KnightLevelIsLostWhenTheLastKnightIsGoneWithoutBeingKilled()
+		{
+			GameObject[] knights = SpawnKnights();
+			Object.Destroy(knights.OrderBy(k => k.transform.position.x).Last());
+			Host.Run(2);
+			Assert.True(GameOverScript.gameOver);
+			Assert.False(GameOverScript.win);
 		}
 
 		[Fact]
@@ -163,6 +178,116 @@ namespace Tests
 			Assert.Equal(2, shot.arrowshooter);
 			Host.RunSeconds(0.5f);
 			Assert.Equal(95, health.hitPoints);
+		}
+
+		[Fact]
+		public void ArcherSwitchesFromBowToSpearAndBackWhenTheSwitchButtonIsTapped()
+		{
+			BIOMenu.gameType = GameType.SinglePlayer;
+			SceneLoader.isLowerEndDevice = true;
+			GameOverScript.gameOver = false;
+			gunconfiguration.QuiverSize_Bow = 8;
+			gunconfiguration.ReloadTime_Bow = gunconfiguration.FireRate_Sp = gunconfiguration.FireRate_Cat = 1;
+			UIToolkit toolkit = Make("Buttons", typeof(UIToolkit)).GetComponent<UIToolkit>();
+			HUD.fire = UIButton.create(toolkit, "fire.png", "fire.png");
+			HUD.zoom = UIButton.create(toolkit, "zoom.png", "zoom.png");
+			HUD.attack = UIButton.create(toolkit, "attack.png", "attack.png");
+			HUD.duck = UIButton.create(toolkit, "duck.png", "duck.png");
+			HUD.moveleft = UIButton.create(toolkit, "left.png", "left.png");
+			HUD.moveright = UIButton.create(toolkit, "right.png", "right.png");
+			Points("player_pos", ("w1", new Vector3(0, 0, 0)), ("w2", new Vector3(3, 0, 0))).AddComponent<playertype>();
+			FirstAnimatorScript.tmin = 0;
+			FirstAnimatorScript.tmax = 1;
+
+			GameObject player = new GameObject("Player");
+			player.SetActive(false);
+			player.tag = "Player";
+			for (int i = 1; i <= 8; i++)
+				Path(player, "Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck/Quiver/Arrow0" + i);
+			Animator anim = player.AddComponent<Animator>();
+			player.AddComponent<rotatespine>().enabled = false;
+			FirstAnimatorScript archer = player.AddComponent<FirstAnimatorScript>();
+			archer.archerRef = Path(player, "bow").gameObject;
+			archer.archerRef.AddComponent<Animator>();
+			archer.archerRef.AddComponent<BowAnimScript>();
+			archer.launchPosSpear = Path(player, "spearLaunch");
+			archer.launchPosSpear.gameObject.AddComponent<ProjectileShooter>();
+			archer.arrow = Path(player, "hand/arrow");
+			player.SetActive(true);
+			anim.Play("Base Layer.Idle");
+			Host.Run(2);
+			Assert.False(anim.GetBool("sw"));
+
+			HUD.swenabled = true;
+			Host.Run(1);
+			Assert.True(anim.GetBool("sw") && FirstAnimatorScript.issw);
+			anim.Play("Base Layer.Archer_putBow_back");
+			Host.Run(1);
+			Assert.True(HUD.fire.hidden && HUD.moveleft.hidden);
+			anim.Play("Base Layer.Spear_TookWeaponOut");
+			Host.Run(1);
+			Assert.True(anim.GetBool("sniper"));
+			Assert.False(anim.GetBool("sw"));
+
+			anim.Play("Base Layer.SpearAim");
+			HUD.swenabled = true;
+			Host.Run(1);
+			Assert.True(anim.GetBool("sw"));
+			anim.Play("Base Layer.Spear_PutWeapon_Back");
+			Host.Run(1);
+			Assert.False(anim.GetBool("sw"));
+			anim.Play("Base Layer.Archer_takeBow_out");
+			Host.Run(1);
+			Assert.False(anim.GetBool("sniper"));
+		}
+
+		[Fact]
+		public void SoldierTakesHitsUntilItsHealthIsGoneThenCountsAsKilledAndFallsAsARagdoll()
+		{
+			BIOMenu.gameType = GameType.SinglePlayer;
+			GlobalScript.ismultiplayerEnemy = false;
+			SettingsLanlerio.isSound = false;
+			PlayGameType.singlePlayWeapon = SinglePlayWeapon.Bow;
+			Constant.PopulateTextAssets();
+			GlobalScript.level = 1;
+			gunconfiguration.FirePower_Bow = 10;
+			WeaponDetails.isEnemyHealthCalculated = false;
+			HUD.instance = Inactive<HUD>("HUD");
+			HUD.kills = new UIText(Make("Texts", typeof(UIToolkit)).GetComponent<UIToolkit>(), "Go_32", "Go_32.png").addTextInstance("", 0, 0);
+			HUD.totalEnemy = 5;
+			HUD.deadCountHUD = 0;
+			enemy_ji.killed_no = 0;
+
+			GameObject ragdoll = new GameObject("ragdoll prefab");
+			Path(ragdoll, "ragdoll/Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 Head").gameObject.AddComponent<Rigidbody>();
+			Path(ragdoll, "ragdoll/Bip01/Bip01 Pelvis/Bip01 Spine").gameObject.AddComponent<Rigidbody>();
+			GameObject soldier = new GameObject("Soldier");
+			soldier.SetActive(false);
+			soldier.transform.position = new Vector3(4, 0, 12);
+			soldier.AddComponent<Rigidbody>();
+			enemy_ai_timimg ai = soldier.AddComponent<enemy_ai_timimg>();
+			ai.enabled = false;
+			soldier.AddComponent<enemy_aitimingEnemy>().enabled = false;
+			soldier.AddComponent<RagdoLLinstantiatorNEW>().deadReplacement = ragdoll;
+			DamageReceiver health = soldier.AddComponent<DamageReceiver>();
+			soldier.SetActive(true);
+			Host.Run(1);
+			Assert.Equal(20, health.hitPoints);
+
+			health.ApplyDamage(10, Vector3.forward, 1);
+			Host.Run(2);
+			Assert.True(ai.is_hit);
+			Assert.False(ai.died);
+			Assert.Equal(0, enemy_ji.killed_no);
+
+			health.ApplyDamage(12, Vector3.forward, 1);
+			Assert.Equal(1, enemy_ji.killed_no);
+			Host.Run(3);
+			Assert.True(ai.died);
+			Assert.Equal("KILLS  01/05", HUD.kills.text);
+			Assert.True(soldier == null);
+			Vector3 fallen = Object.FindObjectsOfType<Transform>().Single(t => t.name == "ragdoll prefab(Clone)").position;
+			Assert.Equal((4f, 12f), (fallen.x, fallen.z));
 		}
 	}
 }
