@@ -194,24 +194,6 @@ namespace ExitGames.Client.Photon.LoadBalancing
 			});
 		}
 
-		public static bool LeaveRoom(LoadBalancingClient client)
-		{
-			lock (sync)
-			{
-				if (!Leave(client))
-				{
-					return false;
-				}
-			}
-			client.Post(delegate
-			{
-				client.CurrentRoom = null;
-				client.State = ClientState.ConnectedToMaster;
-				client.OnStateChanged(client.State);
-			});
-			return true;
-		}
-
 		static bool Leave(LoadBalancingClient client)
 		{
 			Actor actor;

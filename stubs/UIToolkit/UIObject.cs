@@ -239,11 +239,6 @@ public class UIObject : IPositionable
 		return UIObjectAnimation.Start(this, duration, UIAnimationProperty.Alpha, new Vector3(this.color.a, 0f, 0f), new Vector3(target, 0f, 0f), ease);
 	}
 
-	public UIObjectAnimation alphaFrom(float duration, float start, Func<float, float> ease)
-	{
-		return UIObjectAnimation.Start(this, duration, UIAnimationProperty.Alpha, new Vector3(start, 0f, 0f), new Vector3(this.color.a, 0f, 0f), ease);
-	}
-
 	public UIObjectAnimation alphaFromTo(float duration, float start, float target, Func<float, float> ease)
 	{
 		return UIObjectAnimation.Start(this, duration, UIAnimationProperty.Alpha, new Vector3(start, 0f, 0f), new Vector3(target, 0f, 0f), ease);

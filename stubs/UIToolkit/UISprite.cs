@@ -85,8 +85,6 @@ public class UISprite : UIObject
 
 	public UIUVRect uvFrameClipped;
 
-	public UISpriteAnimation currentAnimation;
-
 	public UISprite(UIToolkit manager, string filename, float width, float height)
 	{
 		this.manager = manager;

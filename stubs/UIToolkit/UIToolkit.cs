@@ -108,8 +108,6 @@ public class UI : MonoBehaviour
 
 	public static int scaleFactor = 1;
 
-	public static bool isHD;
-
 	public int drawDepth;
 
 	public Camera uiCamera;

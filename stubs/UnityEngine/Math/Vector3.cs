@@ -172,16 +172,6 @@ namespace UnityEngine
 			return vector;
 		}
 
-		public static Vector3 Project(Vector3 vector, Vector3 onNormal)
-		{
-			float sqr = Dot(onNormal, onNormal);
-			if (sqr < Mathf.Epsilon)
-			{
-				return zero;
-			}
-			return onNormal * (Dot(vector, onNormal) / sqr);
-		}
-
 		public static Vector3 Reflect(Vector3 inDirection, Vector3 inNormal)
 		{
 			return inDirection - 2f * Dot(inNormal, inDirection) * inNormal;
