@@ -5,7 +5,7 @@ using UnityEngine;
 // false), thrown the way the hit went, and is removed deathTime seconds later. aimchangescript marks with ekvariable and
 // stat that the player aims at a knight; SpearExplosion raises fireBack, the knights' cue to shoot back.
 [Serializable]
-public class KnightDamageReceiver : MonoBehaviour
+public class KnightDamageReceiver : HitPointsReceiver
 {
 	[NonSerialized]
 	public static bool fireBack;
@@ -14,26 +14,4 @@ public class KnightDamageReceiver : MonoBehaviour
 	public static bool stat;
 
 	public bool ekvariable;
-	public float deathTime = 3f;
-	public bool alive = true;
-	public int hitPoints = 100;
-
-	public virtual void ApplyDamage(damagePar myDam)
-	{
-		ApplyDamage(myDam.damage, myDam.dir, (int)myDam.factor);
-	}
-
-	public virtual void ApplyDamage(float damage, Vector3 dir, int factor)
-	{
-		if (hitPoints > 0)
-			hitPoints = (int)(hitPoints - damage);
-		if (hitPoints <= 0 && alive)
-		{
-			alive = false;
-			Rigidbody body = GetComponent<Rigidbody>();
-			if (body != null)
-				body.velocity = dir * factor;
-			Destroy(gameObject, deathTime);
-		}
-	}
 }
