@@ -37,11 +37,6 @@ namespace UnityEngine
 
 		public static int targetFrameRate { get; set; } = -1;
 
-		public static bool isPlaying
-		{
-			get { return true; }
-		}
-
 		public static string version { get; set; } = "1.0";
 
 		public static string dataPath
@@ -57,16 +52,6 @@ namespace UnityEngine
 		public static void LoadLevel(int index)
 		{
 			SceneManagement.SceneManager.LoadScene(index);
-		}
-
-		public static AsyncOperation LoadLevelAsync(string name)
-		{
-			return SceneManagement.SceneManager.LoadSceneAsync(name);
-		}
-
-		public static AsyncOperation LoadLevelAsync(int index)
-		{
-			return SceneManagement.SceneManager.LoadSceneAsync(index);
 		}
 
 		public static void OpenURL(string url)

@@ -257,14 +257,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void StopCoroutine(Coroutine routine)
-		{
-			if (routine != null)
-			{
-				routine.stopped = true;
-			}
-		}
-
 		public void StopCoroutine(string methodName)
 		{
 			foreach (Coroutine c in this.coroutines)
@@ -287,35 +279,6 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time)
 		{
 			this.invocations.Add(new Host.Invocation(methodName, Time.time + Mathf.Max(0f, time), -1f));
-		}
-
-		public void CancelInvoke()
-		{
-			foreach (Host.Invocation i in this.invocations)
-			{
-				i.cancelled = true;
-			}
-		}
-
-		public void CancelInvoke(string methodName)
-		{
-			foreach (Host.Invocation i in this.invocations)
-			{
-				if (i.methodName == methodName)
-				{
-					i.cancelled = true;
-				}
-			}
-		}
-
-		public bool IsInvoking()
-		{
-			return this.invocations.Exists(i => !i.cancelled);
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return this.invocations.Exists(i => !i.cancelled && i.methodName == methodName);
 		}
 	}
 }

@@ -120,9 +120,5 @@ namespace UnityEngine
 		{
 			get { return this.done ? 1f : 0.9f; }
 		}
-
-		public bool allowSceneActivation { get; set; } = true;
-
-		public int priority { get; set; }
 	}
 }

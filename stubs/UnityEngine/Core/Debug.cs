@@ -43,16 +43,6 @@ namespace UnityEngine
 			Debug.Write(message, LogType.Log);
 		}
 
-		public static void LogWarning(object message)
-		{
-			Debug.Write(message, LogType.Warning);
-		}
-
-		public static void LogWarning(object message, Object context)
-		{
-			Debug.Write(message, LogType.Warning);
-		}
-
 		public static void LogError(object message)
 		{
 			Debug.Write(message, LogType.Error);
@@ -72,14 +62,6 @@ namespace UnityEngine
 		{
 		}
 
-		public static void DrawLine(Vector3 start, Vector3 end)
-		{
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color)
-		{
-		}
-
 		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration)
 		{
 		}
@@ -89,10 +71,6 @@ namespace UnityEngine
 		}
 
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color)
-		{
-		}
-
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration)
 		{
 		}
 	}

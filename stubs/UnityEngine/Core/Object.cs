@@ -97,11 +97,6 @@ namespace UnityEngine
 			Object.Destroy(obj, 0f);
 		}
 
-		public static void DestroyObject(Object obj, float t)
-		{
-			Object.Destroy(obj, t);
-		}
-
 		public static void DestroyImmediate(Object obj)
 		{
 			Object.DestroyImmediate(obj, false);

@@ -94,19 +94,9 @@ namespace UnityEngine
 			return PlayerPrefs.Values.OrderBy(kv => kv.Key, StringComparer.Ordinal).ToList();
 		}
 
-		public static bool HasKey(string key)
-		{
-			return PlayerPrefs.Values.ContainsKey(key);
-		}
-
 		public static void DeleteKey(string key)
 		{
 			PlayerPrefs.Values.Remove(key);
-		}
-
-		public static void DeleteAll()
-		{
-			PlayerPrefs.Values.Clear();
 		}
 
 		public static void SetInt(string key, int value)

@@ -33,11 +33,6 @@ namespace UnityEngine
 			return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
 		}
 
-		public static Color32 Lerp(Color32 a, Color32 b, float t)
-		{
-			return LerpUnclamped(a, b, Mathf.Clamp01(t));
-		}
-
 		public static Color32 LerpUnclamped(Color32 a, Color32 b, float t)
 		{
 			return new Color32(

@@ -37,8 +37,6 @@ namespace UnityEngine
 			set { m_Distance = value; }
 		}
 
-		public Plane flipped { get { return new Plane(-m_Normal, -m_Distance); } }
-
 		public bool Raycast(Ray ray, out float enter)
 		{
 			float along = Vector3.Dot(ray.direction, m_Normal);

@@ -92,7 +92,6 @@ namespace UnityEngine
 			}
 			return zero;
 		}
-		public static float SqrMagnitude(Vector3 v) { return v.sqrMagnitude; }
 
 		public static Vector3 Scale(Vector3 a, Vector3 b)
 		{
@@ -123,12 +122,6 @@ namespace UnityEngine
 			}
 			float cos = Mathf.Clamp(Dot(from, to) / denom, -1f, 1f);
 			return (float)Math.Acos(cos) * Mathf.Rad2Deg;
-		}
-
-		public static float SignedAngle(Vector3 from, Vector3 to, Vector3 axis)
-		{
-			float angle = Angle(from, to);
-			return Dot(axis, Cross(from, to)) < 0f ? -angle : angle;
 		}
 
 		public static Vector3 Min(Vector3 a, Vector3 b)
@@ -172,11 +165,6 @@ namespace UnityEngine
 			return vector;
 		}
 
-		public static Vector3 Reflect(Vector3 inDirection, Vector3 inNormal)
-		{
-			return inDirection - 2f * Dot(inNormal, inDirection) * inNormal;
-		}
-
 		// Any unit vector perpendicular to the unit vector n.
 		internal static Vector3 AnyPerpendicular(Vector3 n)
 		{
@@ -203,11 +191,6 @@ namespace UnityEngine
 			return from * (float)Math.Cos(angle) + ortho * (float)Math.Sin(angle);
 		}
 
-		public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
-		{
-			return SlerpUnclamped(a, b, Mathf.Clamp01(t));
-		}
-
 		public static Vector3 SlerpUnclamped(Vector3 a, Vector3 b, float t)
 		{
 			float ma = a.magnitude;
@@ -225,27 +208,6 @@ namespace UnityEngine
 			}
 			float angle = (float)Math.Acos(cos) * t;
 			return RotateInPlane(da, db, cos, angle) * (ma + (mb - ma) * t);
-		}
-
-		public static Vector3 RotateTowards(Vector3 current, Vector3 target, float maxRadiansDelta, float maxMagnitudeDelta)
-		{
-			float ma = current.magnitude;
-			float mb = target.magnitude;
-			if (ma < kEpsilon || mb < kEpsilon)
-			{
-				return MoveTowards(current, target, maxMagnitudeDelta);
-			}
-			Vector3 da = current / ma;
-			Vector3 db = target / mb;
-			float cos = Mathf.Clamp(Dot(da, db), -1f, 1f);
-			float between = (float)Math.Acos(cos);
-			float step = Math.Max(Math.Min(maxRadiansDelta, between), between - (float)Math.PI);
-			float mag = Mathf.MoveTowards(ma, mb, maxMagnitudeDelta);
-			if (between < 1E-06f)
-			{
-				return da * mag;
-			}
-			return RotateInPlane(da, db, cos, step) * mag;
 		}
 
 		public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime, float maxSpeed, float deltaTime)

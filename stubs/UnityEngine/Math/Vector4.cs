@@ -100,11 +100,6 @@ namespace UnityEngine
 		public static Vector4 Min(Vector4 a, Vector4 b) { return new Vector4(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z), Math.Min(a.w, b.w)); }
 		public static Vector4 Max(Vector4 a, Vector4 b) { return new Vector4(Math.Max(a.x, b.x), Math.Max(a.y, b.y), Math.Max(a.z, b.z), Math.Max(a.w, b.w)); }
 
-		public static Vector4 Lerp(Vector4 a, Vector4 b, float t)
-		{
-			return LerpUnclamped(a, b, Mathf.Clamp01(t));
-		}
-
 		public static Vector4 LerpUnclamped(Vector4 a, Vector4 b, float t)
 		{
 			return a + (b - a) * t;

@@ -105,16 +105,7 @@ namespace UnityEngine
 
 namespace UnityEngine.iOS
 {
-	public enum DeviceGeneration
-	{
-		Unknown = 0
-	}
-
 	public static class Device
 	{
-		public static DeviceGeneration generation
-		{
-			get { return DeviceGeneration.Unknown; }
-		}
 	}
 }

@@ -382,11 +382,6 @@ namespace UnityEngine
 			this.Play(animation);
 		}
 
-		public void CrossFade(string animation, float fadeLength, PlayMode mode)
-		{
-			this.Play(animation, mode);
-		}
-
 		public void Blend(string animation)
 		{
 			this.Blend(animation, 1f, 0.3f);

@@ -360,31 +360,6 @@ namespace UnityEngine
 			this.Play(stateName);
 		}
 
-		public void CrossFade(string stateName, float transitionDuration, int layer)
-		{
-			this.Play(stateName, layer);
-		}
-
-		public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime)
-		{
-			this.Play(stateName, layer, normalizedTime);
-		}
-
-		public void CrossFade(int stateNameHash, float transitionDuration)
-		{
-			this.Play(stateNameHash);
-		}
-
-		public void CrossFade(int stateNameHash, float transitionDuration, int layer)
-		{
-			this.Play(stateNameHash, layer);
-		}
-
-		public void CrossFade(int stateNameHash, float transitionDuration, int layer, float normalizedTime)
-		{
-			this.Play(stateNameHash, layer, normalizedTime);
-		}
-
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			Layer l = this.LayerAt(layerIndex);

@@ -31,8 +31,6 @@ namespace UnityEngine
 
 		public float intensity { get; set; } = 1f;
 
-		public float range { get; set; } = 10f;
-
 		public int cullingMask { get; set; } = -1;
 	}
 

@@ -39,12 +39,6 @@ namespace UnityEngine
 			set { this.meshUv = value == null ? new Vector2[0] : (Vector2[])value.Clone(); }
 		}
 
-		public Color[] colors
-		{
-			get { return (Color[])this.meshColors.Clone(); }
-			set { this.meshColors = value == null ? new Color[0] : (Color[])value.Clone(); }
-		}
-
 		public int[] triangles
 		{
 			get

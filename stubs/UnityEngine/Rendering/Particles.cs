@@ -5,17 +5,6 @@ namespace UnityEngine
 {
 	public class ParticleSystem : Component
 	{
-		public struct EmissionModule
-		{
-			internal ParticleSystem system;
-
-			public bool enabled
-			{
-				get { return this.system.enableEmission; }
-				set { this.system.enableEmission = value; }
-			}
-		}
-
 		float startedAt;
 
 		float pausedTime = -1f;
@@ -35,11 +24,6 @@ namespace UnityEngine
 		public bool enableEmission { get; set; } = true;
 
 		public float startLifetime { get; set; } = 5f;
-
-		public EmissionModule emission
-		{
-			get { return new EmissionModule { system = this }; }
-		}
 
 		bool Running
 		{
@@ -61,24 +45,9 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isPlaying
-		{
-			get { return this.Running; }
-		}
-
 		bool Paused
 		{
 			get { return this.touched && this.playing && this.pausedTime >= 0f; }
-		}
-
-		public int particleCount
-		{
-			get
-			{
-				float now = Time.time;
-				this.particleDeaths.RemoveAll(d => d <= now);
-				return this.particleDeaths.Count;
-			}
 		}
 
 		IEnumerable<ParticleSystem> Systems(bool withChildren)
@@ -204,25 +173,6 @@ namespace UnityEngine
 		public float maxSize { get; set; } = 0.1f;
 
 		public Vector3 localVelocity { get; set; }
-
-		public bool useWorldSpace { get; set; } = true;
-
-		public int particleCount
-		{
-			get
-			{
-				float now = Time.time;
-				this.particleDeaths.RemoveAll(d => d <= now);
-				int count = this.particleDeaths.Count;
-				if (this.emitting && this.enabled)
-				{
-					float energy = (this.minEnergy + this.maxEnergy) * 0.5f;
-					float rate = (this.minEmission + this.maxEmission) * 0.5f;
-					count += Mathf.Max(0, Mathf.FloorToInt(rate * Mathf.Min(now - this.emitSince, energy)));
-				}
-				return count;
-			}
-		}
 
 		public void Emit()
 		{

@@ -142,8 +142,6 @@ namespace UnityEngine
 	{
 		public Mesh sharedMesh { get; set; }
 
-		public Transform[] bones { get; set; } = new Transform[0];
-
 		public override Bounds bounds
 		{
 			get
