@@ -20,18 +20,25 @@ public class BowSystem : StoreItemProperties
 
 	public static void WeaponContainer ()
 	{
-		ownedBows.Clear();
-		currentBow = null;
-		for (int i = 0; i < bow_weapons.Length; i++)
+		currentBow = ReadOwned(bow_weapons, GlobalScript.selectionGridBowInt, ownedBows);
+	}
+
+	// Fills owned with the weapons bought and gives the one in hand (null when it is not owned).
+	internal static string ReadOwned (string[] weapons, int selected, List<string> owned)
+	{
+		owned.Clear();
+		string current = null;
+		for (int i = 0; i < weapons.Length; i++)
 		{
-			Hashtable value = getItemProperties(bow_weapons[i], statsSjson);
+			Hashtable value = getItemProperties(weapons[i], statsSjson);
 			if ((bool)value["p"])
 			{
-				ownedBows.Add(bow_weapons[i]);
-				if (i == GlobalScript.selectionGridBowInt)
-					currentBow = bow_weapons[i];
+				owned.Add(weapons[i]);
+				if (i == selected)
+					current = weapons[i];
 			}
 		}
+		return current;
 	}
 
 	static int GetStat (string filename, string stat, int selectedLevel)
@@ -61,11 +68,11 @@ public class BowSystem : StoreItemProperties
 		return GetStat(filename, "Health", selectedLevel);
 	}
 
-	static int StepsToReach (string bow, int power)
+	static int StepsToReach (string weapon, int power)
 	{
 		for (int k = 0; k < totalUpgrades; k++)
 		{
-			if (GetUpgradedDamage(bow, k) >= power)
+			if (GetUpgradedDamage(weapon, k) >= power)
 				return k;
 		}
 		return -1;
@@ -73,35 +80,42 @@ public class BowSystem : StoreItemProperties
 
 	public static void BowController ()
 	{
-		weaponDetails.weaponNum = -1;
-		if (currentBow == null)
+		Recommend(weaponDetails, bow_weapons, ownedBows, currentBow, gunconfiguration.FirePower_Bow);
+	}
+
+	// Before a level: the owned weapon that reaches the level's recommended power in the fewest
+	// upgrades (the one in hand on a tie), else the first one in the store that can reach it.
+	internal static void Recommend (WeaponRecomDetails details, string[] weapons, List<string> owned, string current, float power)
+	{
+		details.weaponNum = -1;
+		if (current == null)
 			return;
 		int lvlPower = System.Convert.ToInt32(Constant.CSVConfigurationLoading[GlobalScript.level][0][5]);
-		if (gunconfiguration.FirePower_Bow >= lvlPower)
+		if (power >= lvlPower)
 			return;
 		string best = null;
 		int bestSteps = totalUpgrades;
-		foreach (string bow in ownedBows)
+		foreach (string weapon in owned)
 		{
-			int steps = StepsToReach(bow, lvlPower);
-			if (steps != -1 && (steps < bestSteps || (steps == bestSteps && bow == currentBow)))
+			int steps = StepsToReach(weapon, lvlPower);
+			if (steps != -1 && (steps < bestSteps || (steps == bestSteps && weapon == current)))
 			{
-				best = bow;
+				best = weapon;
 				bestSteps = steps;
 			}
 		}
 		if (best != null)
 		{
-			weaponDetails.popUpType = best == currentBow ? RecomType.Upgrade : RecomType.Switch;
-			weaponDetails.weaponNum = System.Array.IndexOf(bow_weapons, best);
+			details.popUpType = best == current ? RecomType.Upgrade : RecomType.Switch;
+			details.weaponNum = System.Array.IndexOf(weapons, best);
 			return;
 		}
-		weaponDetails.popUpType = RecomType.Purchase;
-		for (int i = 0; i < bow_weapons.Length; i++)
+		details.popUpType = RecomType.Purchase;
+		for (int i = 0; i < weapons.Length; i++)
 		{
-			if (StepsToReach(bow_weapons[i], lvlPower) != -1)
+			if (StepsToReach(weapons[i], lvlPower) != -1)
 			{
-				weaponDetails.weaponNum = i;
+				details.weaponNum = i;
 				return;
 			}
 		}
@@ -109,8 +123,14 @@ public class BowSystem : StoreItemProperties
 
 	public static float enemiesHealth ()
 	{
+		return HealthFactor(gunconfiguration.FirePower_Bow);
+	}
+
+	// How much of their base health the enemies get for the weapon's damage against the level's
+	// recommended power: more when it falls short, less when it exceeds it.
+	internal static float HealthFactor (float damage)
+	{
 		float rP = System.Convert.ToInt32(Constant.CSVConfigurationLoading[GlobalScript.level][0][5]);
-		float damage = gunconfiguration.FirePower_Bow;
 		float bottom = (PlayGameType.singlePlayGameType == SinglePlayGameType.TypeFifteen
 			|| PlayGameType.singlePlayGameType == SinglePlayGameType.TypeSeventeen
 			|| PlayGameType.singlePlayGameType == SinglePlayGameType.TypeEighteen) ? 1f : 2f;

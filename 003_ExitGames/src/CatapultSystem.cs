@@ -11,7 +11,6 @@ public class CatapultSystem : StoreItemProperties
 	private static string[] catapult_weapons = new string[] {
 		"Ca1", "Ca2", "Ca3", "Ca4"
 	};
-	private static int totalUpgrades = 6;
 	private static List<string> ownedCatapults = new List<string>();
 	private static string currentCatapult;
 
@@ -19,75 +18,16 @@ public class CatapultSystem : StoreItemProperties
 
 	public static void WeaponContainer ()
 	{
-		ownedCatapults.Clear();
-		currentCatapult = null;
-		for (int i = 0; i < catapult_weapons.Length; i++)
-		{
-			Hashtable value = getItemProperties(catapult_weapons[i], statsSjson);
-			if ((bool)value["p"])
-			{
-				ownedCatapults.Add(catapult_weapons[i]);
-				if (i == GlobalScript.selectionGridCatapultInt)
-					currentCatapult = catapult_weapons[i];
-			}
-		}
-	}
-
-	static int StepsToReach (string catapult, int power)
-	{
-		for (int k = 0; k < totalUpgrades; k++)
-		{
-			if (BowSystem.GetUpgradedDamage(catapult, k) >= power)
-				return k;
-		}
-		return -1;
+		currentCatapult = BowSystem.ReadOwned(catapult_weapons, GlobalScript.selectionGridCatapultInt, ownedCatapults);
 	}
 
 	public static void CatapultController ()
 	{
-		weaponDetails.weaponNum = -1;
-		if (currentCatapult == null)
-			return;
-		int lvlPower = System.Convert.ToInt32(Constant.CSVConfigurationLoading[GlobalScript.level][0][5]);
-		if (gunconfiguration.Damage_Cat >= lvlPower)
-			return;
-		string best = null;
-		int bestSteps = totalUpgrades;
-		foreach (string catapult in ownedCatapults)
-		{
-			int steps = StepsToReach(catapult, lvlPower);
-			if (steps != -1 && (steps < bestSteps || (steps == bestSteps && catapult == currentCatapult)))
-			{
-				best = catapult;
-				bestSteps = steps;
-			}
-		}
-		if (best != null)
-		{
-			weaponDetails.popUpType = best == currentCatapult ? RecomType.Upgrade : RecomType.Switch;
-			weaponDetails.weaponNum = System.Array.IndexOf(catapult_weapons, best);
-			return;
-		}
-		weaponDetails.popUpType = RecomType.Purchase;
-		for (int i = 0; i < catapult_weapons.Length; i++)
-		{
-			if (StepsToReach(catapult_weapons[i], lvlPower) != -1)
-			{
-				weaponDetails.weaponNum = i;
-				return;
-			}
-		}
+		BowSystem.Recommend(weaponDetails, catapult_weapons, ownedCatapults, currentCatapult, gunconfiguration.Damage_Cat);
 	}
 
 	public static float enemiesHealth ()
 	{
-		float rP = System.Convert.ToInt32(Constant.CSVConfigurationLoading[GlobalScript.level][0][5]);
-		float damage = gunconfiguration.Damage_Cat;
-		float bottom = (PlayGameType.singlePlayGameType == SinglePlayGameType.TypeFifteen
-			|| PlayGameType.singlePlayGameType == SinglePlayGameType.TypeSeventeen
-			|| PlayGameType.singlePlayGameType == SinglePlayGameType.TypeEighteen) ? 1f : 2f;
-		if (damage >= rP)
-			return bottom - (damage - rP) / damage;
-		return bottom + (rP - damage) / rP;
+		return BowSystem.HealthFactor(gunconfiguration.Damage_Cat);
 	}
 }
