@@ -259,6 +259,16 @@ namespace Tests
 			Assert.Equal(crane.transform, basket.parent);
 		}
 
+		static void RopeAndBasketDropped(Transform rope, Transform basket)
+		{
+			Assert.Null(rope.parent);
+			Assert.Null(basket.parent);
+			Animator ropeAnim = rope.GetComponent<Animator>();
+			Assert.True(ropeAnim.enabled);
+			Assert.True(ropeAnim.GetBool("RopeDown"));
+			Assert.Equal(0f, ropeAnim.GetCurrentAnimatorStateInfo(0).normalizedTime);
+		}
+
 		[Fact]
 		public void ForwardSwingStopsAtItsAngleAndDropsRope()
 		{
@@ -275,12 +285,7 @@ namespace Tests
 			Host.Run(1);
 			Assert.False(anim.GetBool("StartFWDMotion"));
 			Assert.True(anim.GetBool("StopFWDMotion"));
-			Assert.Null(rope.parent);
-			Assert.Null(basket.parent);
-			Animator ropeAnim = rope.GetComponent<Animator>();
-			Assert.True(ropeAnim.enabled);
-			Assert.True(ropeAnim.GetBool("RopeDown"));
-			Assert.Equal(0f, ropeAnim.GetCurrentAnimatorStateInfo(0).normalizedTime);
+			RopeAndBasketDropped(rope, basket);
 		}
 
 		[Fact]
@@ -316,12 +321,7 @@ namespace Tests
 			Host.Run(1);
 			Assert.False(anim.GetBool("StartBWDMotion"));
 			Assert.True(anim.GetBool("StopBWDMotion"));
-			Assert.Null(rope.parent);
-			Assert.Null(basket.parent);
-			Animator ropeAnim = rope.GetComponent<Animator>();
-			Assert.True(ropeAnim.enabled);
-			Assert.True(ropeAnim.GetBool("RopeDown"));
-			Assert.Equal(0f, ropeAnim.GetCurrentAnimatorStateInfo(0).normalizedTime);
+			RopeAndBasketDropped(rope, basket);
 		}
 
 		[Fact]
