@@ -33,6 +33,7 @@ public class ProjectileShooter : MonoBehaviour
 	private List<ProjectileStraight> projectileStraight = new List<ProjectileStraight> ();
 	public Vector3 originalTargetPosition;
 	private 	List<MortarFire> mortarFires = new List<MortarFire> ();
+	private MortarFire firing;
 
 	/// <summary>
 	/// Both pool lookups scan exactly this many slots, so it must not exceed the number of arrows
@@ -80,6 +81,9 @@ public class ProjectileShooter : MonoBehaviour
 			CreateArrow();
 
 		}
+		// The shot's hit, raised once its travel time is over, tells the MortarFire that fired it
+		// what it hit, so that its explosion runs.
+		SubscribeToEvent(() => { firing.hitObjectInfo = hitInfoObj != null ? hitInfoObj.GetComponent<Collider>() : null; firing.hitHappened = true; });
 	}
 
 	/// <summary>
@@ -281,6 +285,7 @@ public class ProjectileShooter : MonoBehaviour
 			startPosition.position = new Vector3 (startPosition.position.x, startPosition.position.y + 0.2f, startPosition.position.z);
 		}
 		mortarFires[index].damage=damage;
+		firing = mortarFires[index];
 
 
 	  // The coroutine runs on the MortarFire component, so it stops if that object is disabled,
@@ -326,6 +331,7 @@ public class ProjectileShooter : MonoBehaviour
 			
 			startPosition.position = new Vector3 (startPosition.position.x, startPosition.position.y + 0.2f, startPosition.position.z);
 		}
+		firing = mortarFires[index];
 
 
 		mortarFires[index].StartCoroutine (
