@@ -242,6 +242,44 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AnAimedSoldierShowsItsHealthBarAtTheShareOfHealthHitsLeftHim()
+		{
+			BIOMenu.gameType = GameType.SinglePlayer;
+			GlobalScript.ismultiplayerEnemy = false;
+			SettingsLanlerio.isSound = false;
+			PlayGameType.singlePlayWeapon = SinglePlayWeapon.Bow;
+			Constant.PopulateTextAssets();
+			GlobalScript.level = 1;
+			gunconfiguration.FirePower_Bow = 10;
+			WeaponDetails.isEnemyHealthCalculated = false;
+			HUD.instance = Inactive<HUD>("HUD");
+			Make("Main Camera", typeof(Camera)).tag = "MainCamera";
+			GameObject soldier = new GameObject("Soldier");
+			soldier.SetActive(false);
+			soldier.transform.position = new Vector3(0, 0, 10);
+			soldier.AddComponent<Rigidbody>();
+			soldier.AddComponent<enemy_ai_timimg>().enabled = false;
+			soldier.AddComponent<enemy_aitimingEnemy>().enabled = false;
+			DamageReceiver health = soldier.AddComponent<DamageReceiver>();
+			health.healthbar = Path(soldier, "healthbar");
+			soldier.SetActive(true);
+			Host.Run(2);
+			Assert.Contains(health._healthBarObj, HUD.instance._listOfBars);
+			Assert.False(health._healthBarObj.activeSelf);
+
+			// as aimchangescript marks the soldier the aim rests on
+			health.ekvariable = true;
+			DamageReceiver.stat = true;
+			health.ApplyDamage(10, Vector3.forward, 1);
+			Host.Run(2);
+			HealthBarForOthers bar = health._barRef;
+			Assert.True(health._healthBarObj.activeSelf);
+			Assert.Equal(0.5f, bar._barValueMul);
+			Assert.Equal(Screen.width / 2f, bar._barBG.position.x + bar._barBG_Width / 2f, 0);
+			Assert.Equal(0, Host.exceptionCount);
+		}
+
+		[Fact]
 		public void SoldierTakesHitsUntilItsHealthIsGoneThenCountsAsKilledAndFallsAsARagdoll()
 		{
 			BIOMenu.gameType = GameType.SinglePlayer;

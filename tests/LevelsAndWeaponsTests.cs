@@ -26,6 +26,46 @@ namespace Tests
 			Assert.Equal(new Vector3(0, 3, -10), start.pointToGo.transform.position);
 		}
 
+		static void ChooseLevel(int level)
+		{
+			// as the map selection sets them from the level's row of ConfigurationLoading
+			Constant.PopulateTextAssets();
+			GlobalScript.level = level;
+			PlayGameType.singlePlayGameType = (SinglePlayGameType)WeaponDetails.TypeAccToLevel(level);
+			PlayGameType.singlePlayGameTypeLevel = WeaponDetails.TypeCountAccToLevel(level);
+			PlayGameType.environmentType = (EnvironmentType)int.Parse(Constant.CSVConfigurationLoading[level][0][9]);
+		}
+
+		[Fact]
+		public void LevelTwoIsBuiltFromItsOwnTable()
+		{
+			ChooseLevel(2);
+			Make("Level", typeof(EmptyObjectGeneratorT1));
+			GameObject demoCam = GameObject.Find("DemoCam");
+			Assert.Equal(60f, demoCam.GetComponent<Camera>().fieldOfView);
+			Assert.Equal(new Vector3(0, 3, -6), demoCam.transform.position);
+			Transform demo = GameObject.Find("DemoObject").transform;
+			Assert.Equal(3, demo.childCount);
+			Assert.Equal(new Vector3(-4, 0, 20), demo.Find("Demo1").position);
+			Assert.Equal(new Vector3(0, 0, 30), GameObject.Find("VillageLocalObjects").transform.position);
+			Assert.Equal(3, GameObject.Find("player_pos").GetComponent<playertype>().position_features[1].positiontype);
+		}
+
+		// Levels 2 and 5 have three demo targets, the rest four; levels of folder 3 (3, 18) no scenery row.
+		[Fact]
+		public void EveryListedLevelsTableHoldsTheRowsItsBuilderReads()
+		{
+			for (int level = 2; level < Constant.CSVConfigurationLoading.Count; level++)
+			{
+				Host.Reset();
+				ChooseLevel(level);
+				Make("Level", typeof(EmptyObjectGeneratorT1));
+				Assert.Equal(0, Host.exceptionCount);
+				Assert.Equal(level == 2 || level == 5 ? 3 : 4, GameObject.Find("DemoObject").transform.childCount);
+				Assert.Equal(level != 3 && level != 18, GameObject.Find("VillageLocalObjects") != null);
+			}
+		}
+
 		static GameObject Knight()
 		{
 			GameObject knight = Make("MK_Horse", typeof(Rigidbody), typeof(KnightDamageReceiver));

@@ -130,6 +130,28 @@ namespace Tests
 			b.DestroyProperly();
 		}
 
+		[Fact]
+		public void ARewardDroppedInTheArenaIsCollectedByThePlayerWalkingOnIt()
+		{
+			usePhoton a = Arena();
+			Make("rewards", typeof(RewardsInitiator), typeof(RandomRewardsInitiator), typeof(CollectionUI));
+			Host.Run(1);
+			// as a soldier of the player's does where he falls
+			RewardsInitiator.instance.LocalInitiateRewards(new Vector3(0, 0, 5));
+			GameObject reward = RewardsInitiator.instance.RewardsObject[0];
+			Assert.Equal(1, (int)a.GameInstance.CurrentRoom.CustomProperties["7"]);
+			GameObject walker = Make("Walker", typeof(Rigidbody), typeof(SphereCollider));
+			walker.layer = 8;
+			walker.GetComponent<Rigidbody>().isKinematic = true;
+			int medals = ScoreMultiplayer.Medals, coins = ScoreMultiplayer.Coins;
+			walker.transform.position = new Vector3(0, 0, 5);
+			Host.Run(2);
+			Assert.True(reward == null);
+			Assert.Null(RewardsInitiator.instance.RewardsObject[0]);
+			Assert.True(ScoreMultiplayer.Medals > medals || ScoreMultiplayer.Coins > coins);
+			a.DestroyProperly();
+		}
+
 		static SoldierDamageControl Soldier(Transform player, int layer)
 		{
 			SoldierDamageControl soldier = Make("Soldier", typeof(AudioSource), typeof(SoldierDamageControl)).GetComponent<SoldierDamageControl>();

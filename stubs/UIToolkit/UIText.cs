@@ -156,7 +156,8 @@ public class UITextInstance : UIObject
 		get { return this.position.y; }
 	}
 
-	// one sprite a letter (spaces and line breaks have none), made when first asked for
+	// one sprite a character, at the character's index in the text as callers look them up (a space's
+	// or line break's is blank), made when first asked for
 	public List<UISprite> textSprites
 	{
 		get
@@ -168,19 +169,16 @@ public class UITextInstance : UIObject
 				int column = 0;
 				foreach (char c in this._text)
 				{
+					UISprite letter = new UISprite(null, char.IsWhiteSpace(c) ? string.Empty : c.ToString(), glyph, this.parentText.lineHeight * this.textScale);
+					letter.isLetter = true;
+					letter.parentUIObject = this;
+					letter.localPosition = new Vector3(column * glyph, 0f, 0f);
+					letter.color = this.color;
+					this.letters.Add(letter);
 					if (c == '\n')
 					{
 						column = 0;
 						continue;
-					}
-					if (c != ' ')
-					{
-						UISprite letter = new UISprite(null, c.ToString(), glyph, this.parentText.lineHeight * this.textScale);
-						letter.isLetter = true;
-						letter.parentUIObject = this;
-						letter.localPosition = new Vector3(column * glyph, 0f, 0f);
-						letter.color = this.color;
-						this.letters.Add(letter);
 					}
 					column++;
 				}

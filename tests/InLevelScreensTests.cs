@@ -1,0 +1,98 @@
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	public class InLevelScreensTests : Frames
+	{
+		// as a scene holds them: one object with the scripts, each unset toolkit given before it wakes
+		static GameObject Scene(string name, params System.Type[] scripts)
+		{
+			GameObject go = new GameObject(name);
+			go.SetActive(false);
+			foreach (System.Type t in scripts)
+			{
+				Component script = go.AddComponent(t);
+				foreach (FieldInfo f in t.GetFields().Where(f => f.FieldType == typeof(UIToolkit)))
+				{
+					GameObject holder = new GameObject(f.Name);
+					holder.transform.parent = go.transform;
+					f.SetValue(script, holder.AddComponent<UIToolkit>());
+				}
+			}
+			go.SetActive(true);
+			return go;
+		}
+
+		static void Tap(string name)
+		{
+			Rect r = UIObject.Live().OfType<UIButton>().Last(b => b.Name == name && !b.hidden).screenRect;
+			Input.ScriptTap(r.center.x, r.center.y);
+			Host.Run(3);
+		}
+
+		// level 2 as the map selection chose it, built by its scene's builder, with its HUD
+		static void LevelTwo()
+		{
+			Constant.PopulateTextAssets();
+			GlobalScript.level = 2;
+			PlayGameType.singlePlayGameType = SinglePlayGameType.TypeOne;
+			PlayGameType.singlePlayGameTypeLevel = 2;
+			PlayGameType.environmentType = EnvironmentType.EnvironmentTwo;
+			Make("Level", typeof(EmptyObjectGeneratorT1));
+			Make("weapons");
+			Scene("HUD", typeof(UI), typeof(HUD));
+			Host.Run(2);
+		}
+
+		[Fact]
+		public void TheHudsPauseOpensThePauseScreenAndItsSettings()
+		{
+			LevelTwo();
+			Tap("pause");
+			Assert.NotNull(PauseLanlerio.instance);
+			Assert.Equal(0f, Time.timeScale);
+			Tap("SETTINGS");
+			Host.Run(5);
+			Assert.Null(PauseLanlerio.instance);
+			Assert.NotNull(Object.FindObjectOfType<SettingsLanlerio>());
+		}
+
+		[Fact]
+		public void BuyingMedicalAidTakesTenCoinsAndClosesThePanel()
+		{
+			Object.Instantiate(Resources.Load("SoundController"));
+			GameObject panel = Scene("MedicalAid", typeof(MedicalAid));
+			Host.Run(2);
+			Tap("buy");
+			Assert.Equal(20, GlobalScript.Coin);
+			Assert.True(panel == null);
+			Assert.Equal(0, Host.exceptionCount);
+		}
+
+		[Fact]
+		public void ADeathInADuelShowsTheDeathScreenThenTheResultScreen()
+		{
+			SettingsLanlerio.isMusic = false;
+			BIOMenu.gameType = GameType.MultiPlayer;
+			GlobalScript.ismultiplayerEnemy = true;
+			Constant.PopulateTextAssets();
+			GlobalScript.level = 1;
+			Make("FacebookManager", typeof(FacebookManager));
+			Make("weapons");
+			Scene("HUD", typeof(UI), typeof(HUD));
+			Host.Run(2);
+			InGameDeath.PrintScoreMultiplayer("Me", 2, 1, 10, 1, 300, "Foe", 3, 2, 5, 1, 400, false);
+			Host.Run(2);
+			Assert.NotNull(InGameDeath.instance);
+			// as the HUD does when the match's time is up
+			WonMultiPlayer.PrintScore();
+			Host.Run(2);
+			Assert.Null(InGameDeath.instance);
+			Assert.NotNull(WonMultiPlayer.instance);
+			Assert.Equal(0, Host.exceptionCount);
+		}
+	}
+}
