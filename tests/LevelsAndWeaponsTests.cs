@@ -223,7 +223,7 @@ namespace Tests
 			HUD.instance = hud.AddComponent<HUD>();
 			HUD.instance.enabled = false;
 			Make("DemoObject");
-			GameObject demoCam = Make("DemoCam", typeof(Camera), typeof(CameraTransitions));
+			GameObject demoCam = (GameObject)Object.Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"));
 			GameObject target = Make("Target", typeof(ArrowOnstart));
 			target.transform.position = new Vector3(0, 0, 10);
 			target.GetComponent<ArrowOnstart>().demoCam = demoCam.GetComponent<Camera>();

@@ -42,7 +42,7 @@ namespace Tests
 		[Fact]
 		public void DroppedPickUpFallsOnlyOnceReleased()
 		{
-			GameObject pickUp = Make("Battery", typeof(Rigidbody), typeof(RandomRewards));
+			GameObject pickUp = (GameObject)Object.Instantiate(Resources.Load("Battery"));
 			pickUp.transform.position = new Vector3(0, 50, 0);
 			pickUp.GetComponent<RandomRewards>().EnableRigidBody(false);
 			Host.Run(10);
