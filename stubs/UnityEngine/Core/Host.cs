@@ -99,11 +99,23 @@ namespace UnityEngine
 
 		public static GameObject CreateObject(string name, params Type[] scripts)
 		{
+			return Host.CreateObject(name, null, scripts);
+		}
+
+		// as a scene's object: Awake/OnEnable run once it holds all its scripts and what prepare gives them
+		public static GameObject CreateObject(string name, Action<GameObject> prepare, params Type[] scripts)
+		{
 			GameObject go = new GameObject(name);
+			go.SetActiveSilently(false);
 			foreach (Type t in scripts)
 			{
 				go.AddComponent(t);
 			}
+			if (prepare != null)
+			{
+				prepare(go);
+			}
+			go.SetActive(true);
 			return go;
 		}
 
