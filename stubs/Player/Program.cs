@@ -1,24 +1,32 @@
-// The start: plays the host's part. Creates a GameObject holding the named scripts of the game, runs the
-// frame loop until Application.Quit or --frames, then prints what the screen shows, the scene and the prefs.
+// The start: plays the host's part. Starts the game's server stand-in on a folder of answers, creates a
+// GameObject holding the named scripts of the game (and those of a loaded scene named by --scene), runs the
+// frame loop at 1/30 s of wall time a frame until Application.Quit or --frames, then prints what the screen
+// shows, the scene, the prefs and the requests the server received.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
+using GameServer;
 using UnityEngine;
 
 namespace Player
 {
 	public static class Program
 	{
-		static readonly string[] startScripts = { "GlobalScript", "SceneLoader", "HintsLoader", "ServerDataManage", "TimerManager", "TimerNotification", "FacebookManager" };
+		static readonly string[] startScripts = { "GlobalScript", "SceneLoader", "HintsLoader", "ServerDataManage", "TimerManager", "TimerNotification", "FacebookManager", "DeviceUUID", "RuntimePlayerSettings" };
 
 		public static int Main(string[] args)
 		{
 			int frames = 300;
 			string inputFile = null;
+			string answers = Path.Combine(AppContext.BaseDirectory, "NewPlayer");
 			List<string> scripts = new List<string>();
+			List<KeyValuePair<string, Type[]>> scenes = new List<KeyValuePair<string, Type[]>>();
+			Assembly game = Assembly.Load("Assembly-CSharp");
 			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
@@ -32,53 +40,123 @@ namespace Player
 				case "--prefs":
 					Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetFullPath(args[++i]));
 					break;
+				case "--server":
+					answers = args[++i];
+					break;
+				case "--scene":
+					string scene = args[++i];
+					Type[] held = Program.FindScripts(game, args[++i].Split(','));
+					if (held == null)
+					{
+						return 2;
+					}
+					scenes.Add(new KeyValuePair<string, Type[]>(scene, held));
+					break;
 				case "--help":
-					Console.WriteLine("usage: Player [--frames N] [--input FILE] [--prefs FILE] [Script ...]");
+					Console.WriteLine("usage: Player [--frames N] [--input FILE] [--prefs FILE] [--server DIR] [--scene NAME Script,...] [Script ...]");
 					return 0;
 				default:
 					scripts.Add(args[i]);
 					break;
 				}
 			}
-			Assembly game = Assembly.Load("Assembly-CSharp");
-			if (scripts.Count == 0)
+			bool defaultStart = scripts.Count == 0;
+			if (defaultStart)
 			{
-				scripts.AddRange(Program.startScripts.Where(s => game.GetType(s) != null));
-				if (scripts.Count == 0)
+				scripts.AddRange(Program.startScripts);
+				if (!scenes.Any(s => s.Key == "MenuHome"))
 				{
-					Console.Error.WriteLine("the scripts that begin the game (" + string.Join(", ", Program.startScripts) + ") are not in the build yet: name a script to run");
-					return 2;
+					scenes.Add(new KeyValuePair<string, Type[]>("MenuHome", new[] { typeof(LoadPrefabInStore) }));
 				}
 			}
-			List<Type> types = new List<Type>();
-			foreach (string name in scripts)
+			Type[] types = Program.FindScripts(game, scripts);
+			if (types == null)
 			{
-				Type t = game.GetType(name);
-				if (t == null || !typeof(Component).IsAssignableFrom(t))
-				{
-					Console.Error.WriteLine("no script named " + name + " in the game");
-					return 2;
-				}
-				types.Add(t);
+				return 2;
 			}
 			Host.Reset("GameStartVideo");
 			if (inputFile != null)
 			{
 				Program.ScriptInput(File.ReadAllLines(inputFile));
 			}
-			GameObject root = Host.CreateObject(types.Count == 1 ? types[0].Name : "Game", types.ToArray());
-			Program.GiveToolkits(root);
-			Host.Run(frames);
-			PlayerPrefs.Save();
-			Program.PrintScreen();
-			Console.WriteLine("== scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-			Console.WriteLine("== frames: " + Time.frameCount + (Host.quitRequested ? " (quit)" : ""));
-			Console.WriteLine("== prefs");
-			foreach (KeyValuePair<string, object> kv in PlayerPrefs.All())
+			// as the first scene does when its video ends: the menu loads once the player's data is in
+			Action<int> menu = null;
+			menu = frame =>
 			{
-				Console.WriteLine(kv.Key + " = " + Convert.ToString(kv.Value, CultureInfo.InvariantCulture));
+				if (GlobalScript._serverDataFetched)
+				{
+					Host.FrameStarting -= menu;
+					SceneLoader.setParameters(true, SplashType.Splash, FadingStatus.FadeIn, "MenuHome");
+				}
+			};
+			if (defaultStart)
+			{
+				Host.FrameStarting += menu;
+			}
+			UnityEngine.SceneManagement.SceneManager.sceneLoaded += (loaded, mode) =>
+			{
+				foreach (KeyValuePair<string, Type[]> s in scenes.Where(x => x.Key == loaded.name))
+				{
+					Program.Create(s.Value);
+				}
+			};
+			using (StandInServer server = new StandInServer(ServerUrls.url_base))
+			{
+				foreach (string file in Directory.GetFiles(answers, "*.txt"))
+				{
+					server.Answer("/" + Path.GetFileNameWithoutExtension(file), File.ReadAllText(file));
+				}
+				Program.Create(types);
+				Stopwatch clock = Stopwatch.StartNew();
+				for (int i = 1; i <= frames && !Host.quitRequested; i++)
+				{
+					Host.Step();
+					int wait = (int)(i * Time.frameStep * 1000f - clock.ElapsedMilliseconds);
+					if (wait > 0)
+					{
+						Thread.Sleep(wait);
+					}
+				}
+				PlayerPrefs.Save();
+				Program.PrintScreen();
+				Console.WriteLine("== scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+				Console.WriteLine("== frames: " + Time.frameCount + (Host.quitRequested ? " (quit)" : ""));
+				Console.WriteLine("== prefs");
+				foreach (KeyValuePair<string, object> kv in PlayerPrefs.All())
+				{
+					Console.WriteLine(kv.Key + " = " + Convert.ToString(kv.Value, CultureInfo.InvariantCulture));
+				}
+				Console.WriteLine("== requests");
+				foreach (string request in server.Received)
+				{
+					Console.WriteLine(Uri.UnescapeDataString(request));
+				}
 			}
 			return 0;
+		}
+
+		// a script of the game, or a component of the engine or of a library it uses, by name
+		static Type[] FindScripts(Assembly game, IEnumerable<string> names)
+		{
+			List<Type> types = new List<Type>();
+			Assembly[] assemblies = new[] { game }.Concat(game.GetReferencedAssemblies().Select(Assembly.Load)).ToArray();
+			foreach (string name in names)
+			{
+				Type t = assemblies.Select(a => a.GetType(name) ?? a.GetType("UnityEngine." + name)).FirstOrDefault(x => x != null);
+				if (t == null || t.IsAbstract || !typeof(Component).IsAssignableFrom(t))
+				{
+					Console.Error.WriteLine("no script named " + name + " in the game");
+					return null;
+				}
+				types.Add(t);
+			}
+			return types.ToArray();
+		}
+
+		// as a scene holds them: one object with the scripts, its toolkits given before it wakes
+		static GameObject Create(Type[] types)
+		{
+			return Host.CreateObject(types.Length == 1 ? types[0].Name : "Game", Program.GiveToolkits, types);
 		}
 
 		static void ScriptInput(string[] lines)
