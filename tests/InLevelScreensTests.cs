@@ -42,6 +42,8 @@ namespace Tests
 			PlayGameType.singlePlayGameTypeLevel = 2;
 			PlayGameType.environmentType = EnvironmentType.EnvironmentTwo;
 			Make("Level", typeof(EmptyObjectGeneratorT1));
+			// as the level's camera (ShooterGameCamera) loads it
+			Object.Instantiate(Resources.Load("SoundController"));
 			Make("weapons");
 			Scene("HUD", typeof(UI), typeof(HUD));
 			Host.Run(2);
