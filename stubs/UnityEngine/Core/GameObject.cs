@@ -137,10 +137,49 @@ namespace UnityEngine
 				}
 			}
 			Component c = (Component)Activator.CreateInstance(componentType, true);
+			if (c is MonoBehaviour)
+			{
+				GameObject.FillSerialized(c, 0);
+			}
 			c.owner = this;
 			this.components.Add(c);
 			Host.ComponentAdded(c);
 			return c;
+		}
+
+		// Unity's serializer leaves no serialized field (public or [SerializeField]) of an array, list, string or
+		// [Serializable] class null: it is empty.
+		static void FillSerialized(object target, int depth)
+		{
+			for (Type t = target.GetType(); t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+			{
+				foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly))
+				{
+					Type ft = f.FieldType;
+					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.GetValue(target) != null)
+					{
+						continue;
+					}
+					if (ft == typeof(string))
+					{
+						f.SetValue(target, string.Empty);
+					}
+					else if (ft.IsArray && ft.GetArrayRank() == 1)
+					{
+						f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
+					}
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+					{
+						f.SetValue(target, Activator.CreateInstance(ft));
+					}
+					else if (depth < 7 && ft.IsClass && !ft.IsAbstract && !ft.IsGenericType && ft.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(ft) && ft.Assembly != typeof(object).Assembly && ft.GetConstructor(Type.EmptyTypes) != null)
+					{
+						object inner = Activator.CreateInstance(ft);
+						GameObject.FillSerialized(inner, depth + 1);
+						f.SetValue(target, inner);
+					}
+				}
+			}
 		}
 
 		public T AddComponent<T>() where T : Component

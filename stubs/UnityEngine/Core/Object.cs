@@ -205,7 +205,10 @@ namespace UnityEngine
 					}
 				}
 			}
-			return found.ToArray();
+			// an array of the asked type, as Unity gives, so a cast of the whole array holds
+			Array typed = Array.CreateInstance(type, found.Count);
+			Array.Copy(found.ToArray(), typed, found.Count);
+			return (Object[])typed;
 		}
 
 		public static T[] FindObjectsOfType<T>() where T : Object
