@@ -22,6 +22,7 @@ namespace Tests
 			GameObject camera = GameObject.Find("Camera");
 			Assert.Equal(new Vector3(0, 2, -2), camera.transform.position);
 			Assert.Equal("sniperzoom", camera.GetComponent<zoooomcamera>().sniperzoom.name);
+			Assert.Same(camera.transform.Find("Main Camera").GetComponent<Camera>(), Camera.main);
 			CameraTransition start = GameObject.Find("Camera_StartingHorse").GetComponent<CameraTransition>();
 			Assert.Equal(new Vector3(0, 3, -10), start.pointToGo.transform.position);
 		}
@@ -150,11 +151,6 @@ namespace Tests
 			GameObject stone = shooter.arrows[0].gameObject;
 			stone.GetComponent<ProjectileStraight>().speed = 20;
 			MortarFire fire = stone.GetComponent<MortarFire>();
-			fire.ball = Make("ball");
-			fire.explosion = Make("explosion");
-			fire.hitObject = Make("hitObject");
-			fire.trailStart = Make("trailStart");
-			fire.trailEnd = Make("trailEnd");
 			HUD.fireenabled = true;
 			Host.RunSeconds(0.5f);
 			Assert.True(stone.activeSelf);

@@ -1,7 +1,8 @@
 // Stand-in of the Unity engine (the host): Resources. A file under Resources/ at the asked path gives a
-// TextAsset (.txt .csv .json .xml .bytes) or a prefab (.prefab: the components on its root and children,
-// a script's unset UIToolkit fields given a toolkit each); an image file (.png .jpg .psd .tga) a blank Texture2D;
-// any other path gives a blank placeholder of the asked type, or a blank GameObject named after the path.
+// TextAsset (.txt .csv .json .xml .bytes) or a prefab (.prefab: the components on its root and children, tags and
+// saved script fields; a script's unset art fields given a blank, its UIToolkit fields a toolkit each); an image
+// file (.png .jpg .psd .tga) a blank Texture2D; a missing text is null; any other path gives a blank placeholder
+// of the asked type, or a blank GameObject named after the path.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -141,7 +142,12 @@ namespace UnityEngine
 			{
 				return Resources.NewAsset(name);
 			}
-			if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract || typeof(Component).IsAssignableFrom(type))
+			// a missing text is null, as in Unity; blank placeholders stand for missing art only
+			if (typeof(Component).IsAssignableFrom(type) && File.Exists(basePath + ".prefab"))
+			{
+				return ((GameObject)Resources.Load(path, typeof(GameObject))).GetComponent(type);
+			}
+			if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract || typeof(Component).IsAssignableFrom(type) || type == typeof(TextAsset))
 			{
 				return null;
 			}
@@ -159,6 +165,8 @@ namespace UnityEngine
 		{
 			List<Transform> stack = new List<Transform>();
 			GameObject root = null;
+			Dictionary<string, GameObject> named = new Dictionary<string, GameObject>();
+			List<KeyValuePair<GameObject, string>> fields = new List<KeyValuePair<GameObject, string>>();
 			bool was = Host.creatingAsset;
 			Host.creatingAsset = true;
 			try
@@ -173,6 +181,7 @@ namespace UnityEngine
 					int depth = (line.Length - line.TrimStart().Length) / 2;
 					string[] parts = line.Trim().Split(new[] { ':' }, 2);
 					GameObject go = new GameObject(parts[0].Trim(), true);
+					named.TryAdd(go.name, go);
 					if (root == null)
 					{
 						root = go;
@@ -191,6 +200,16 @@ namespace UnityEngine
 					{
 						foreach (string type in parts[1].Split(',').Select(s => s.Trim()).Where(s => s.Length > 0))
 						{
+							if (type.StartsWith("tag="))
+							{
+								go.tag = type.Substring(4);
+								continue;
+							}
+							if (type.Contains('='))
+							{
+								fields.Add(new KeyValuePair<GameObject, string>(go, type));
+								continue;
+							}
 							Type t = Host.FindType(type) ?? Host.FindType("UnityEngine." + type);
 							if (t == null)
 							{
@@ -201,9 +220,36 @@ namespace UnityEngine
 						}
 					}
 				}
+				// Script.field=Value, once every object of the prefab stands
+				foreach (KeyValuePair<GameObject, string> entry in fields)
+				{
+					string[] sides = entry.Value.Split(new[] { '=' }, 2);
+					int dot = sides[0].LastIndexOf('.');
+					Component script = dot < 0 ? null : entry.Key.GetComponent(sides[0].Substring(0, dot));
+					System.Reflection.FieldInfo f = script == null ? null : script.GetType().GetField(sides[0].Substring(dot + 1), System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+					if (f == null)
+					{
+						Debug.LogError("Prefab " + file + ": no field " + sides[0]);
+						continue;
+					}
+					Type element = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) ? f.FieldType.GetGenericArguments()[0] : null;
+					if (element == null)
+					{
+						f.SetValue(script, Resources.PrefabValue(sides[1], f.FieldType, root, named));
+						continue;
+					}
+					System.Collections.IList values = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(element));
+					foreach (string item in sides[1].Split(';'))
+					{
+						values.Add(Resources.PrefabValue(item.Trim(), element, root, named));
+					}
+					Array array = Array.CreateInstance(element, values.Count);
+					values.CopyTo(array, 0);
+					f.SetValue(script, f.FieldType.IsArray ? array : values);
+				}
 				if (root != null)
 				{
-					Resources.GiveToolkits(root);
+					Resources.GiveUnset(root);
 				}
 			}
 			finally
@@ -213,19 +259,59 @@ namespace UnityEngine
 			return root ?? Resources.NewAsset(name);
 		}
 
-		// A prefab script's unset UIToolkit field gets a toolkit on a child of its own, as the prefab's
-		// saved reference would give it.
-		static void GiveToolkits(GameObject root)
+		// a prefab's saved value: an object of the prefab by name or path from the root (or its component of the
+		// field's type), else an asset under Resources/; a number, bool, string or enum as written
+		static object PrefabValue(string text, Type type, GameObject root, Dictionary<string, GameObject> named)
 		{
+			if (type == typeof(string))
+			{
+				return text;
+			}
+			if (type.IsEnum)
+			{
+				return Enum.Parse(type, text);
+			}
+			if (!typeof(Object).IsAssignableFrom(type))
+			{
+				return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
+			}
+			GameObject go;
+			if (!named.TryGetValue(text, out go))
+			{
+				Transform t = root.transform.Find(text);
+				go = t == null ? null : t.gameObject;
+			}
+			if (go == null)
+			{
+				return Resources.Load(text, type);
+			}
+			return type.IsAssignableFrom(typeof(GameObject)) ? go : (object)go.GetComponent(type);
+		}
+
+		// A prefab script's unset art field (GUISkin, Texture, AudioClip, Font, Material) gets a blank one, as missing
+		// art does, and its unset UIToolkit field a toolkit on a child of its own, as the prefab's saved reference would give it.
+		static void GiveUnset(GameObject root)
+		{
+			Type[] art = { typeof(GUISkin), typeof(Texture), typeof(AudioClip), typeof(Font), typeof(Material) };
 			foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(true))
 			{
 				foreach (System.Reflection.FieldInfo f in script.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
 				{
-					if (f.FieldType.Name == "UIToolkit" && typeof(Component).IsAssignableFrom(f.FieldType) && f.GetValue(script) as Object == null)
+					if (f.GetValue(script) as Object != null)
+					{
+						continue;
+					}
+					if (f.FieldType.Name == "UIToolkit" && typeof(Component).IsAssignableFrom(f.FieldType))
 					{
 						GameObject holder = new GameObject(f.Name, true);
 						holder.transform.SetParentSilently(script.transform);
 						f.SetValue(script, holder.AddComponent(f.FieldType));
+					}
+					else if (art.Any(a => a.IsAssignableFrom(f.FieldType)))
+					{
+						Object blank = (Object)Activator.CreateInstance(f.FieldType, true);
+						blank.name = f.Name;
+						f.SetValue(script, blank);
 					}
 				}
 			}
