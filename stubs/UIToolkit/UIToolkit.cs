@@ -31,7 +31,7 @@ public class UIToolkit : MonoBehaviour
 
 	public Texture2D textureMain;
 
-	public readonly Dictionary<string, UITextureInfo> textureDetails = new Dictionary<string, UITextureInfo>();
+	public readonly UITextureDetails textureDetails = new UITextureDetails();
 
 	public Vector2 textureSize
 	{

@@ -1,5 +1,5 @@
 // Stand-in of the UIToolkit UI library: the progress bar (a sprite shown to a fraction of its width), the
-// slider, the swipe detector and the flip-book sprite animation.
+// slider, the swipe detector, the flip-book sprite animation and the texture details of the atlas.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -244,4 +244,13 @@ public struct UITextureInfo
 	public Rect frame;
 
 	public UITextureUVRect uvRect;
+}
+
+// No atlas is read: any image name has the size an added sprite gets, over the whole texture.
+public class UITextureDetails : Dictionary<string, UITextureInfo>
+{
+	public new UITextureInfo this[string name]
+	{
+		get { return new UITextureInfo { frame = new Rect(0f, 0f, UIToolkit.placeholderSize, UIToolkit.placeholderSize), uvRect = new UITextureUVRect { uvDimensions = Vector2.one } }; }
+	}
 }
