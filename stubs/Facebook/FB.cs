@@ -1,6 +1,8 @@
 // Stands in for the Facebook SDK (Facebook.Unity). Facebook is not reached: the player is not logged
-// in unless a test calls FB.TestLogIn, and without a log-in every call answers with an error. What
-// the game logs as app events is recorded in FB.LoggedEvents.
+// in unless a test calls FB.TestLogIn or, at the game's log-in, the setting FACEBOOK_USER ("<id> <name>")
+// names the user who signs in (the graph answers "/me" with them). Without a log-in every call answers
+// with an error; logged in, a request or a share succeeds. What the game logs as app events is recorded
+// in FB.LoggedEvents.
 using System;
 using System.Collections.Generic;
 
@@ -119,12 +121,12 @@ namespace Facebook.Unity
 
 		public static void AppRequest(string message, IEnumerable<string> to = null, IEnumerable<object> filters = null, IEnumerable<string> excludeIds = null, int? maxRecipients = null, string data = "", string title = "", FacebookDelegate<IAppRequestResult> callback = null)
 		{
-			Answer(callback, IsLoggedIn ? new Result { Cancelled = true } : new Result { Error = "not logged in" });
+			Answer(callback, IsLoggedIn ? new Result { RawResult = "{}" } : new Result { Error = "not logged in" });
 		}
 
 		public static void ShareLink(Uri contentURL = null, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)
 		{
-			Answer(callback, IsLoggedIn ? new Result { Cancelled = true } : new Result { Error = "not logged in" });
+			Answer(callback, IsLoggedIn ? new Result { RawResult = "{}" } : new Result { Error = "not logged in" });
 		}
 
 		public static void LogAppEvent(string logEvent, float? valueToSum = null, Dictionary<string, object> parameters = null)
@@ -134,6 +136,13 @@ namespace Facebook.Unity
 
 		static void LogIn(FacebookDelegate<ILoginResult> callback)
 		{
+			string user = Environment.GetEnvironmentVariable("FACEBOOK_USER");
+			if (!IsLoggedIn && !string.IsNullOrEmpty(user))
+			{
+				string[] idName = user.Split(new[] { ' ' }, 2);
+				string me = System.Text.Json.JsonSerializer.Serialize(new Dictionary<string, string> { { "id", idName[0] }, { "name", idName.Length > 1 ? idName[1] : string.Empty } });
+				TestLogIn(idName[0], new Dictionary<string, string> { { "/me?fields=id,name,email", me } });
+			}
 			Answer(callback, IsLoggedIn ? new Result { AccessToken = AccessToken.CurrentAccessToken } : new Result { Cancelled = true });
 		}
 
