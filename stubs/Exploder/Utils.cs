@@ -8,5 +8,19 @@ public static class Utils
 		obj.SetActive(status);
 	}
 
-	// The mean position of the object's renderers (nothing has a mesh here), else its own position.
+	// The mean centre of the object's renderers' bounds, else its own position.
+	public static Vector3 GetCentroid(GameObject obj)
+	{
+		Renderer[] renderers = obj.GetComponentsInChildren<Renderer>();
+		if (renderers.Length == 0)
+		{
+			return obj.transform.position;
+		}
+		Vector3 sum = Vector3.zero;
+		foreach (Renderer renderer in renderers)
+		{
+			sum += renderer.bounds.center;
+		}
+		return sum / renderers.Length;
+	}
 }
