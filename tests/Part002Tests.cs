@@ -4,16 +4,6 @@ using Xunit;
 
 namespace Tests
 {
-	public class ArrowTaker : MonoBehaviour
-	{
-		public int taken;
-
-		public void PickUpArrow()
-		{
-			taken++;
-		}
-	}
-
 	public class Part002Tests : Frames
 	{
 		[Fact]
@@ -252,46 +242,46 @@ namespace Tests
 			Assert.True(child.transform.parent == null);
 		}
 
-		GameObject Pickup(out ArrowTaker player)
+		GameObject Pickup(out SpearScript player)
 		{
 			GameObject root = Make("Quiver");
 			GameObject zone = Make("Zone", typeof(BoxCollider), typeof(Trigger));
 			zone.transform.parent = root.transform;
 			zone.GetComponent<BoxCollider>().isTrigger = true;
 			zone.GetComponent<Trigger>().activated = true;
-			GameObject body = Make("Player", typeof(Rigidbody), typeof(BoxCollider), typeof(ArrowTaker));
+			GameObject body = Make("Player", typeof(Rigidbody), typeof(BoxCollider), typeof(AudioSource), typeof(SpearScript));
 			body.GetComponent<Rigidbody>().isKinematic = true;
-			player = body.GetComponent<ArrowTaker>();
+			player = body.GetComponent<SpearScript>();
 			return root;
 		}
 
 		[Fact]
 		public void TriggerHandsArrowToPlayerPressingE()
 		{
-			ArrowTaker player;
+			SpearScript player;
 			GameObject root = Pickup(out player);
 			Host.Run(2);
 			Input.ScriptKeyDown(KeyCode.E);
 			Host.Run(2);
-			Assert.Equal(1, player.taken);
+			Assert.Equal(21, player.arrowCount);
 			Assert.True(root == null);
 		}
 
 		[Fact]
 		public void TriggerNeedsActivationKeyAndPlayer()
 		{
-			ArrowTaker player;
+			SpearScript player;
 			GameObject root = Pickup(out player);
 			Host.Run(3);
-			Assert.Equal(0, player.taken);
+			Assert.Equal(20, player.arrowCount);
 			root.GetComponentInChildren<Trigger>().activated = false;
 			Input.ScriptKeyDown(KeyCode.E);
 			Host.Run(2);
-			Assert.Equal(0, player.taken);
+			Assert.Equal(20, player.arrowCount);
 			player.name = "Guard";
 			root.GetComponentInChildren<Trigger>().activated = true;
 			Host.Run(2);
-			Assert.Equal(0, player.taken);
+			Assert.Equal(20, player.arrowCount);
 			Assert.False(root == null);
 		}
 
