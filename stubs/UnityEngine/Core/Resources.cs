@@ -220,32 +220,46 @@ namespace UnityEngine
 						}
 					}
 				}
-				// Script.field=Value, once every object of the prefab stands
+				// Script.field=Value, once every object of the prefab stands (an engine component's setting is a property)
 				foreach (KeyValuePair<GameObject, string> entry in fields)
 				{
 					string[] sides = entry.Value.Split(new[] { '=' }, 2);
 					int dot = sides[0].LastIndexOf('.');
 					Component script = dot < 0 ? null : entry.Key.GetComponent(sides[0].Substring(0, dot));
-					System.Reflection.FieldInfo f = script == null ? null : script.GetType().GetField(sides[0].Substring(dot + 1), System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-					if (f == null)
+					System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+					System.Reflection.FieldInfo f = script == null ? null : script.GetType().GetField(sides[0].Substring(dot + 1), flags);
+					System.Reflection.PropertyInfo p = script == null || f != null ? null : script.GetType().GetProperty(sides[0].Substring(dot + 1), flags);
+					Type type = f != null ? f.FieldType : p != null && p.CanWrite ? p.PropertyType : null;
+					if (type == null)
 					{
 						Debug.LogError("Prefab " + file + ": no field " + sides[0]);
 						continue;
 					}
-					Type element = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) ? f.FieldType.GetGenericArguments()[0] : null;
+					Type element = type.IsArray ? type.GetElementType() : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+					object value;
 					if (element == null)
 					{
-						f.SetValue(script, Resources.PrefabValue(sides[1], f.FieldType, root, named));
-						continue;
+						value = Resources.PrefabValue(sides[1], type, root, named);
 					}
-					System.Collections.IList values = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(element));
-					foreach (string item in sides[1].Split(';'))
+					else
 					{
-						values.Add(Resources.PrefabValue(item.Trim(), element, root, named));
+						System.Collections.IList values = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(element));
+						foreach (string item in sides[1].Split(';'))
+						{
+							values.Add(Resources.PrefabValue(item.Trim(), element, root, named));
+						}
+						Array array = Array.CreateInstance(element, values.Count);
+						values.CopyTo(array, 0);
+						value = type.IsArray ? array : values;
 					}
-					Array array = Array.CreateInstance(element, values.Count);
-					values.CopyTo(array, 0);
-					f.SetValue(script, f.FieldType.IsArray ? array : values);
+					if (f != null)
+					{
+						f.SetValue(script, value);
+					}
+					else
+					{
+						p.SetValue(script, value);
+					}
 				}
 				if (root != null)
 				{
