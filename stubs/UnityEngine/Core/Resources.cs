@@ -142,11 +142,11 @@ namespace UnityEngine
 			{
 				return Resources.NewAsset(name);
 			}
-			// a missing text is null, as in Unity; blank placeholders stand for missing art only
 			if (typeof(Component).IsAssignableFrom(type) && File.Exists(basePath + ".prefab"))
 			{
 				return ((GameObject)Resources.Load(path, typeof(GameObject))).GetComponent(type);
 			}
+			// a missing text is null, as in Unity; blank placeholders stand for missing art only
 			if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract || typeof(Component).IsAssignableFrom(type) || type == typeof(TextAsset))
 			{
 				return null;
