@@ -173,7 +173,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void CatapultLaunchSendsAStoneFromTheSpoonToWhereTheCameraAimsThenReloads()
+		public void CatapultLaunchSendsAStoneFromTheSpoonToWhereTheCameraAimsWhereItExplodesThenReloads()
 		{
 			PlayGameType.singlePlayWeapon = SinglePlayWeapon.Catapult;
 			PlayGameType.singlePlayGameType = SinglePlayGameType.TypeOne;
@@ -189,7 +189,6 @@ namespace Tests
 			CatapultLauncher launcher = Make("Player", typeof(CatapultLauncher)).GetComponent<CatapultLauncher>();
 			Host.Run(1);
 			GameObject stone = shooter.arrows[0].gameObject;
-			stone.GetComponent<ProjectileStraight>().speed = 20;
 			MortarFire fire = stone.GetComponent<MortarFire>();
 			HUD.fireenabled = true;
 			Host.RunSeconds(0.5f);
@@ -201,6 +200,12 @@ namespace Tests
 			Host.RunSeconds(1f);
 			Assert.True(stone.transform.position.z > 20 && stone.transform.position.z < 40);
 			Assert.Equal(1, launcher.catapultInHand);
+			Assert.False(fire.explosion.activeSelf);
+			Host.RunSeconds(1.5f);
+			Assert.True(fire.explosion.activeSelf);
+			Assert.False(fire.ball.activeSelf);
+			Assert.Equal(0f, Vector3.Distance(new Vector3(0, 0, 49.5f), fire.explosion.transform.position), 1);
+			Assert.Equal("Target", fire.hitObjectInfo.name);
 		}
 
 		[Fact]
