@@ -44,7 +44,6 @@ namespace Tests
 			Make("Level", typeof(EmptyObjectGeneratorT1));
 			// as the level's camera (ShooterGameCamera) loads it
 			Object.Instantiate(Resources.Load("SoundController"));
-			Make("weapons");
 			Scene("HUD", typeof(UI), typeof(HUD));
 			Host.Run(2);
 		}
@@ -83,7 +82,8 @@ namespace Tests
 			Constant.PopulateTextAssets();
 			GlobalScript.level = 1;
 			Make("FacebookManager", typeof(FacebookManager));
-			Make("weapons");
+			// the level's camera rig, as its builder loads it
+			Object.Instantiate(Resources.Load("1env/Common_Prefabs/Camera"));
 			Scene("HUD", typeof(UI), typeof(HUD));
 			Host.Run(2);
 			InGameDeath.PrintScoreMultiplayer("Me", 2, 1, 10, 1, 300, "Foe", 3, 2, 5, 1, 400, false);
