@@ -241,8 +241,8 @@ namespace Tests
 			Assert.False(anim.GetBool("sniper"));
 		}
 
-		[Fact]
-		public void AnAimedSoldierShowsItsHealthBarAtTheShareOfHealthHitsLeftHim()
+		// a soldier's hit points as the first level of the bow campaign gives them, with its HUD
+		static void BowLevelOne()
 		{
 			BIOMenu.gameType = GameType.SinglePlayer;
 			GlobalScript.ismultiplayerEnemy = false;
@@ -253,6 +253,12 @@ namespace Tests
 			gunconfiguration.FirePower_Bow = 10;
 			WeaponDetails.isEnemyHealthCalculated = false;
 			HUD.instance = Inactive<HUD>("HUD");
+		}
+
+		[Fact]
+		public void AnAimedSoldierShowsItsHealthBarAtTheShareOfHealthHitsLeftHim()
+		{
+			BowLevelOne();
 			Make("Main Camera", typeof(Camera)).tag = "MainCamera";
 			GameObject soldier = new GameObject("Soldier");
 			soldier.SetActive(false);
@@ -282,15 +288,7 @@ namespace Tests
 		[Fact]
 		public void SoldierTakesHitsUntilItsHealthIsGoneThenCountsAsKilledAndFallsAsARagdoll()
 		{
-			BIOMenu.gameType = GameType.SinglePlayer;
-			GlobalScript.ismultiplayerEnemy = false;
-			SettingsLanlerio.isSound = false;
-			PlayGameType.singlePlayWeapon = SinglePlayWeapon.Bow;
-			Constant.PopulateTextAssets();
-			GlobalScript.level = 1;
-			gunconfiguration.FirePower_Bow = 10;
-			WeaponDetails.isEnemyHealthCalculated = false;
-			HUD.instance = Inactive<HUD>("HUD");
+			BowLevelOne();
 			HUD.kills = new UIText(Make("Texts", typeof(UIToolkit)).GetComponent<UIToolkit>(), "Go_32", "Go_32.png").addTextInstance("", 0, 0);
 			HUD.totalEnemy = 5;
 			HUD.deadCountHUD = 0;

@@ -36,11 +36,7 @@ namespace Tests
 		// level 2 as the map selection chose it, built by its scene's builder, with its HUD
 		static void LevelTwo()
 		{
-			Constant.PopulateTextAssets();
-			GlobalScript.level = 2;
-			PlayGameType.singlePlayGameType = SinglePlayGameType.TypeOne;
-			PlayGameType.singlePlayGameTypeLevel = 2;
-			PlayGameType.environmentType = EnvironmentType.EnvironmentTwo;
+			LevelsAndWeaponsTests.ChooseLevel(2);
 			Make("Level", typeof(EmptyObjectGeneratorT1));
 			// as the level's camera (ShooterGameCamera) loads it
 			Object.Instantiate(Resources.Load("SoundController"));

@@ -27,7 +27,7 @@ namespace Tests
 			Assert.Equal(new Vector3(0, 3, -10), start.pointToGo.transform.position);
 		}
 
-		static void ChooseLevel(int level)
+		internal static void ChooseLevel(int level)
 		{
 			// as the map selection sets them from the level's row of ConfigurationLoading
 			Constant.PopulateTextAssets();
