@@ -1,9 +1,9 @@
 using UnityEngine;
 using System.Collections;
 
-// Keeps the player's game data on the game server (ServerUrls): fetches it at the start (and on a
-// restart), saves it when GlobalScript saves or the game pauses, and sends the profile. What the
-// server sends back is applied by ServerDataParser.
+// Keeps the player's game data on the game server (ServerUrls): fetches it, with the episodes and
+// missions, at the start (and on a restart), saves it when GlobalScript saves or the game pauses,
+// and sends the profile. What the server sends back is applied by ServerDataParser.
 public class ServerDataManage : MonoBehaviour
 {
 	public static ServerDataManage instance;
@@ -65,6 +65,20 @@ public class ServerDataManage : MonoBehaviour
 		if (string.IsNullOrEmpty(profile.error))
 		{
 			ServerDataParser.SaveProfileData(profile.text);
+		}
+
+		WWW episodes = new WWW(ServerUrls.url_EpisodeDetails, deviceForm());
+		yield return episodes;
+		if (string.IsNullOrEmpty(episodes.error))
+		{
+			ServerDataParser.setEpisodes(episodes.text);
+		}
+
+		WWW missions = new WWW(ServerUrls.url_GetMissionStatus, deviceForm());
+		yield return missions;
+		if (string.IsNullOrEmpty(missions.error))
+		{
+			ServerDataParser.setMissions(missions.text);
 		}
 		GlobalScript._serverDataFetched = true;
 	}
