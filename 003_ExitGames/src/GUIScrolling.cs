@@ -1,7 +1,8 @@
 using UnityEngine;
 
 // The level-selection screen of an episode (on the episode prefab "pointer_animp" that
-// MapSelectionLanlerio clones): its toolkits, and back, which returns to the episode map.
+// MapSelectionLanlerio clones): its toolkits, its missions, and back, which returns to the
+// episode map.
 public class GUIScrolling : MonoBehaviour
 {
 	public static GUIScrolling instance;
@@ -19,6 +20,32 @@ public class GUIScrolling : MonoBehaviour
 	{
 		if(instance == this)
 			instance = null;
+	}
+
+	// The episode's 25 missions, five to a row: a won ("1") or open ("0") one picks its level for
+	// the map's window, a locked one ("2") stays disabled.
+	void Start()
+	{
+		int episode = MapSelectionLanlerio.instance.clone.IndexOf(gameObject);
+		UIText text = new UIText(TextToolkit, "Go_24", "Go_24.png");
+		for (int i = 0; i < 25; i++)
+		{
+			UIButton mission = UIButton.create(ButtonToolkit, "Arena_unselected.png", "Arena_selection.png", 0, 0);
+			mission.positionFromTopLeft(0.2f + (i / 5) * 0.14f, 0.1f + (i % 5) * 0.12f);
+			mission.userData = i;
+			mission.disabled = GlobalScript.missionStatusList[episode][i].Equals("2");
+			mission.onTouchUpInside += missionPressed;
+			UITextInstance number = text.addTextInstance(string.Empty + (episode * 25 + i + 1), 0f, 0f);
+			number.parentUIObject = mission;
+			number.positionCenter();
+		}
+	}
+
+	// Levels count from 1 across the episodes, so mission 3 of episode 2 is level 28.
+	void missionPressed(UIButton sender)
+	{
+		GlobalScript.level = GlobalScript.episode * 25 + (int)sender.userData + 1;
+		MapSelectionLanlerio.instance.lowerPanelButtonPressed1((int)sender.userData);
 	}
 
 	public void backPressed()

@@ -148,7 +148,8 @@ public class UIObject : IPositionable
 		}
 	}
 
-	// hidden itself or under a hidden parent, or its GameObject inactive
+	// hidden itself or under a hidden parent, or its GameObject or its toolkit's inactive (a toolkit off draws
+	// none of its sprites, wherever a layout holds them)
 	public bool shown
 	{
 		get
@@ -159,7 +160,8 @@ public class UIObject : IPositionable
 			}
 			for (UIObject o = this; o != null; o = o._parentUIObject)
 			{
-				if (o._hidden)
+				UIToolkit kit = o is UISprite ? ((UISprite)o).manager : o is UITextInstance ? ((UITextInstance)o).parentText.manager : null;
+				if (o._hidden || (kit != null && !kit.gameObject.activeInHierarchy))
 				{
 					return false;
 				}
