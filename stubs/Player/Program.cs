@@ -17,7 +17,7 @@ namespace Player
 {
 	public static class Program
 	{
-		static readonly string[] startScripts = { "GlobalScript", "SceneLoader", "HintsLoader", "ServerDataManage", "TimerManager", "TimerNotification", "FacebookManager", "DeviceUUID", "RuntimePlayerSettings" };
+		static readonly string[] startScripts = { "GlobalScript", "SceneLoader", "HintsLoader", "ServerDataManage", "TimerManager", "TimerNotification", "FacebookManager", "DeviceUUID", "RuntimePlayerSettings", "EvnoRenAds", "PBFireBaseAnalytics", "InApp" };
 
 		public static int Main(string[] args)
 		{
