@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Facebook.Unity;
 using GameServer;
@@ -10,7 +11,7 @@ using Xunit;
 namespace Tests
 {
 	// Jobs of the menu screens, timers and services of 003_ExitGames, through the game's own code.
-	public class MenuScreensTests : Frames
+	public class MenuScreensTests : Frames, IDisposable
 	{
 		static List<string> Logged(Action run)
 		{
@@ -38,6 +39,122 @@ namespace Tests
 		static UIToolkit Kit(string name)
 		{
 			return Make(name, typeof(UIToolkit)).GetComponent<UIToolkit>();
+		}
+
+		const string returning = "IsStartingTut\tint\t0\nTutStep\tint\t5\nN\tstring\tArjun\n";
+
+		// A user's run of the Player (the default start and its menu, taps, prefs and the server's
+		// answers: the new player's, with those given as name/text pairs over them); the world stays
+		// as the run left it.
+		static string Play(int frames, string prefs, string taps, string[] scene, params string[] answers)
+		{
+			string dir = Directory.CreateTempSubdirectory("menu").FullName;
+			string server = Path.Combine(dir, "server");
+			Directory.CreateDirectory(server);
+			foreach (string f in Directory.GetFiles(Path.Combine(Resources.Root, "..", "stubs", "GameServer", "NewPlayer")))
+			{
+				File.Copy(f, Path.Combine(server, Path.GetFileName(f)));
+			}
+			for (int i = 0; i < answers.Length; i += 2)
+			{
+				File.WriteAllText(Path.Combine(server, answers[i] + ".txt"), answers[i + 1]);
+			}
+			string prefsFile = Path.Combine(Path.GetTempPath(), "menu.prefs");
+			if (prefs != null)
+			{
+				File.WriteAllText(prefsFile, prefs);
+			}
+			File.WriteAllText(Path.Combine(dir, "input"), taps.Replace(";", "\n"));
+			List<string> args = new List<string> { "--frames", frames.ToString(), "--server", server, "--prefs", prefsFile, "--input", Path.Combine(dir, "input") };
+			if (scene.Length > 0)
+			{
+				args.Add("--scene");
+				args.Add("MenuHome");
+				args.Add(string.Join(",", scene));
+			}
+			StringWriter output = new StringWriter();
+			TextWriter console = Console.Out;
+			Console.SetOut(output);
+			try
+			{
+				Assert.Equal(0, Player.Program.Main(args.ToArray()));
+			}
+			finally
+			{
+				Console.SetOut(console);
+			}
+			Assert.DoesNotContain("Exception", output.ToString());
+			return output.ToString();
+		}
+
+		static string PlayReturning(int frames, string taps, params string[] answers)
+		{
+			string[] more = new[] { "GetServerTime", "2026-12-13 10:00:00", "GetRequestProfile", "{\"data\": {\"name\": \"Arjun\"}}" };
+			return Play(frames, returning, taps, new string[0], more.Concat(answers).ToArray());
+		}
+
+		void IDisposable.Dispose()
+		{
+			Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", null);
+			base.Dispose();
+		}
+
+		// campaign, the episode's first mission, NEXT on the map
+		const string toEquip = "550 tap 557 667;620 tap 160 176;690 tap 1071 538";
+
+		[Fact]
+		public void TheEquipScreenShowsTheBowsStatsFromItsFile()
+		{
+			string bow = PlayReturning(755, toEquip);
+			Assert.Contains("\"LONG BOW\"", bow);
+			Assert.Contains("\"FIRE POWER\"", bow);
+			Assert.Contains("\"100\"", bow);
+		}
+
+		[Fact]
+		public void AMissionPickedOnTheMapLoadsItsLevel()
+		{
+			string run = PlayReturning(1000, toEquip + ";760 tap 977 685");
+			Assert.Contains("== scene: T1E1", run);
+			Assert.Equal(1, GlobalScript.level);
+			Assert.Equal(8 - GlobalScript.CutEnergy, GlobalScript.energy);
+		}
+
+		[Fact]
+		public void AnUpgradeBoughtWithCoinsTakesThemThenRaisesTheLevel()
+		{
+			PlayReturning(1000, toEquip + ";760 tap 1249 550;840 tap 1190 548");
+			Assert.Equal(9800, GlobalScript.Cash);
+			Assert.Equal(1, GlobalScript.equippedWeaponValues[0, 0]);
+		}
+
+		[Fact]
+		public void AnUpgradeWithTooFewCoinsIsRefused()
+		{
+			string poor = "{\"ia\": [500, 1000, 2000, 3000, 5000, 10000, 50, 100, 200, 300, 500, 1000], \"iad\": [0, 5, 10, 15, 20, 30, 0, 5, 10, 15, 20, 30], \"od\": {\"pkId\": 0, \"pDisc\": 0, \"pEnd\": 0, \"itId\": 0, \"itDisc\": 0, \"itEnd\": 0, \"putp\": \"no\", \"wptp\": 0, \"itNo\": 0, \"iaNo\": 0, \"act\": 0, \"disp\": 0, \"c\": 0, \"g\": 0, \"on\": \"\", \"wn\": \"\"}, \"PlayerVal\": {\"Cash\": 150, \"Coin\": 30, \"TotalMedals\": 0, \"Energy\": 10, \"Elixir\": 0, \"Lightning\": 0, \"gameId\": 1}}";
+			string run = PlayReturning(900, toEquip + ";760 tap 1249 550;840 tap 1190 548", "UserGameDataNew", poor);
+			Assert.Contains("\"INSUFFICIENT FUNDS\"", run);
+			Assert.Equal(150, GlobalScript.Cash);
+			Assert.Equal(0, GlobalScript.equippedWeaponValues[0, 0]);
+		}
+
+		[Fact]
+		public void TheSettingsScreenSavesSoundAndMusicOff()
+		{
+			// the header's settings, both sliders to OFF, SAVE
+			PlayReturning(660, "550 tap 54 38;580 tap 470 242;600 tap 1046 242;620 tap 928 639");
+			Assert.Equal(0, AppPrefsNew.GetInt("iS", 1));
+			Assert.Equal(0, AppPrefsNew.GetInt("iM", 1));
+			Assert.Null(SettingsLanlerio.instance);
+		}
+
+		[Fact]
+		public void TheTutorialsPopUpOnTheMenuMovesOnToTheNameWithATap()
+		{
+			string tutorial = "IsStartingTut\tint\t1\nTutStep\tint\t4\n";
+			string tapped = Play(520, tutorial, "450 tap 640 360", new[] { "LoadPrefabInStore", "TutorialSteps" });
+			Assert.Null(TutorialPopUps.instance);
+			Assert.Contains(">> Name for first time after tute!!!!", tapped);
 		}
 
 		[Fact]
@@ -176,35 +293,6 @@ namespace Tests
 				Assert.Equal("Arjun", message.RequestMessage.name);
 				Assert.Equal(new[] { 1f, 2f, 3f }, new[] { message.timeOfMsgDay, message.timeOfMsgHrs, message.timeOfMsgMin });
 			}
-		}
-
-		[Fact]
-		public void AnUpgradeBoughtWithCoinsTakesThemThenRaisesTheLevel()
-		{
-			GlobalScript._serverDataFetched = false;
-			GameObject shelf = new GameObject("Shelf");
-			shelf.SetActive(false);
-			StoreItemsReferences.instance = shelf.AddComponent<StoreItemsReferences>();
-			StoreItemsReferences.instance.itemShowCases = new[] { shelf.AddComponent<StoreItemShowCase>() };
-			Make("Store", typeof(UpdateStorePosition));
-			Make("Services", typeof(TimerManager), typeof(FacebookManager), typeof(PBFireBaseAnalytics));
-			UpgradeItems upgrade = Make("Upgrade", typeof(AudioSource)).AddComponent<UpgradeItems>();
-			upgrade.buttonToolkit = Kit("Buttons");
-			upgrade.textToolkit = Kit("Texts");
-			upgrade.commonToolkit = Kit("Common");
-			Host.Run(2);
-			StoreItemProperties.currentItem = 0;
-			GlobalScript.Cash = 1000;
-
-			upgrade.hideGameObject(false);
-			Host.Run(40);
-			Tap(upgrade.cashbutton);
-			Assert.Equal(800, GlobalScript.Cash);
-			Assert.Equal(800, AppPrefsNew.GetInt(GlobalScript.playerId + "_cash"));
-			Assert.Equal(0, GlobalScript.equippedWeaponValues[0, 0]);
-
-			Host.Run(70);
-			Assert.Equal(1, GlobalScript.equippedWeaponValues[0, 0]);
 		}
 	}
 }
