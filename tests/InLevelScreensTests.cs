@@ -10,20 +10,18 @@ namespace Tests
 		// as a scene holds them: one object with the scripts, each unset toolkit given before it wakes
 		static GameObject Scene(string name, params System.Type[] scripts)
 		{
-			GameObject go = new GameObject(name);
-			go.SetActive(false);
-			foreach (System.Type t in scripts)
+			return Host.CreateObject(name, go =>
 			{
-				Component script = go.AddComponent(t);
-				foreach (FieldInfo f in t.GetFields().Where(f => f.FieldType == typeof(UIToolkit)))
+				foreach (Component script in go.GetComponents<MonoBehaviour>())
 				{
-					GameObject holder = new GameObject(f.Name);
-					holder.transform.parent = go.transform;
-					f.SetValue(script, holder.AddComponent<UIToolkit>());
+					foreach (FieldInfo f in script.GetType().GetFields().Where(f => f.FieldType == typeof(UIToolkit)))
+					{
+						GameObject holder = new GameObject(f.Name);
+						holder.transform.parent = go.transform;
+						f.SetValue(script, holder.AddComponent<UIToolkit>());
+					}
 				}
-			}
-			go.SetActive(true);
-			return go;
+			}, scripts);
 		}
 
 		static void Tap(string name)
@@ -33,24 +31,22 @@ namespace Tests
 			Host.Run(3);
 		}
 
-		// level 2 as the map selection chose it, built by its scene's builder, with its HUD
-		static void LevelTwo()
+		[Fact]
+		public void TheHudsPauseOpensThePauseScreenAndItsSettings()
 		{
+			// level 2 as the map selection chose it, built by its scene's builder, with its HUD
 			LevelsAndWeaponsTests.ChooseLevel(2);
 			Make("Level", typeof(EmptyObjectGeneratorT1));
 			// as the level's camera (ShooterGameCamera) loads it
 			Object.Instantiate(Resources.Load("SoundController"));
 			Scene("HUD", typeof(UI), typeof(HUD));
 			Host.Run(2);
-		}
-
-		[Fact]
-		public void TheHudsPauseOpensThePauseScreenAndItsSettings()
-		{
-			LevelTwo();
 			Tap("pause");
 			Assert.NotNull(PauseLanlerio.instance);
 			Assert.Equal(0f, Time.timeScale);
+			// its frame has grown open while play stands still
+			Host.Run(3);
+			Assert.Equal(64f, UIObject.Live().OfType<UIButton>().Last(b => b.Name == "SETTINGS").screenRect.height);
 			Tap("SETTINGS");
 			Host.Run(5);
 			Assert.Null(PauseLanlerio.instance);

@@ -140,7 +140,8 @@ public class UI : MonoBehaviour
 	}
 }
 
-// runs every frame on a GameObject of its own: animations, then the scripted touches
+// runs every frame on a GameObject of its own: animations (on real time: the game's screens animate while it is paused
+// with timeScale 0), then the scripted touches
 public class UIDriver : MonoBehaviour
 {
 	static UIDriver current;
@@ -176,7 +177,7 @@ public class UIDriver : MonoBehaviour
 	{
 		foreach (UIObjectAnimation a in this.animations.ToArray())
 		{
-			if (!a.Step(Time.deltaTime))
+			if (!a.Step(Time.unscaledDeltaTime))
 			{
 				this.animations.Remove(a);
 			}
