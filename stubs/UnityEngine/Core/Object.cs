@@ -123,9 +123,10 @@ namespace UnityEngine
 			{
 				go = ((Component)target).gameObject;
 			}
-			if (go != null)
+			// as Unity since 5.3: only a root object (with its children) is kept; a child's call is ignored
+			if (go != null && go.transform.parent == null)
 			{
-				go.transform.root.gameObject.keepOnLoad = true;
+				go.keepOnLoad = true;
 			}
 		}
 
