@@ -149,7 +149,7 @@ namespace UnityEngine
 
 		// Unity's serializer leaves no serialized field (public or [SerializeField]) of an array, list, string or
 		// [Serializable] class null: it is empty.
-		static void FillSerialized(object target, int depth)
+		internal static void FillSerialized(object target, int depth)
 		{
 			for (Type t = target.GetType(); t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
 			{

@@ -205,6 +205,11 @@ namespace UnityEngine
 								go.tag = type.Substring(4);
 								continue;
 							}
+							if (type.StartsWith("layer="))
+							{
+								go.layer = int.Parse(type.Substring(6), System.Globalization.CultureInfo.InvariantCulture);
+								continue;
+							}
 							if (type.Contains('='))
 							{
 								fields.Add(new KeyValuePair<GameObject, string>(go, type));
@@ -284,6 +289,27 @@ namespace UnityEngine
 			if (type.IsEnum)
 			{
 				return Enum.Parse(type, text);
+			}
+			if (type == typeof(LayerMask))
+			{
+				return (LayerMask)int.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+			}
+			if (type == typeof(Vector3))
+			{
+				float[] xyz = text.Split(' ').Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+				return new Vector3(xyz[0], xyz[1], xyz[2]);
+			}
+			// a [Serializable] class of the game's: its fields as name:value, apart by spaces
+			if (type.IsClass && type.IsSerializable && !typeof(Object).IsAssignableFrom(type))
+			{
+				object made = Activator.CreateInstance(type);
+				GameObject.FillSerialized(made, 1);
+				foreach (string[] pair in text.Split(' ').Select(s => s.Split(new[] { ':' }, 2)))
+				{
+					System.Reflection.FieldInfo f = type.GetField(pair[0]);
+					f.SetValue(made, Resources.PrefabValue(pair[1], f.FieldType, root, named));
+				}
+				return made;
 			}
 			if (!typeof(Object).IsAssignableFrom(type))
 			{
