@@ -28,32 +28,6 @@ namespace Tests
 		}
 
 
-		static Transform Path(GameObject root, string path)
-		{
-			Transform at = root.transform;
-			foreach (string name in path.Split('/'))
-			{
-				Transform next = at.Find(name);
-				if (next == null)
-				{
-					next = new GameObject(name).transform;
-					next.parent = at;
-				}
-				at = next;
-			}
-			return at;
-		}
-
-		static GameObject Player(Vector3 at)
-		{
-			GameObject player = new GameObject("Player");
-			player.tag = "Player";
-			Path(player, "Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck/Bip001 Head");
-			Path(player, "Bip001/Bip001 Pelvis/Bip001 L Thigh/Bip001 L Calf/Bip001 L Foot");
-			player.transform.position = at;
-			return player;
-		}
-
 		static T Inactive<T>(string name) where T : Component
 		{
 			GameObject g = new GameObject(name);
@@ -137,27 +111,13 @@ namespace Tests
 			enemy_ji.waypoint_container_assault = new[] { new Vector3(0, 0, 5), new Vector3(5, 0, 5) };
 			enemy_ji.enemypositions_assault = new[] { new Vector3(5, 0, 10) };
 			ArrowPoolEnemy pool = ArrowPool();
-			GameObject player = Player(new Vector3(5, 0, 40));
-			player.layer = 8;
-			player.AddComponent<BoxCollider>().size = new Vector3(3, 3, 3);
-			DamageReciever1 health = player.AddComponent<DamageReciever1>();
-
-			enemy_script stats = Inactive<enemy_script>("Archer");
-			GameObject archer = stats.gameObject;
-			stats.aimtime_min = stats.aimtime_max = 1;
-			Animator anim = archer.AddComponent<Animator>();
-			enemy_ai_timimg ai = archer.AddComponent<enemy_ai_timimg>();
+			// the player's archer at his spot, and an enemy archer as enemy_ji spawns him
+			Points("player_pos", ("w1", new Vector3(5, 0, 40)), ("w2", new Vector3(5, 0, 40))).AddComponent<playertype>();
+			DamageReciever1 health = ((GameObject)Object.Instantiate(Resources.Load("Player_1"))).GetComponent<DamageReciever1>();
+			GameObject archer = (GameObject)Object.Instantiate(Resources.Load("Multiplayer_T1/realenemy11"), Vector3.zero, Quaternion.identity);
+			enemy_ai_timimg ai = archer.GetComponent<enemy_ai_timimg>();
 			ai.enemytype = 1;
-			ai.footstep = archer.AddComponent<AudioSource>();
-			ai.arrow = Path(archer, "hand/arrow");
-			GameObject bow = Path(archer, "bow").gameObject;
-			bow.AddComponent<Animator>();
-			ai.bowScriptEnemyref = bow.AddComponent<EnemyBowAnim>();
-			ai.gunner = Path(archer, "gun").gameObject.AddComponent<enemygunsconfig>();
-			ai.gunner.refOfEnemyAi = ai;
-			ai.gunner.arrow = ai.arrow;
-			ai.gunner.bowScriptEnemyref = ai.bowScriptEnemyref;
-			archer.SetActive(true);
+			Animator anim = archer.GetComponent<Animator>();
 			anim.Play("Base Layer.CrouchRun1");
 
 			Host.RunSeconds(1.5f);
@@ -199,21 +159,7 @@ namespace Tests
 			FirstAnimatorScript.tmin = 0;
 			FirstAnimatorScript.tmax = 1;
 
-			GameObject player = new GameObject("Player");
-			player.SetActive(false);
-			player.tag = "Player";
-			for (int i = 1; i <= 8; i++)
-				Path(player, "Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck/Quiver/Arrow0" + i);
-			Animator anim = player.AddComponent<Animator>();
-			player.AddComponent<rotatespine>().enabled = false;
-			FirstAnimatorScript archer = player.AddComponent<FirstAnimatorScript>();
-			archer.archerRef = Path(player, "bow").gameObject;
-			archer.archerRef.AddComponent<Animator>();
-			archer.archerRef.AddComponent<BowAnimScript>();
-			archer.launchPosSpear = Path(player, "spearLaunch");
-			archer.launchPosSpear.gameObject.AddComponent<ProjectileShooter>();
-			archer.arrow = Path(player, "hand/arrow");
-			player.SetActive(true);
+			Animator anim = ((GameObject)Object.Instantiate(Resources.Load("Player_1"))).GetComponent<Animator>();
 			anim.Play("Base Layer.Idle");
 			Host.Run(2);
 			Assert.False(anim.GetBool("sw"));
@@ -239,91 +185,6 @@ namespace Tests
 			anim.Play("Base Layer.Archer_takeBow_out");
 			Host.Run(1);
 			Assert.False(anim.GetBool("sniper"));
-		}
-
-		// a soldier's hit points as the first level of the bow campaign gives them, with its HUD
-		static void BowLevelOne()
-		{
-			BIOMenu.gameType = GameType.SinglePlayer;
-			GlobalScript.ismultiplayerEnemy = false;
-			SettingsLanlerio.isSound = false;
-			PlayGameType.singlePlayWeapon = SinglePlayWeapon.Bow;
-			Constant.PopulateTextAssets();
-			GlobalScript.level = 1;
-			gunconfiguration.FirePower_Bow = 10;
-			WeaponDetails.isEnemyHealthCalculated = false;
-			HUD.instance = Inactive<HUD>("HUD");
-		}
-
-		[Fact]
-		public void AnAimedSoldierShowsItsHealthBarAtTheShareOfHealthHitsLeftHim()
-		{
-			BowLevelOne();
-			Make("Main Camera", typeof(Camera)).tag = "MainCamera";
-			GameObject soldier = new GameObject("Soldier");
-			soldier.SetActive(false);
-			soldier.transform.position = new Vector3(0, 0, 10);
-			soldier.AddComponent<Rigidbody>();
-			soldier.AddComponent<enemy_ai_timimg>().enabled = false;
-			soldier.AddComponent<enemy_aitimingEnemy>().enabled = false;
-			DamageReceiver health = soldier.AddComponent<DamageReceiver>();
-			health.healthbar = Path(soldier, "healthbar");
-			soldier.SetActive(true);
-			Host.Run(2);
-			Assert.Contains(health._healthBarObj, HUD.instance._listOfBars);
-			Assert.False(health._healthBarObj.activeSelf);
-
-			// as aimchangescript marks the soldier the aim rests on
-			health.ekvariable = true;
-			DamageReceiver.stat = true;
-			health.ApplyDamage(10, Vector3.forward, 1);
-			Host.Run(2);
-			HealthBarForOthers bar = health._barRef;
-			Assert.True(health._healthBarObj.activeSelf);
-			Assert.Equal(0.5f, bar._barValueMul);
-			Assert.Equal(Screen.width / 2f, bar._barBG.position.x + bar._barBG_Width / 2f, 0);
-			Assert.Equal(0, Host.exceptionCount);
-		}
-
-		[Fact]
-		public void SoldierTakesHitsUntilItsHealthIsGoneThenCountsAsKilledAndFallsAsARagdoll()
-		{
-			BowLevelOne();
-			HUD.kills = new UIText(Make("Texts", typeof(UIToolkit)).GetComponent<UIToolkit>(), "Go_32", "Go_32.png").addTextInstance("", 0, 0);
-			HUD.totalEnemy = 5;
-			HUD.deadCountHUD = 0;
-			enemy_ji.killed_no = 0;
-
-			GameObject ragdoll = new GameObject("ragdoll prefab");
-			Path(ragdoll, "ragdoll/Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 Head").gameObject.AddComponent<Rigidbody>();
-			Path(ragdoll, "ragdoll/Bip01/Bip01 Pelvis/Bip01 Spine").gameObject.AddComponent<Rigidbody>();
-			GameObject soldier = new GameObject("Soldier");
-			soldier.SetActive(false);
-			soldier.transform.position = new Vector3(4, 0, 12);
-			soldier.AddComponent<Rigidbody>();
-			enemy_ai_timimg ai = soldier.AddComponent<enemy_ai_timimg>();
-			ai.enabled = false;
-			soldier.AddComponent<enemy_aitimingEnemy>().enabled = false;
-			soldier.AddComponent<RagdoLLinstantiatorNEW>().deadReplacement = ragdoll;
-			DamageReceiver health = soldier.AddComponent<DamageReceiver>();
-			soldier.SetActive(true);
-			Host.Run(1);
-			Assert.Equal(20, health.hitPoints);
-
-			health.ApplyDamage(10, Vector3.forward, 1);
-			Host.Run(2);
-			Assert.True(ai.is_hit);
-			Assert.False(ai.died);
-			Assert.Equal(0, enemy_ji.killed_no);
-
-			health.ApplyDamage(12, Vector3.forward, 1);
-			Assert.Equal(1, enemy_ji.killed_no);
-			Host.Run(3);
-			Assert.True(ai.died);
-			Assert.Equal("KILLS  01/05", HUD.kills.text);
-			Assert.True(soldier == null);
-			Vector3 fallen = Object.FindObjectsOfType<Transform>().Single(t => t.name == "ragdoll prefab(Clone)").position;
-			Assert.Equal((4f, 12f), (fallen.x, fallen.z));
 		}
 	}
 }

@@ -53,6 +53,50 @@ namespace Tests
 			Assert.NotNull(Object.FindObjectOfType<SettingsLanlerio>());
 		}
 
+		// The first scene's game object; level 3 as the map selection chose it, the equipped gear's stats as the
+		// loader sets them, then the level's scene (its builder, view limits, HUD and opening screen) until the
+		// first archer stands where the aim rests.
+		static DamageReceiver ArcherInSight()
+		{
+			Make("Game", typeof(GlobalScript), typeof(SceneLoader), typeof(HintsLoader), typeof(FacebookManager));
+			Host.Run(1);
+			LevelsAndWeaponsTests.ChooseLevel(3);
+			GlobalScript.instance.SetGunConfig();
+			Scene("Level", typeof(EmptyObjectGeneratorT1), typeof(waypointforlevel), typeof(UI), typeof(HUD));
+			Make("FirstHUDScreen", typeof(FirstHUDScreen));
+			Host.RunSeconds(6.5f);
+			return Object.FindObjectOfType<DamageReceiver>();
+		}
+
+		[Fact]
+		public void TheHudsFireHitsTheArcherInSightAndHisHealthBarShowsWhatIsLeft()
+		{
+			DamageReceiver archer = ArcherInSight();
+			Assert.False(archer._healthBarObj.activeSelf && archer._barRef._barValueMul < 1);
+			Tap("fire");
+			Host.Run(10);
+			Assert.InRange(archer.hitPoints, 1, archer.maxhitpoint - 1);
+			Assert.True(archer._healthBarObj.activeSelf);
+			Assert.Equal(archer.hitPoints / archer.maxhitpoint, archer._barRef._barValueMul);
+		}
+
+		[Fact]
+		public void AnArcherShotUntilHisHealthIsGoneCountsAsKilledAndFallsAsARagdollWhereHeStood()
+		{
+			DamageReceiver archer = ArcherInSight();
+			Vector3 stood = archer.transform.position;
+			for (int shot = 0; shot < 4 && archer != null; shot++)
+			{
+				Tap("fire");
+				Host.Run(30);
+			}
+			Assert.True(archer == null);
+			Assert.Equal(1, enemy_ji.killed_no);
+			Assert.Equal("KILLS  01/04", HUD.kills.text);
+			Transform fallen = Object.FindObjectsOfType<Transform>().Single(t => t.name == "DeadSoldier1(Clone)");
+			Assert.Equal(stood, fallen.position);
+		}
+
 		[Fact]
 		public void BuyingMedicalAidTakesTenCoinsAndClosesThePanel()
 		{
@@ -74,8 +118,8 @@ namespace Tests
 			Constant.PopulateTextAssets();
 			GlobalScript.level = 1;
 			Make("FacebookManager", typeof(FacebookManager));
-			// the level's camera rig, as its builder loads it
-			Object.Instantiate(Resources.Load("1env/Common_Prefabs/Camera"));
+			// the weapons object of the arena's own camera rig (its scene's), which the HUD finds
+			Make("weapons");
 			Scene("HUD", typeof(UI), typeof(HUD));
 			Host.Run(2);
 			InGameDeath.PrintScoreMultiplayer("Me", 2, 1, 10, 1, 300, "Foe", 3, 2, 5, 1, 400, false);

@@ -32,6 +32,7 @@ namespace Tests
 			// as the map selection sets them from the level's row of ConfigurationLoading
 			Constant.PopulateTextAssets();
 			GlobalScript.level = level;
+			PlayGameType.singlePlayWeapon = (SinglePlayWeapon)WeaponDetails.WeaponAccToLevel(level);
 			PlayGameType.singlePlayGameType = (SinglePlayGameType)WeaponDetails.TypeAccToLevel(level);
 			PlayGameType.singlePlayGameTypeLevel = WeaponDetails.TypeCountAccToLevel(level);
 			PlayGameType.environmentType = (EnvironmentType)int.Parse(Constant.CSVConfigurationLoading[level][0][9]);
