@@ -579,7 +579,7 @@ public class PlatoonProfile : MonoBehaviour {
 		hash1 = (Hashtable)list1[a];
 		string rank = hash1["rank"].ToString();
 			if(rank == "Warrior")rank = "Rank symbol 1.png";
-			if(rank == "Elite Warrior")rank = "Rank symbol 2.png";
+			if(rank == "El. Warrior")rank = "Rank symbol 2.png";
 			if(rank == "Knight")rank = "Rank symbol 3.png";
 			if(rank == "Baronet")rank = "Rank symbol 4.png";
 			if(rank == "Baron")rank = "Rank symbol 5.png";
@@ -593,7 +593,6 @@ public class PlatoonProfile : MonoBehaviour {
 			if(rank == "Grand Duke")rank = "Rank symbol 13.png";
 			if(rank == "King")rank = "Rank symbol 14.png";
 			if(rank == "Emperor")rank = "Rank symbol 15.png";
-			rank = "Rank symbol 15.png";
 			return rank;
 	}
 	

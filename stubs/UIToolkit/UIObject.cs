@@ -148,7 +148,8 @@ public class UIObject : IPositionable
 		}
 	}
 
-	// hidden itself or under a hidden parent, or its GameObject inactive
+	// neither hidden itself (a letter: nor its text) nor its GameObject inactive; a hidden sprite's
+	// children stay shown, as in UIToolkit, where only containers and texts hide what they hold
 	public bool shown
 	{
 		get
@@ -157,14 +158,7 @@ public class UIObject : IPositionable
 			{
 				return false;
 			}
-			for (UIObject o = this; o != null; o = o._parentUIObject)
-			{
-				if (o._hidden)
-				{
-					return false;
-				}
-			}
-			return true;
+			return !this._hidden && !(this.isLetter && this._parentUIObject != null && this._parentUIObject._hidden);
 		}
 	}
 

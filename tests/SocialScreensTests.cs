@@ -1,0 +1,169 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	// Jobs of the profile, name, legion, leaderboard, chat and Facebook screens of 003_ExitGames: each
+	// screen loaded from its prefab as the game loads it, the game's server answered by the stand-in.
+	public class SocialScreensTests : Frames
+	{
+		const string Profile = "{\"data\": {\"userId\": \"7\", \"name\": \"Ajax\", \"level\": \"4\", \"rank\": \"Knight\", \"medals\": \"1250\", \"Country\": \"GR\", \"battles\": \"12\", \"deathBlows\": \"3\", \"deaths\": \"5\", \"kill\": \"40\", \"tanks_captured\": \"2\", \"tanks_destroyed\": \"7\", \"status_in_legion\": \"Commander\", \"legion\": {\"id\": \"31\", \"name\": \"Spartans\", \"symbol\": \"Wolf.png\"}}}";
+
+		const string Legion = "{\"data\": {\"id\": \"31\", \"name\": \"Spartans\", \"symbol\": \"Wolf.png\", \"tag_line\": \"Hold the pass\", \"type\": \"Anyone Can Join\", \"min_rank_required\": \"Warrior\", \"members\": \"2\", \"score\": \"3000\"}}";
+
+		const string Members = "{\"data\": [{\"userId\": \"7\", \"name\": \"Ajax\", \"Country\": \"GR\", \"rank\": \"Knight\", \"medals\": \"1250\", \"status_in_legion\": \"Commander\"}, {\"userId\": \"8\", \"name\": \"Hector\", \"Country\": \"TR\", \"rank\": \"El. Warrior\", \"medals\": \"0\", \"status_in_legion\": \"Buddy\"}]}";
+
+		static StandInServer Server()
+		{
+			AppPrefsNew.SetString("UID", "dev1");
+			return new StandInServer(ServerUrls.url_base);
+		}
+
+		static GameObject Open(string prefab)
+		{
+			return UnityEngine.Object.Instantiate(Resources.Load(prefab)) as GameObject;
+		}
+
+		// frames at the game's pace until the condition holds (the server answers over real HTTP)
+		static void RunUntil(Func<bool> done)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			while (!done() && clock.ElapsedMilliseconds < 10000)
+			{
+				Host.Step();
+				System.Threading.Thread.Sleep(5);
+			}
+			Host.Run(3);
+		}
+
+		static bool Shows(string text)
+		{
+			return UIObject.Live().OfType<UITextInstance>().Any(t => t.text == text && t.shown) || GUI.LastFrame.Any(e => e.ToString().EndsWith("\"" + text + "\""));
+		}
+
+		static bool ShowsSprite(string name)
+		{
+			return UIObject.Live().OfType<UISprite>().Any(s => s.spriteName == name && s.shown);
+		}
+
+		static void Tap(UIObject o)
+		{
+			Rect r = o.screenRect;
+			Input.ScriptTap(r.center.x, r.center.y);
+			Host.Run(3);
+		}
+
+		static void Tap(string name)
+		{
+			Tap(UIObject.Live().OfType<UIButton>().Last(b => b.Name == name && b.shown));
+		}
+
+		static void Type(string text)
+		{
+			Input.ScriptText(text);
+			Host.Run(2);
+		}
+
+		[Fact]
+		public void ANameIsSavedAndAnEmptyOneRefused()
+		{
+			using (StandInServer server = Server())
+			{
+				server.Answer("/UpdateUserProfile", "true");
+				server.Answer("/GetRequestProfile", Profile.Replace("Ajax", "Achilles"));
+				Open("EditName");
+				Host.Run(2);
+
+				Tap("price");
+				Host.Run(30);
+				Assert.Empty(server.Received);
+				Assert.NotNull(UnityEngine.Object.FindObjectOfType<EditName>());
+
+				Tap("DummyPlatooNameBtn");
+				Type("Achilles");
+				Tap("price");
+				RunUntil(() => Shows("Level: "));
+				Assert.Contains(server.Received, r => r.StartsWith("/UpdateUserProfile?device_id=dev1&json=") && Uri.UnescapeDataString(r).Contains("{\"name\":\"Achilles\"}"));
+				Assert.Null(UnityEngine.Object.FindObjectOfType<EditName>());
+				Assert.True(Shows("Achilles"));
+			}
+		}
+
+		[Fact]
+		public void TheProfileShowsThePlayerAndInfoOpensTheirLegion()
+		{
+			using (StandInServer server = Server())
+			{
+				server.Answer("/GetRequestProfile", Profile);
+				server.Answer("/GetLegion", Legion);
+				server.Answer("/GetLegionMembers", Members);
+				Open("PersonalProfile").SendMessage("load_Mypersonal_data");
+				RunUntil(() => Shows("Level: "));
+				Assert.True(Shows("Ajax") && Shows("4") && Shows("Knight") && Shows("1,250") && Shows("40"));
+				Assert.True(Shows("Spartans") && ShowsSprite("Wolf.png") && ShowsSprite("Rank symbol 3.png"));
+
+				Tap(UIObject.Live().OfType<UIButton>().Single(b => b.Name == "info"));
+				RunUntil(() => Shows("LEGION PROFILE") && Shows("Hector"));
+				Assert.True(Shows("Spartans") && Shows("Hold the pass") && Shows("3,000") && Shows("2/50") && Shows("Ajax"));
+				Assert.True(ShowsSprite("Rank symbol 3.png") && ShowsSprite("Rank symbol 2.png"));
+				Assert.False(ShowsSprite("Rank symbol 15.png"));
+			}
+		}
+
+		[Fact]
+		public void APlayerWithoutALegionCreatesOneAndSeesIt()
+		{
+			using (StandInServer server = Server())
+			{
+				server.Answer("/GetRequestProfile", Profile.Replace("\"31\"", "\"0\""));
+				server.Answer("/GetLegion", Legion.Replace("\"31\"", "\"0\""));
+				Open("PlatoonProfile").SendMessage("myPlatoon");
+				RunUntil(() => Shows("CREATE LEGION"));
+
+				server.Answer("/CreateLegion", "true");
+				server.Answer("/GetRequestProfile", Profile.Replace("Spartans", "Myrmidons"));
+				server.Answer("/GetLegion", Legion.Replace("Spartans", "Myrmidons").Replace("Wolf", "Bear"));
+				server.Answer("/GetLegionMembers", Members);
+				Tap("DummyPlatooNameBtn");
+				Type("Myrmidons");
+				Tap("save");
+				RunUntil(() => Shows("LEGION PROFILE") && Shows("Hector"));
+				Assert.Contains(server.Received, r => r.StartsWith("/CreateLegion?device_id=dev1&legion_id=0&json=") && Uri.UnescapeDataString(r).Contains("\"name\":\"Myrmidons\",\"symbol\":\"Bear.png\""));
+				Assert.True(Shows("Myrmidons") && ShowsSprite("Bear.png") && Shows("Hector"));
+			}
+		}
+
+		[Fact]
+		public void ALegionIsSearchedByNameAndOpened()
+		{
+			using (StandInServer server = Server())
+			{
+				server.Answer("/GetLegionList", "{\"data\": [{\"id\": \"31\", \"name\": \"Spartans\", \"symbol\": \"Wolf.png\", \"members\": \"2\", \"score\": \"3000\"}, {\"id\": \"32\", \"name\": \"Thebans\", \"symbol\": \"Owl.png\", \"members\": \"9\", \"score\": \"0\"}]}");
+				Open("SearchPlatoon");
+				RunUntil(() => Shows("Thebans"));
+				Assert.True(Shows("Spartans") && Shows("2/50") && Shows("3,000") && ShowsSprite("Owl.png"));
+
+				server.Answer("/GetLegionList", "{\"data\": [{\"id\": \"32\", \"name\": \"Thebans\", \"symbol\": \"Owl.png\", \"members\": \"9\", \"score\": \"0\"}]}");
+				Tap("DummySearchBtn");
+				Type("Theb");
+				Tap("search");
+				RunUntil(() => Shows("Thebans") && !Shows("Spartans"));
+				Assert.Contains("/GetLegionList?search_string=Theb", server.Received);
+				Assert.True(Shows("9/50"));
+
+				server.Answer("/GetLegion", Legion.Replace("31", "32").Replace("Spartans", "Thebans"));
+				server.Answer("/GetLegionMembers", Members);
+				server.Answer("/GetRequestProfile", Profile);
+				GUI.Entry row = GUI.LastFrame.First(e => e.kind == "Button");
+				Input.ScriptTap(row.rect.center.x, row.rect.center.y);
+				RunUntil(() => Shows("LEGION PROFILE") && Shows("Hector"));
+				Assert.Contains(server.Received, r => r.StartsWith("/GetLegion?legion_id=32"));
+				Assert.True(Shows("Thebans"));
+			}
+		}
+	}
+}
