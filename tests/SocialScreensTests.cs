@@ -138,6 +138,35 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheLegionChatShowsItsMessagesAndSendsOne()
+		{
+			using (StandInServer server = Server())
+			{
+				server.Answer("/GetRequestProfile", Profile);
+				server.Answer("/GetMessages", "{\"data\": [{\"message_type\": \"Text\", \"message_body\": \"Hold the line\", \"sender_user_id\": \"8\", \"sender_user_name\": \"Hector\", \"serial_number\": \"2\", \"rank\": \"El. Warrior\", \"message_time\": \"120\", \"chat_room_id\": \"1\"}, {\"message_type\": \"Text\", \"message_body\": \"To the walls\", \"sender_user_id\": \"7\", \"sender_user_name\": \"Ajax\", \"serial_number\": \"1\", \"rank\": \"Knight\", \"message_time\": \"300\", \"chat_room_id\": \"1\"}]}");
+				server.Answer("/SaveMessage", "true");
+				// past the tutorial, with the menu's first chat (the one that hides itself) already loaded
+				GlobalScript.isTutorial = false;
+				GlobalScript.loadedChatOnce = false;
+				Open("ShowChat");
+				RunUntil(() => server.Received.Any(r => r.Contains("legion_chat")) && UIObject.Live().OfType<UIButton>().Any(b => b.Name == "info"));
+
+				Tap("chat");
+				RunUntil(() => Shows("To the walls"));
+				Assert.True(Shows("Hold the line") && Shows("Hector") && Shows("Ajax"));
+
+				Tap("DB3");
+				Type("Stand fast");
+				Tap("send");
+				RunUntil(() => server.Received.Any(r => r.StartsWith("/SaveMessage")));
+				string sent = Uri.UnescapeDataString(server.Received.Single(r => r.StartsWith("/SaveMessage")));
+				Assert.Contains("\"sender_user_name\":\"Ajax\"", sent);
+				Assert.Contains("\"message_body\":\"Stand fast\"", sent);
+				Assert.EndsWith("msg_type=legion_chat", sent);
+			}
+		}
+
+		[Fact]
 		public void ALegionIsSearchedByNameAndOpened()
 		{
 			using (StandInServer server = Server())
