@@ -148,8 +148,9 @@ public class UIObject : IPositionable
 		}
 	}
 
-	// neither hidden itself (a letter: nor its text) nor its GameObject inactive; a hidden sprite's
-	// children stay shown, as in UIToolkit, where only containers and texts hide what they hold
+	// neither hidden itself (a letter: nor its text) nor its GameObject or its toolkit's inactive (a toolkit off
+	// draws none of its sprites, wherever a layout holds them); a hidden sprite's children stay shown, as in
+	// UIToolkit, where only containers and texts hide what they hold
 	public bool shown
 	{
 		get
@@ -158,7 +159,9 @@ public class UIObject : IPositionable
 			{
 				return false;
 			}
-			return !this._hidden && !(this.isLetter && this._parentUIObject != null && this._parentUIObject._hidden);
+			UIObject own = this.isLetter && this._parentUIObject != null ? this._parentUIObject : this;
+			UIToolkit kit = own is UISprite ? ((UISprite)own).manager : own is UITextInstance ? ((UITextInstance)own).parentText.manager : null;
+			return !this._hidden && !own._hidden && (kit == null || kit.gameObject.activeInHierarchy);
 		}
 	}
 
