@@ -43,54 +43,10 @@ namespace Tests
 
 		const string returning = "IsStartingTut\tint\t0\nTutStep\tint\t5\nN\tstring\tArjun\n";
 
-		// A user's run of the Player (the default start and its menu, taps, prefs and the server's
-		// answers: the new player's, with those given as name/text pairs over them); the world stays
-		// as the run left it.
-		static string Play(int frames, string prefs, string taps, string[] scene, params string[] answers)
-		{
-			string dir = Directory.CreateTempSubdirectory("menu").FullName;
-			string server = Path.Combine(dir, "server");
-			Directory.CreateDirectory(server);
-			foreach (string f in Directory.GetFiles(Path.Combine(Resources.Root, "..", "stubs", "GameServer", "NewPlayer")))
-			{
-				File.Copy(f, Path.Combine(server, Path.GetFileName(f)));
-			}
-			for (int i = 0; i < answers.Length; i += 2)
-			{
-				File.WriteAllText(Path.Combine(server, answers[i] + ".txt"), answers[i + 1]);
-			}
-			string prefsFile = Path.Combine(Path.GetTempPath(), "menu.prefs");
-			if (prefs != null)
-			{
-				File.WriteAllText(prefsFile, prefs);
-			}
-			File.WriteAllText(Path.Combine(dir, "input"), taps.Replace(";", "\n"));
-			List<string> args = new List<string> { "--frames", frames.ToString(), "--server", server, "--prefs", prefsFile, "--input", Path.Combine(dir, "input") };
-			if (scene.Length > 0)
-			{
-				args.Add("--scene");
-				args.Add("MenuHome");
-				args.Add(string.Join(",", scene));
-			}
-			StringWriter output = new StringWriter();
-			TextWriter console = Console.Out;
-			Console.SetOut(output);
-			try
-			{
-				Assert.Equal(0, Player.Program.Main(args.ToArray()));
-			}
-			finally
-			{
-				Console.SetOut(console);
-			}
-			Assert.DoesNotContain("Exception", output.ToString());
-			return output.ToString();
-		}
-
 		static string PlayReturning(int frames, string taps, params string[] answers)
 		{
 			string[] more = new[] { "GetServerTime", "2026-12-13 10:00:00", "GetRequestProfile", "{\"data\": {\"name\": \"Arjun\"}}" };
-			return Play(frames, returning, taps, new string[0], more.Concat(answers).ToArray());
+			return PlayerRuns.Play(frames, returning, taps, new string[0], more.Concat(answers).ToArray());
 		}
 
 		void IDisposable.Dispose()
@@ -152,7 +108,7 @@ namespace Tests
 		public void TheTutorialsPopUpOnTheMenuMovesOnToTheNameWithATap()
 		{
 			string tutorial = "IsStartingTut\tint\t1\nTutStep\tint\t4\n";
-			string tapped = Play(520, tutorial, "450 tap 640 360", new[] { "LoadPrefabInStore", "TutorialSteps" });
+			string tapped = PlayerRuns.Play(520, tutorial, "450 tap 640 360", new[] { "LoadPrefabInStore", "TutorialSteps" });
 			Assert.Null(TutorialPopUps.instance);
 			Assert.Contains(">> Name for first time after tute!!!!", tapped);
 		}

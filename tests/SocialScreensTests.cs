@@ -9,13 +9,22 @@ namespace Tests
 {
 	// Jobs of the profile, name, legion, leaderboard, chat and Facebook screens of 003_ExitGames: each
 	// screen loaded from its prefab as the game loads it, the game's server answered by the stand-in.
-	public class SocialScreensTests : Frames
+	public class SocialScreensTests : Frames, IDisposable
 	{
-		const string Profile = "{\"data\": {\"userId\": \"7\", \"name\": \"Ajax\", \"level\": \"4\", \"rank\": \"Knight\", \"medals\": \"1250\", \"Country\": \"GR\", \"battles\": \"12\", \"deathBlows\": \"3\", \"deaths\": \"5\", \"kill\": \"40\", \"tanks_captured\": \"2\", \"tanks_destroyed\": \"7\", \"status_in_legion\": \"Commander\", \"legion\": {\"id\": \"31\", \"name\": \"Spartans\", \"symbol\": \"Wolf.png\"}}}";
+		const string Profile = "{\"data\": {\"userId\": \"7\", \"name\": \"Ajax\", \"level\": 4, \"rank\": \"Knight\", \"medals\": 1250, \"Country\": \"GR\", \"battles\": 12, \"deathBlows\": 3, \"deaths\": 5, \"kill\": 40, \"tanks_captured\": 2, \"tanks_destroyed\": 7, \"status_in_legion\": \"Commander\", \"legion\": {\"id\": \"31\", \"name\": \"Spartans\", \"symbol\": \"Wolf.png\"}}}";
 
 		const string Legion = "{\"data\": {\"id\": \"31\", \"name\": \"Spartans\", \"symbol\": \"Wolf.png\", \"tag_line\": \"Hold the pass\", \"type\": \"Anyone Can Join\", \"min_rank_required\": \"Warrior\", \"members\": \"2\", \"score\": \"3000\"}}";
 
 		const string Members = "{\"data\": [{\"userId\": \"7\", \"name\": \"Ajax\", \"Country\": \"GR\", \"rank\": \"Knight\", \"medals\": \"1250\", \"status_in_legion\": \"Commander\"}, {\"userId\": \"8\", \"name\": \"Hector\", \"Country\": \"TR\", \"rank\": \"El. Warrior\", \"medals\": \"0\", \"status_in_legion\": \"Buddy\"}]}";
+
+		// a returning player who has claimed the Facebook bonus once (fbcoin)
+		const string Returning = "IsStartingTut\tint\t0\nTutStep\tint\t5\nfbcoin\tint\t1\n";
+
+		void IDisposable.Dispose()
+		{
+			Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", null);
+			base.Dispose();
+		}
 
 		static StandInServer Server()
 		{
@@ -193,6 +202,55 @@ namespace Tests
 				Assert.Contains(server.Received, r => r.StartsWith("/GetLegion?legion_id=32"));
 				Assert.True(Shows("Thebans"));
 			}
+		}
+
+		// the Player's start and menu: campaign, then the map's leaderboard button
+		[Fact]
+		public void TheLeaderboardListsTheTournamentsTopLegionsAndPrizes()
+		{
+			string run = PlayerRuns.Play(640, Returning, "550 tap 557 667;580 tap 46 272", new string[0], "GetRequestProfile", Profile, "GetServerTime", "2026-12-13 10:00:00", "GetLegion", Legion, "GetTourDetails", "{\"time_left\": \"90061\", \"rank\": \"1\", \"data\": [{\"id\": \"32\", \"name\": \"Thebans\", \"symbol\": \"Owl.png\", \"members\": \"9\", \"score\": \"5000\"}, {\"id\": \"31\", \"name\": \"Spartans\", \"symbol\": \"Wolf.png\", \"members\": \"2\", \"score\": \"3000\"}]}");
+			Assert.Contains("/GetTourDetails?req_id=31&req_type=tour_legion_detail", run);
+			Assert.True(Shows("TOURNAMENT - TOP LEGIONS") && Shows("Thebans") && Shows("5,000") && Shows("9/50") && Shows("Spartans") && Shows("3,000"));
+			Assert.True(Shows("  23H 59M"));
+			// each place's box shows its own prize: 1st to 5th are the first five of the tournament's list
+			UITextInstance[] texts = UIObject.Live().OfType<UITextInstance>().Where(t => t.shown).ToArray();
+			string[] places = { "1st", "2nd", "3rd", "4th", "5th" };
+			for (int i = 0; i < places.Length; i++)
+			{
+				Rect place = texts.Single(t => t.text == places[i]).screenRect;
+				Assert.Contains(texts, t => t.text == GlobalScript.tournamentDataList[i] && Mathf.Abs(t.screenRect.center.x - place.center.x) < 1 && t.screenRect.y > place.y);
+			}
+		}
+
+		// the Player's start and menu: the bio screen's Facebook button, EXCHANGE GIFTS, Send
+		static string SendAGift()
+		{
+			return PlayerRuns.Play(700, Returning, "550 tap 1254 428;600 tap 706 686;630 tap 768 456", new string[0], "GetRequestProfile", Profile, "GetServerTime", "2026-12-13 10:00:00", "GetStatus", "{\"data\": {}}", "SendGift", "true");
+		}
+
+		[Fact]
+		public void AGiftIsSentWhenLoggedInToFacebook()
+		{
+			Environment.SetEnvironmentVariable("FACEBOOK_USER", "100 Ajax");
+			try
+			{
+				string sent = SendAGift();
+				Assert.Contains("\"Gift sent successfully!\"", sent);
+				Assert.Contains("&donor=100&recv=&amount=2&gift=0&donorFbName=Ajax", sent);
+				Assert.Contains("\"Next Gift In:\"", sent);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("FACEBOOK_USER", null);
+			}
+		}
+
+		[Fact]
+		public void AGiftIsRefusedWhenNotLoggedIn()
+		{
+			string refused = SendAGift();
+			Assert.Contains("\"Gift sending failed!\"", refused);
+			Assert.DoesNotContain("/SendGift", refused);
 		}
 	}
 }

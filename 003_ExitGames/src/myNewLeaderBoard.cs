@@ -1765,7 +1765,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 		img_gems1.parentUIObject = imgdummy;
 		
 		UITextInstance gems_off1;
-		gems_off1 = text1.addTextInstance(GlobalScript.tournamentDataList[1],0,0,1f,0,GlobalScript.creamColor);
+		gems_off1 = text1.addTextInstance(GlobalScript.tournamentDataList[3],0,0,1f,0,GlobalScript.creamColor);
 		gems_off1.parentUIObject = img_box1;
 		gems_off1.positionFromTop(0.715f);
 		
@@ -1804,7 +1804,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 		img_gems2.parentUIObject = imgdummy;
 		
 		UITextInstance gems_off2;
-		gems_off2 = text1.addTextInstance(GlobalScript.tournamentDataList[3],0,0,1f,0,GlobalScript.creamColor);
+		gems_off2 = text1.addTextInstance(GlobalScript.tournamentDataList[2],0,0,1f,0,GlobalScript.creamColor);
 		gems_off2.parentUIObject = img_box2;
 		gems_off2.positionFromTop(0.715f);
 		
@@ -1843,7 +1843,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 		img_gems3.parentUIObject = imgdummy;
 		
 		UITextInstance gems_off3;
-		gems_off3 = text1.addTextInstance(GlobalScript.tournamentDataList[2],0,0,1f,0,GlobalScript.creamColor);
+		gems_off3 = text1.addTextInstance(GlobalScript.tournamentDataList[1],0,0,1f,0,GlobalScript.creamColor);
 		gems_off3.parentUIObject = img_box3;
 		gems_off3.positionFromTop(0.715f);
 		
