@@ -8,7 +8,8 @@ using Xunit;
 namespace Tests
 {
 	// Jobs of the profile, name, legion, leaderboard, chat and Facebook screens of 003_ExitGames: each
-	// screen loaded from its prefab as the game loads it, the game's server answered by the stand-in.
+	// screen loaded from its prefab as the game loads it, the game's server answered by the stand-in;
+	// those that sit on the menu (leaderboard, Facebook) reached through the Player's start and taps.
 	public class SocialScreensTests : Frames, IDisposable
 	{
 		const string Profile = "{\"data\": {\"userId\": \"7\", \"name\": \"Ajax\", \"level\": 4, \"rank\": \"Knight\", \"medals\": 1250, \"Country\": \"GR\", \"battles\": 12, \"deathBlows\": 3, \"deaths\": 5, \"kill\": 40, \"tanks_captured\": 2, \"tanks_destroyed\": 7, \"status_in_legion\": \"Commander\", \"legion\": {\"id\": \"31\", \"name\": \"Spartans\", \"symbol\": \"Wolf.png\"}}}";
@@ -118,6 +119,7 @@ namespace Tests
 				Tap(UIObject.Live().OfType<UIButton>().Single(b => b.Name == "info"));
 				RunUntil(() => Shows("LEGION PROFILE") && Shows("Hector"));
 				Assert.True(Shows("Spartans") && Shows("Hold the pass") && Shows("3,000") && Shows("2/50") && Shows("Ajax"));
+				// each member's rank symbol follows their own rank
 				Assert.True(ShowsSprite("Rank symbol 3.png") && ShowsSprite("Rank symbol 2.png"));
 				Assert.False(ShowsSprite("Rank symbol 15.png"));
 			}

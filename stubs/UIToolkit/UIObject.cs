@@ -176,11 +176,13 @@ public class UIObject : IPositionable
 	{
 	}
 
+	// leaves its parent at once (the parent's next child moves up), then goes at the end of the frame
 	public virtual void destroy()
 	{
 		UIObject.all.Remove(this);
 		if (this.client != null)
 		{
+			this.client.transform.parent = null;
 			UnityEngine.Object.Destroy(this.client);
 		}
 	}
