@@ -27,6 +27,46 @@ namespace Tests
 			Assert.Equal(new Vector3(0, 3, -10), start.pointToGo.transform.position);
 		}
 
+		internal static void ChooseLevel(int level)
+		{
+			// as the map selection sets them from the level's row of ConfigurationLoading
+			Constant.PopulateTextAssets();
+			GlobalScript.level = level;
+			PlayGameType.singlePlayGameType = (SinglePlayGameType)WeaponDetails.TypeAccToLevel(level);
+			PlayGameType.singlePlayGameTypeLevel = WeaponDetails.TypeCountAccToLevel(level);
+			PlayGameType.environmentType = (EnvironmentType)int.Parse(Constant.CSVConfigurationLoading[level][0][9]);
+		}
+
+		[Fact]
+		public void LevelTwoIsBuiltFromItsOwnTable()
+		{
+			ChooseLevel(2);
+			Make("Level", typeof(EmptyObjectGeneratorT1));
+			GameObject demoCam = GameObject.Find("DemoCam");
+			Assert.Equal(60f, demoCam.GetComponent<Camera>().fieldOfView);
+			Assert.Equal(new Vector3(0, 3, -6), demoCam.transform.position);
+			Transform demo = GameObject.Find("DemoObject").transform;
+			Assert.Equal(3, demo.childCount);
+			Assert.Equal(new Vector3(-4, 0, 20), demo.Find("Demo1").position);
+			Assert.Equal(new Vector3(0, 0, 30), GameObject.Find("VillageLocalObjects").transform.position);
+			Assert.Equal(3, GameObject.Find("player_pos").GetComponent<playertype>().position_features[1].positiontype);
+		}
+
+		// Levels 2 and 5 have three demo targets, the rest four; levels of folder 3 (3, 18) no scenery row.
+		[Fact]
+		public void EveryListedLevelsTableHoldsTheRowsItsBuilderReads()
+		{
+			for (int level = 2; level < Constant.CSVConfigurationLoading.Count; level++)
+			{
+				Host.Reset();
+				ChooseLevel(level);
+				Make("Level", typeof(EmptyObjectGeneratorT1));
+				Assert.Equal(0, Host.exceptionCount);
+				Assert.Equal(level == 2 || level == 5 ? 3 : 4, GameObject.Find("DemoObject").transform.childCount);
+				Assert.Equal(level != 3 && level != 18, GameObject.Find("VillageLocalObjects") != null);
+			}
+		}
+
 		static GameObject Knight()
 		{
 			GameObject knight = Make("MK_Horse", typeof(Rigidbody), typeof(KnightDamageReceiver));
@@ -133,7 +173,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void CatapultLaunchSendsAStoneFromTheSpoonToWhereTheCameraAimsThenReloads()
+		public void CatapultLaunchSendsAStoneFromTheSpoonToWhereTheCameraAimsWhereItExplodesThenReloads()
 		{
 			PlayGameType.singlePlayWeapon = SinglePlayWeapon.Catapult;
 			PlayGameType.singlePlayGameType = SinglePlayGameType.TypeOne;
@@ -149,7 +189,6 @@ namespace Tests
 			CatapultLauncher launcher = Make("Player", typeof(CatapultLauncher)).GetComponent<CatapultLauncher>();
 			Host.Run(1);
 			GameObject stone = shooter.arrows[0].gameObject;
-			stone.GetComponent<ProjectileStraight>().speed = 20;
 			MortarFire fire = stone.GetComponent<MortarFire>();
 			HUD.fireenabled = true;
 			Host.RunSeconds(0.5f);
@@ -161,6 +200,12 @@ namespace Tests
 			Host.RunSeconds(1f);
 			Assert.True(stone.transform.position.z > 20 && stone.transform.position.z < 40);
 			Assert.Equal(1, launcher.catapultInHand);
+			Assert.False(fire.explosion.activeSelf);
+			Host.RunSeconds(1.5f);
+			Assert.True(fire.explosion.activeSelf);
+			Assert.False(fire.ball.activeSelf);
+			Assert.Equal(0f, Vector3.Distance(new Vector3(0, 0, 49.5f), fire.explosion.transform.position), 1);
+			Assert.Equal("Target", fire.hitObjectInfo.name);
 		}
 
 		[Fact]
@@ -179,7 +224,7 @@ namespace Tests
 			HUD.instance = hud.AddComponent<HUD>();
 			HUD.instance.enabled = false;
 			Make("DemoObject");
-			GameObject demoCam = Make("DemoCam", typeof(Camera), typeof(CameraTransitions));
+			GameObject demoCam = (GameObject)Object.Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"));
 			GameObject target = Make("Target", typeof(ArrowOnstart));
 			target.transform.position = new Vector3(0, 0, 10);
 			target.GetComponent<ArrowOnstart>().demoCam = demoCam.GetComponent<Camera>();
