@@ -36,11 +36,6 @@ namespace Tests
 			Host.Run(3);
 		}
 
-		static UIToolkit Kit(string name)
-		{
-			return Make(name, typeof(UIToolkit)).GetComponent<UIToolkit>();
-		}
-
 		const string returning = "IsStartingTut\tint\t0\nTutStep\tint\t5\nN\tstring\tArjun\n";
 
 		// A user's run of the Player (the default start and its menu, taps, prefs and the server's
@@ -116,6 +111,7 @@ namespace Tests
 		{
 			string run = PlayReturning(1000, toEquip + ";760 tap 977 685");
 			Assert.Contains("== scene: T1E1", run);
+			Assert.Empty(UnityEngine.Object.FindObjectsOfType<LoadingSound>());
 			Assert.Equal(1, GlobalScript.level);
 			Assert.Equal(8 - GlobalScript.CutEnergy, GlobalScript.energy);
 		}
@@ -160,34 +156,18 @@ namespace Tests
 		[Fact]
 		public void DailyBonusIsGivenOnceADay()
 		{
-			AppPrefsNew.SetBool("IsStartingTut", false);
-			AppPrefsNew.SetInt(GlobalScript.playerId + "p", 12);
-			GameObject holder = new GameObject("BIO");
-			holder.SetActive(false);
-			BIOMenu bio = holder.AddComponent<BIOMenu>();
-			GlobalScript.Cash = 0;
-			using (new StandInServer(ServerUrls.url_base))
-			{
-				Make("Server", typeof(ServerDataManage));
+			// last bonus the day before; the popup's COLLECT tapped
+			string first = Play(500, returning + "p\tint\t12\n", "490 tap 640 621", new string[0], "GetServerTime", "2026-12-13 10:00:00");
+			Assert.Contains(">> THE current_day: 1", first);
+			Assert.Equal(10100, GlobalScript.Cash);
+			Assert.True(AppPrefsNew.GetBool("gift_collected"));
 
-				Drain(bio.checkForDailyBonus("2026-12-13"));
-				Host.Run(150);
-				Tap(UIObject.Live().OfType<UIButton>().First(b => b.Name == "collect"));
-				Assert.Equal(100, GlobalScript.Cash);
-				Assert.True(AppPrefsNew.GetBool("gift_collected"));
-
-				GlobalScript.clearWayForBonus = true;
-				Drain(bio.checkForDailyBonus("2026-12-13"));
-				Assert.Single(UnityEngine.Object.FindObjectsOfType<DailyBonusScript>());
-				Assert.False(GlobalScript.clearWayForBonus);
-			}
-		}
-
-		static void Drain(System.Collections.IEnumerator routine)
-		{
-			while (routine.MoveNext())
-			{
-			}
+			// the game starts again the same day, on the prefs the first start wrote
+			base.Dispose();
+			string second = Play(400, null, "", new string[0], "GetServerTime", "2026-12-13 18:00:00");
+			Assert.Contains("Check for bonus...!", second);
+			Assert.Null(DailyBonusScript.instance);
+			Assert.False(GlobalScript.clearWayForBonus);
 		}
 
 		[Fact]
@@ -231,21 +211,12 @@ namespace Tests
 		[Fact]
 		public void APurchaseAttemptStaysUnpaid()
 		{
-			GameObject shop = new GameObject("Shop");
-			shop.SetActive(false);
-			InAppPurchases screen = shop.AddComponent<InAppPurchases>();
-			screen.Toolkit1 = Kit("Store");
-			screen.commonToolkit = Kit("Common");
-			screen.Toolkit1.useOutsideTouchControl = true;
-			InAppPurchases.instance = screen;
-			InApp billing = Make("InApp", typeof(InApp)).GetComponent<InApp>();
-			Host.Run(1);
-			GlobalScript.Coin = 5;
-
-			billing.PurchaseProduct("arrowforce_coins1");
-			Host.Run(3);
-			Assert.Equal(5, GlobalScript.Coin);
-			Assert.False(screen.Toolkit1.useOutsideTouchControl);
+			// the header's in-app store (+), then the pack offer's BUY
+			string run = PlayReturning(395, "370 tap 1244 38;390 tap 227 595");
+			Assert.Contains(">>> purchase error: Billing service unavailable", run);
+			Assert.Equal(10000, GlobalScript.Cash);
+			Assert.Equal(30, GlobalScript.Coin);
+			Assert.False(InAppPurchases.instance.Toolkit1.useOutsideTouchControl);
 			Assert.Null(LoaderIndicator.instance);
 		}
 

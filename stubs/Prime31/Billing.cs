@@ -1,8 +1,10 @@
 // Stands in for Prime31's billing plugins (IAP, GoogleIAB, GoogleIABManager, GooglePurchase,
-// IAPProduct). No store is reached: the product query fails and a purchase stays unpaid, answered
-// on the next frame as a store would. Only a test's own call (IAP.testPurchase) makes one paid.
+// IAPProduct). No store is reached: billing is supported, the product query lists the asked products
+// with no price (the store's catalogue is not here), and a purchase stays unpaid, each answered on the
+// next frame as a store would. Only a test's own call (IAP.testPurchase) makes one paid.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Prime31
@@ -44,11 +46,11 @@ namespace Prime31
 		public static event Action<GooglePurchase> purchaseSucceededEvent;
 		public static event Action<GooglePurchase> consumePurchaseSucceededEvent;
 
-		internal static void QueryInventoryFailed(string error)
+		internal static void BillingSupported()
 		{
-			if (queryInventoryFailedEvent != null)
+			if (billingSupportedEvent != null)
 			{
-				queryInventoryFailedEvent(error);
+				billingSupportedEvent();
 			}
 		}
 
@@ -106,11 +108,13 @@ namespace Prime31
 
 		public static void init(string androidPublicKey)
 		{
+			Later(GoogleIABManager.BillingSupported);
 		}
 
+		// each price in the store's form, a two-letter symbol before the amount
 		public static void requestProductData(string[] iosProductIdentifiers, string[] androidSkus, Action<List<IAPProduct>> completionHandler)
 		{
-			Later(() => GoogleIABManager.QueryInventoryFailed("Billing service unavailable"));
+			Later(() => completionHandler(Array.ConvertAll(androidSkus, sku => new IAPProduct { productId = sku, title = sku, description = sku, price = "Rs0.00", currencyCode = "INR" }).ToList()));
 		}
 
 		public static void purchaseConsumableProduct(string productId, Action<bool, string> completion)
