@@ -241,8 +241,8 @@ namespace Tests
 			Assert.False(anim.GetBool("sniper"));
 		}
 
-		[Fact]
-		public void SoldierTakesHitsUntilItsHealthIsGoneThenCountsAsKilledAndFallsAsARagdoll()
+		// a soldier's hit points as the first level of the bow campaign gives them, with its HUD
+		static void BowLevelOne()
 		{
 			BIOMenu.gameType = GameType.SinglePlayer;
 			GlobalScript.ismultiplayerEnemy = false;
@@ -253,6 +253,42 @@ namespace Tests
 			gunconfiguration.FirePower_Bow = 10;
 			WeaponDetails.isEnemyHealthCalculated = false;
 			HUD.instance = Inactive<HUD>("HUD");
+		}
+
+		[Fact]
+		public void AnAimedSoldierShowsItsHealthBarAtTheShareOfHealthHitsLeftHim()
+		{
+			BowLevelOne();
+			Make("Main Camera", typeof(Camera)).tag = "MainCamera";
+			GameObject soldier = new GameObject("Soldier");
+			soldier.SetActive(false);
+			soldier.transform.position = new Vector3(0, 0, 10);
+			soldier.AddComponent<Rigidbody>();
+			soldier.AddComponent<enemy_ai_timimg>().enabled = false;
+			soldier.AddComponent<enemy_aitimingEnemy>().enabled = false;
+			DamageReceiver health = soldier.AddComponent<DamageReceiver>();
+			health.healthbar = Path(soldier, "healthbar");
+			soldier.SetActive(true);
+			Host.Run(2);
+			Assert.Contains(health._healthBarObj, HUD.instance._listOfBars);
+			Assert.False(health._healthBarObj.activeSelf);
+
+			// as aimchangescript marks the soldier the aim rests on
+			health.ekvariable = true;
+			DamageReceiver.stat = true;
+			health.ApplyDamage(10, Vector3.forward, 1);
+			Host.Run(2);
+			HealthBarForOthers bar = health._barRef;
+			Assert.True(health._healthBarObj.activeSelf);
+			Assert.Equal(0.5f, bar._barValueMul);
+			Assert.Equal(Screen.width / 2f, bar._barBG.position.x + bar._barBG_Width / 2f, 0);
+			Assert.Equal(0, Host.exceptionCount);
+		}
+
+		[Fact]
+		public void SoldierTakesHitsUntilItsHealthIsGoneThenCountsAsKilledAndFallsAsARagdoll()
+		{
+			BowLevelOne();
 			HUD.kills = new UIText(Make("Texts", typeof(UIToolkit)).GetComponent<UIToolkit>(), "Go_32", "Go_32.png").addTextInstance("", 0, 0);
 			HUD.totalEnemy = 5;
 			HUD.deadCountHUD = 0;
