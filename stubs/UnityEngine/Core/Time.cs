@@ -54,6 +54,7 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = 0f;
 			Time.frameCount = 0;
 			Time.scale = 1f;
+			Time.fixedDeltaTime = 1f / 30f;
 			Time.levelLoadTime = 0f;
 		}
 	}
