@@ -113,14 +113,14 @@ namespace Tests
 		public void DailyBonusIsGivenOnceADay()
 		{
 			// last bonus the day before; the popup's COLLECT tapped
-			string first = Play(500, returning + "p\tint\t12\n", "490 tap 640 621", new string[0], "GetServerTime", "2026-12-13 10:00:00");
+			string first = PlayerRuns.Play(500, returning + "p\tint\t12\n", "490 tap 640 621", new string[0], "GetServerTime", "2026-12-13 10:00:00");
 			Assert.Contains(">> THE current_day: 1", first);
 			Assert.Equal(10100, GlobalScript.Cash);
 			Assert.True(AppPrefsNew.GetBool("gift_collected"));
 
 			// the game starts again the same day, on the prefs the first start wrote
 			base.Dispose();
-			string second = Play(400, null, "", new string[0], "GetServerTime", "2026-12-13 18:00:00");
+			string second = PlayerRuns.Play(400, null, "", new string[0], "GetServerTime", "2026-12-13 18:00:00");
 			Assert.Contains("Check for bonus...!", second);
 			Assert.Null(DailyBonusScript.instance);
 			Assert.False(GlobalScript.clearWayForBonus);
