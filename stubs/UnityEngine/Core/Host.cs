@@ -153,8 +153,16 @@ namespace UnityEngine
 					}
 				}
 			}
-			Host.Broadcast("FixedUpdate");
-			Physics.Step();
+			// as Unity: FixedUpdate and physics run once each fixedDeltaTime of game time, Time.deltaTime being that step
+			float frameDelta = Time.deltaTime;
+			while (Time.fixedTime + Time.fixedDeltaTime <= Time.time + 0.0001f)
+			{
+				Time.fixedTime += Time.fixedDeltaTime;
+				Time.deltaTime = Time.fixedDeltaTime;
+				Host.Broadcast("FixedUpdate");
+				Physics.Step();
+			}
+			Time.deltaTime = frameDelta;
 			Host.Broadcast("Update");
 			Host.RunCoroutines(false);
 			Host.RunInvocations();

@@ -22,6 +22,8 @@ namespace UnityEngine
 
 		public static float fixedDeltaTime { get; set; } = 1f / 30f;
 
+		internal static float fixedTime;
+
 		public static float realtimeSinceStartup
 		{
 			get { return Time.unscaledTime; }
@@ -56,6 +58,7 @@ namespace UnityEngine
 			Time.scale = 1f;
 			Time.fixedDeltaTime = 1f / 30f;
 			Time.levelLoadTime = 0f;
+			Time.fixedTime = 0f;
 		}
 	}
 }
