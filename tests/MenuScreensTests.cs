@@ -36,61 +36,12 @@ namespace Tests
 			Host.Run(3);
 		}
 
-		static UIToolkit Kit(string name)
-		{
-			return Make(name, typeof(UIToolkit)).GetComponent<UIToolkit>();
-		}
-
 		const string returning = "IsStartingTut\tint\t0\nTutStep\tint\t5\nN\tstring\tArjun\n";
-
-		// A user's run of the Player (the default start and its menu, taps, prefs and the server's
-		// answers: the new player's, with those given as name/text pairs over them); the world stays
-		// as the run left it.
-		static string Play(int frames, string prefs, string taps, string[] scene, params string[] answers)
-		{
-			string dir = Directory.CreateTempSubdirectory("menu").FullName;
-			string server = Path.Combine(dir, "server");
-			Directory.CreateDirectory(server);
-			foreach (string f in Directory.GetFiles(Path.Combine(Resources.Root, "..", "stubs", "GameServer", "NewPlayer")))
-			{
-				File.Copy(f, Path.Combine(server, Path.GetFileName(f)));
-			}
-			for (int i = 0; i < answers.Length; i += 2)
-			{
-				File.WriteAllText(Path.Combine(server, answers[i] + ".txt"), answers[i + 1]);
-			}
-			string prefsFile = Path.Combine(Path.GetTempPath(), "menu.prefs");
-			if (prefs != null)
-			{
-				File.WriteAllText(prefsFile, prefs);
-			}
-			File.WriteAllText(Path.Combine(dir, "input"), taps.Replace(";", "\n"));
-			List<string> args = new List<string> { "--frames", frames.ToString(), "--server", server, "--prefs", prefsFile, "--input", Path.Combine(dir, "input") };
-			if (scene.Length > 0)
-			{
-				args.Add("--scene");
-				args.Add("MenuHome");
-				args.Add(string.Join(",", scene));
-			}
-			StringWriter output = new StringWriter();
-			TextWriter console = Console.Out;
-			Console.SetOut(output);
-			try
-			{
-				Assert.Equal(0, Player.Program.Main(args.ToArray()));
-			}
-			finally
-			{
-				Console.SetOut(console);
-			}
-			Assert.DoesNotContain("Exception", output.ToString());
-			return output.ToString();
-		}
 
 		static string PlayReturning(int frames, string taps, params string[] answers)
 		{
 			string[] more = new[] { "GetServerTime", "2026-12-13 10:00:00", "GetRequestProfile", "{\"data\": {\"name\": \"Arjun\"}}" };
-			return Play(frames, returning, taps, new string[0], more.Concat(answers).ToArray());
+			return PlayerRuns.Play(frames, returning, taps, new string[0], more.Concat(answers).ToArray());
 		}
 
 		void IDisposable.Dispose()
@@ -116,6 +67,7 @@ namespace Tests
 		{
 			string run = PlayReturning(1000, toEquip + ";760 tap 977 685");
 			Assert.Contains("== scene: T1E1", run);
+			Assert.Empty(UnityEngine.Object.FindObjectsOfType<LoadingSound>());
 			Assert.Equal(1, GlobalScript.level);
 			Assert.Equal(8 - GlobalScript.CutEnergy, GlobalScript.energy);
 		}
@@ -152,7 +104,7 @@ namespace Tests
 		public void TheTutorialsPopUpOnTheMenuMovesOnToTheNameWithATap()
 		{
 			string tutorial = "IsStartingTut\tint\t1\nTutStep\tint\t4\n";
-			string tapped = Play(520, tutorial, "450 tap 640 360", new[] { "LoadPrefabInStore", "TutorialSteps" });
+			string tapped = PlayerRuns.Play(520, tutorial, "450 tap 640 360", new[] { "LoadPrefabInStore", "TutorialSteps" });
 			Assert.Null(TutorialPopUps.instance);
 			Assert.Contains(">> Name for first time after tute!!!!", tapped);
 		}
@@ -160,34 +112,18 @@ namespace Tests
 		[Fact]
 		public void DailyBonusIsGivenOnceADay()
 		{
-			AppPrefsNew.SetBool("IsStartingTut", false);
-			AppPrefsNew.SetInt(GlobalScript.playerId + "p", 12);
-			GameObject holder = new GameObject("BIO");
-			holder.SetActive(false);
-			BIOMenu bio = holder.AddComponent<BIOMenu>();
-			GlobalScript.Cash = 0;
-			using (new StandInServer(ServerUrls.url_base))
-			{
-				Make("Server", typeof(ServerDataManage));
+			// last bonus the day before; the popup's COLLECT tapped
+			string first = PlayerRuns.Play(500, returning + "p\tint\t12\n", "490 tap 640 621", new string[0], "GetServerTime", "2026-12-13 10:00:00");
+			Assert.Contains(">> THE current_day: 1", first);
+			Assert.Equal(10100, GlobalScript.Cash);
+			Assert.True(AppPrefsNew.GetBool("gift_collected"));
 
-				Drain(bio.checkForDailyBonus("2026-12-13"));
-				Host.Run(150);
-				Tap(UIObject.Live().OfType<UIButton>().First(b => b.Name == "collect"));
-				Assert.Equal(100, GlobalScript.Cash);
-				Assert.True(AppPrefsNew.GetBool("gift_collected"));
-
-				GlobalScript.clearWayForBonus = true;
-				Drain(bio.checkForDailyBonus("2026-12-13"));
-				Assert.Single(UnityEngine.Object.FindObjectsOfType<DailyBonusScript>());
-				Assert.False(GlobalScript.clearWayForBonus);
-			}
-		}
-
-		static void Drain(System.Collections.IEnumerator routine)
-		{
-			while (routine.MoveNext())
-			{
-			}
+			// the game starts again the same day, on the prefs the first start wrote
+			base.Dispose();
+			string second = PlayerRuns.Play(400, null, "", new string[0], "GetServerTime", "2026-12-13 18:00:00");
+			Assert.Contains("Check for bonus...!", second);
+			Assert.Null(DailyBonusScript.instance);
+			Assert.False(GlobalScript.clearWayForBonus);
 		}
 
 		[Fact]
@@ -231,21 +167,12 @@ namespace Tests
 		[Fact]
 		public void APurchaseAttemptStaysUnpaid()
 		{
-			GameObject shop = new GameObject("Shop");
-			shop.SetActive(false);
-			InAppPurchases screen = shop.AddComponent<InAppPurchases>();
-			screen.Toolkit1 = Kit("Store");
-			screen.commonToolkit = Kit("Common");
-			screen.Toolkit1.useOutsideTouchControl = true;
-			InAppPurchases.instance = screen;
-			InApp billing = Make("InApp", typeof(InApp)).GetComponent<InApp>();
-			Host.Run(1);
-			GlobalScript.Coin = 5;
-
-			billing.PurchaseProduct("arrowforce_coins1");
-			Host.Run(3);
-			Assert.Equal(5, GlobalScript.Coin);
-			Assert.False(screen.Toolkit1.useOutsideTouchControl);
+			// the header's in-app store (+), then the pack offer's BUY
+			string run = PlayReturning(395, "370 tap 1244 38;390 tap 227 595");
+			Assert.Contains(">>> purchase error: Billing service unavailable", run);
+			Assert.Equal(10000, GlobalScript.Cash);
+			Assert.Equal(30, GlobalScript.Coin);
+			Assert.False(InAppPurchases.instance.Toolkit1.useOutsideTouchControl);
 			Assert.Null(LoaderIndicator.instance);
 		}
 

@@ -148,8 +148,9 @@ public class UIObject : IPositionable
 		}
 	}
 
-	// hidden itself or under a hidden parent, or its GameObject or its toolkit's inactive (a toolkit off draws
-	// none of its sprites, wherever a layout holds them)
+	// neither hidden itself (a letter: nor its text) nor its GameObject or its toolkit's inactive (a toolkit off
+	// draws none of its sprites, wherever a layout holds them); a hidden sprite's children stay shown, as in
+	// UIToolkit, where only containers and texts hide what they hold
 	public bool shown
 	{
 		get
@@ -158,15 +159,9 @@ public class UIObject : IPositionable
 			{
 				return false;
 			}
-			for (UIObject o = this; o != null; o = o._parentUIObject)
-			{
-				UIToolkit kit = o is UISprite ? ((UISprite)o).manager : o is UITextInstance ? ((UITextInstance)o).parentText.manager : null;
-				if (o._hidden || (kit != null && !kit.gameObject.activeInHierarchy))
-				{
-					return false;
-				}
-			}
-			return true;
+			UIObject own = this.isLetter && this._parentUIObject != null ? this._parentUIObject : this;
+			UIToolkit kit = own is UISprite ? ((UISprite)own).manager : own is UITextInstance ? ((UITextInstance)own).parentText.manager : null;
+			return !this._hidden && !own._hidden && (kit == null || kit.gameObject.activeInHierarchy);
 		}
 	}
 
@@ -181,11 +176,13 @@ public class UIObject : IPositionable
 	{
 	}
 
+	// leaves its parent at once (the parent's next child moves up), then goes at the end of the frame
 	public virtual void destroy()
 	{
 		UIObject.all.Remove(this);
 		if (this.client != null)
 		{
+			this.client.transform.parent = null;
 			UnityEngine.Object.Destroy(this.client);
 		}
 	}

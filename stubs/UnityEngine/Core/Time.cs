@@ -22,6 +22,8 @@ namespace UnityEngine
 
 		public static float fixedDeltaTime { get; set; } = 1f / 30f;
 
+		internal static float fixedTime;
+
 		public static float realtimeSinceStartup
 		{
 			get { return Time.unscaledTime; }
@@ -54,7 +56,9 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = 0f;
 			Time.frameCount = 0;
 			Time.scale = 1f;
+			Time.fixedDeltaTime = 1f / 30f;
 			Time.levelLoadTime = 0f;
+			Time.fixedTime = 0f;
 		}
 	}
 }
