@@ -51,7 +51,7 @@ namespace Tests
 				Assert.True(int.Parse(episode[2]) > 1);
 				Assert.Contains("<n>", episode[3]);
 			}
-			Assert.Equal(new[] { "END" }, CsvData.ReadAndParseCSV("T1L1_positions")[5][0]);
+			Assert.Equal(new[] { "END" }, CsvData.ReadAndParseCSV("T1L1_positions")[22][0]);
 		}
 
 		[Fact]
