@@ -23,6 +23,8 @@ namespace UnityEngine
 		internal Func<bool> ready;
 
 		internal bool atEndOfFrame;
+
+		internal bool atFixedStep;
 	}
 
 	public sealed class WaitForSeconds : YieldInstruction

@@ -161,6 +161,7 @@ namespace UnityEngine
 				Time.deltaTime = Time.fixedDeltaTime;
 				Host.Broadcast("FixedUpdate");
 				Physics.Step();
+				Host.RunCoroutines(false, true);
 			}
 			Time.deltaTime = frameDelta;
 			Host.Broadcast("Update");
@@ -420,15 +421,16 @@ namespace UnityEngine
 		static void SetWait(Coroutine c, object current)
 		{
 			c.atEndOfFrame = false;
+			c.atFixedStep = current is WaitForFixedUpdate;
 			int frame = Time.frameCount;
 			if (current is WaitForSeconds)
 			{
 				float until = Time.time + ((WaitForSeconds)current).seconds;
 				c.ready = () => Time.frameCount > frame && Time.time >= until - 0.0001f;
 			}
-			else if (current is WaitForEndOfFrame)
+			else if (current is WaitForEndOfFrame || current is WaitForFixedUpdate)
 			{
-				c.atEndOfFrame = true;
+				c.atEndOfFrame = !c.atFixedStep;
 				c.ready = () => true;
 			}
 			else if (current is Coroutine)
@@ -464,7 +466,7 @@ namespace UnityEngine
 			Host.coroutines.Remove(c);
 		}
 
-		static void RunCoroutines(bool endOfFrame)
+		static void RunCoroutines(bool endOfFrame, bool fixedStep = false)
 		{
 			foreach (Coroutine c in Host.coroutines.ToList())
 			{
@@ -477,7 +479,7 @@ namespace UnityEngine
 					Host.Finish(c);
 					continue;
 				}
-				if (c.atEndOfFrame == endOfFrame && c.ready())
+				if (c.atEndOfFrame == endOfFrame && c.atFixedStep == fixedStep && c.ready())
 				{
 					Host.Advance(c);
 				}
