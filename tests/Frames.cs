@@ -146,5 +146,13 @@ namespace Tests
 		{
 			return Host.CreateObject(name, scripts);
 		}
+
+		// a user's tap on the middle of a UIToolkit sprite or button, and the frames it takes
+		protected static void Tap(UIObject o)
+		{
+			Rect r = o.screenRect;
+			Input.ScriptTap(r.center.x, r.center.y);
+			Host.Run(3);
+		}
 	}
 }

@@ -29,13 +29,6 @@ namespace Tests
 			return lines;
 		}
 
-		static void Tap(UIObject o)
-		{
-			Rect r = o.screenRect;
-			Input.ScriptTap(r.center.x, r.center.y);
-			Host.Run(3);
-		}
-
 		const string returning = "IsStartingTut\tint\t0\nTutStep\tint\t5\nN\tstring\tArjun\n";
 
 		static string PlayReturning(int frames, string taps, params string[] answers)

@@ -60,13 +60,6 @@ namespace Tests
 			return UIObject.Live().OfType<UISprite>().Any(s => s.spriteName == name && s.shown);
 		}
 
-		static void Tap(UIObject o)
-		{
-			Rect r = o.screenRect;
-			Input.ScriptTap(r.center.x, r.center.y);
-			Host.Run(3);
-		}
-
 		static void Tap(string name)
 		{
 			Tap(UIObject.Live().OfType<UIButton>().Last(b => b.Name == name && b.shown));

@@ -27,13 +27,6 @@ namespace Tests
 			return UIObject.Live().OfType<UITextInstance>().Any(t => t.text == text && t.shown);
 		}
 
-		static void Tap(UIObject o)
-		{
-			Rect r = o.screenRect;
-			Input.ScriptTap(r.center.x, r.center.y);
-			Host.Run(3);
-		}
-
 		[Fact]
 		public void StoreTabTapRelabelsHeaderAndMovesFrame()
 		{
