@@ -156,7 +156,7 @@ namespace Player
 		// as a scene holds them: one object with the scripts, its toolkits given before it wakes
 		static GameObject Create(Type[] types)
 		{
-			return Host.CreateObject(types.Length == 1 ? types[0].Name : "Game", Program.GiveToolkits, types);
+			return Host.CreateObject(types.Length == 1 ? types[0].Name : "Game", Host.GiveUnset, types);
 		}
 
 		static void ScriptInput(string[] lines)
@@ -201,35 +201,6 @@ namespace Player
 					}
 				}
 			};
-		}
-
-		// the scene would hand each script its UI toolkits and its art: an unset UIToolkit field gets one of its own,
-		// an unset art field (GUISkin, Texture, AudioClip, Font, Material) a blank one, as missing art does
-		static void GiveToolkits(GameObject root)
-		{
-			Type[] art = { typeof(GUISkin), typeof(Texture), typeof(AudioClip), typeof(Font), typeof(Material) };
-			foreach (MonoBehaviour script in root.GetComponents<MonoBehaviour>())
-			{
-				foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
-				{
-					if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) || f.GetValue(script) as UnityEngine.Object != null)
-					{
-						continue;
-					}
-					if (f.FieldType == typeof(UIToolkit))
-					{
-						GameObject holder = new GameObject(f.Name);
-						holder.transform.parent = root.transform;
-						f.SetValue(script, holder.AddComponent<UIToolkit>());
-					}
-					else if (art.Any(a => a.IsAssignableFrom(f.FieldType)))
-					{
-						UnityEngine.Object blank = (UnityEngine.Object)Activator.CreateInstance(f.FieldType, true);
-						blank.name = f.Name;
-						f.SetValue(script, blank);
-					}
-				}
-			}
 		}
 
 		static void PrintScreen()

@@ -119,6 +119,36 @@ namespace UnityEngine
 			return go;
 		}
 
+		// A script's unset art field (GUISkin, Texture, AudioClip, Font, Material) gets a blank one, as missing art
+		// does, and its unset UIToolkit field a toolkit on a child of its own, as its prefab's or scene's saved
+		// reference would give it: for a prefab as it loads, for a scene's object before it wakes.
+		public static void GiveUnset(GameObject root)
+		{
+			Type[] art = { typeof(GUISkin), typeof(Texture), typeof(AudioClip), typeof(Font), typeof(Material) };
+			foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(true))
+			{
+				foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+				{
+					if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) || f.GetValue(script) as Object != null)
+					{
+						continue;
+					}
+					if (f.FieldType.Name == "UIToolkit" && typeof(Component).IsAssignableFrom(f.FieldType))
+					{
+						GameObject holder = new GameObject(f.Name, root.isAsset);
+						holder.transform.SetParentSilently(script.transform);
+						f.SetValue(script, holder.AddComponent(f.FieldType));
+					}
+					else if (art.Any(a => a.IsAssignableFrom(f.FieldType)))
+					{
+						Object blank = (Object)Activator.CreateInstance(f.FieldType, true);
+						blank.name = f.Name;
+						f.SetValue(script, blank);
+					}
+				}
+			}
+		}
+
 		public static void Run(int frames)
 		{
 			for (int i = 0; i < frames && !Host.quitRequested; i++)

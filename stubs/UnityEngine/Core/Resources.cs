@@ -268,7 +268,7 @@ namespace UnityEngine
 				}
 				if (root != null)
 				{
-					Resources.GiveUnset(root);
+					Host.GiveUnset(root);
 				}
 			}
 			finally
@@ -326,35 +326,6 @@ namespace UnityEngine
 				return Resources.Load(text, type);
 			}
 			return type.IsAssignableFrom(typeof(GameObject)) ? go : (object)go.GetComponent(type);
-		}
-
-		// A prefab script's unset art field (GUISkin, Texture, AudioClip, Font, Material) gets a blank one, as missing
-		// art does, and its unset UIToolkit field a toolkit on a child of its own, as the prefab's saved reference would give it.
-		static void GiveUnset(GameObject root)
-		{
-			Type[] art = { typeof(GUISkin), typeof(Texture), typeof(AudioClip), typeof(Font), typeof(Material) };
-			foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(true))
-			{
-				foreach (System.Reflection.FieldInfo f in script.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
-				{
-					if (f.GetValue(script) as Object != null)
-					{
-						continue;
-					}
-					if (f.FieldType.Name == "UIToolkit" && typeof(Component).IsAssignableFrom(f.FieldType))
-					{
-						GameObject holder = new GameObject(f.Name, true);
-						holder.transform.SetParentSilently(script.transform);
-						f.SetValue(script, holder.AddComponent(f.FieldType));
-					}
-					else if (art.Any(a => a.IsAssignableFrom(f.FieldType)))
-					{
-						Object blank = (Object)Activator.CreateInstance(f.FieldType, true);
-						blank.name = f.Name;
-						f.SetValue(script, blank);
-					}
-				}
-			}
 		}
 
 		public static T[] LoadAll<T>(string path) where T : Object
