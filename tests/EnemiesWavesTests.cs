@@ -6,14 +6,6 @@ namespace Tests
 {
 	public class EnemiesWavesTests : Frames
 	{
-		static GameObject Child(GameObject parent, string name, Vector3 at)
-		{
-			GameObject g = new GameObject(name);
-			g.transform.parent = parent.transform;
-			g.transform.position = at;
-			return g;
-		}
-
 		// Two positions, with routes of 2 and 1 points, on the opponent's side of the level.
 		static void OpponentSide()
 		{

@@ -11,9 +11,7 @@ namespace Tests
 			GameObject parent = new GameObject(name);
 			foreach ((string child, Vector3 at) in children)
 			{
-				GameObject g = new GameObject(child);
-				g.transform.parent = parent.transform;
-				g.transform.position = at;
+				Child(parent, child, at);
 			}
 			return parent;
 		}

@@ -147,6 +147,15 @@ namespace Tests
 			return Host.CreateObject(name, scripts);
 		}
 
+		// an object under parent, at a world position
+		protected static GameObject Child(GameObject parent, string name, Vector3 at)
+		{
+			GameObject g = new GameObject(name);
+			g.transform.parent = parent.transform;
+			g.transform.position = at;
+			return g;
+		}
+
 		// a user's tap on the middle of a UIToolkit sprite or button, and the frames it takes
 		protected static void Tap(UIObject o)
 		{

@@ -12,14 +12,6 @@ namespace Tests
 
 	public class Part003Tests : Frames
 	{
-		static GameObject Child(GameObject parent, string name, Vector3 position)
-		{
-			GameObject go = Make(name);
-			go.transform.parent = parent.transform;
-			go.transform.position = position;
-			return go;
-		}
-
 		static bool HasEntry(string image)
 		{
 			foreach (GUI.Entry e in GUI.LastFrame)
