@@ -84,6 +84,17 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheShopSellsTheNextBowForItsPriceAndEquipsIt()
+		{
+			// SHOP, then the store screen's button: BUY, then EQUIP
+			string shop = PlayReturning(860, toEquip + ";770 tap 640 684;800 tap 1068 599;830 tap 1068 599");
+			Assert.Contains("\"RECURVE BOW\"", shop);
+			Assert.Contains("\"EQUIPPED\"", shop);
+			Assert.Equal(8500, GlobalScript.Cash);
+			Assert.Equal(1, GlobalScript.selectionGridBowInt);
+		}
+
+		[Fact]
 		public void TheSettingsScreenSavesSoundAndMusicOff()
 		{
 			// the header's settings, both sliders to OFF, SAVE
