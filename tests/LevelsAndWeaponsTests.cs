@@ -53,18 +53,20 @@ namespace Tests
 			Assert.Equal(3, GameObject.Find("player_pos").GetComponent<playertype>().position_features[1].positiontype);
 		}
 
-		// Levels 2 and 5 have three demo targets, the rest four; levels of folder 3 (3, 18) no scenery row.
+		// Tables 2 and 5 have three demo targets, the rest four; tables of folder 3 (3, 18) no scenery row.
 		[Fact]
 		public void EveryListedLevelsTableHoldsTheRowsItsBuilderReads()
 		{
+			Constant.PopulateTextAssets();
 			for (int level = 2; level < Constant.CSVConfigurationLoading.Count; level++)
 			{
 				Host.Reset();
 				ChooseLevel(level);
 				Make("Level", typeof(EmptyObjectGeneratorT1));
+				int table = PlayGameType.singlePlayGameTypeLevel;
 				Assert.Equal(0, Host.exceptionCount);
-				Assert.Equal(level == 2 || level == 5 ? 3 : 4, GameObject.Find("DemoObject").transform.childCount);
-				Assert.Equal(level != 3 && level != 18, GameObject.Find("VillageLocalObjects") != null);
+				Assert.Equal(table == 2 || table == 5 ? 3 : 4, GameObject.Find("DemoObject").transform.childCount);
+				Assert.Equal(table != 3 && table != 18, GameObject.Find("VillageLocalObjects") != null);
 			}
 		}
 

@@ -66,6 +66,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AnEpisodePickedOnTheMapShowsItsMissionsAgain()
+		{
+			// episode 2 open: the map starts on it; its first mission, then episode 1 on the bottom bar
+			string missions = "{\"missionStatus\": [\"" + string.Join(".", Enumerable.Repeat("1", 25)) + "\", \"0" + string.Concat(Enumerable.Repeat(".2", 24)) + "\"" + string.Concat(Enumerable.Repeat(", \"2" + string.Concat(Enumerable.Repeat(".2", 24)) + "\"", 8)) + "]}";
+			PlayReturning(760, "550 tap 557 667;620 tap 160 176;680 tap 429 685", "EpisodeDetails", "{\"epData\": \"0.0.1.1.1.1.1.1.1.1\"}", "GetMissionStatus", missions);
+			Assert.Equal(0, GlobalScript.episode);
+			Assert.Contains(UIObject.Live().OfType<UISprite>(), s => s.spriteName == "WindowEquip.png" && s.shown && s.screenRect.width > 0 && s.screenRect.xMax <= Screen.width);
+			Assert.Contains(UIObject.Live().OfType<UITextInstance>(), t => t.text == "1" && t.shown);
+			Assert.DoesNotContain(UIObject.Live().OfType<UITextInstance>(), t => t.text == "26" && t.shown);
+		}
+
+		[Fact]
 		public void AnUpgradeBoughtWithCoinsTakesThemThenRaisesTheLevel()
 		{
 			PlayReturning(1000, toEquip + ";760 tap 1249 550;840 tap 1190 548");

@@ -1,6 +1,7 @@
 // Stand-in of the UIToolkit UI library: containers that place their children in a row or a column (and the
 // scrollable ones, whose content is moved by scrollTo).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -246,11 +247,21 @@ public abstract class UIAbstractTouchableContainer : UIAbstractContainer
 		this.isDragging = false;
 	}
 
-	// the page number page brought into the window (at once, animated or not)
+	// the page number page brought into the window; the scroll ends there at once, or after the duration when animated
 	public void scrollToPage(int page, bool animated, float duration, bool fromDrag)
 	{
 		this.scrollOffset = -page * this.pageWidth;
 		this.layoutChildren();
+		UIDriver.Get().StartCoroutine(this.endScroll(animated ? duration : 0f));
+	}
+
+	IEnumerator endScroll(float duration)
+	{
+		yield return new WaitForSecondsRealtime(duration);
+		if (this.onScrollEnded != null)
+		{
+			this.onScrollEnded(this);
+		}
 	}
 
 	// a finger moved by delta (screen pixels, y up): the content follows it along the axis, kept within the window
