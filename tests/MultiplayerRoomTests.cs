@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using Hashtable = ExitGames.Client.Photon.Hashtable;
@@ -94,6 +95,22 @@ namespace Tests
 			Assert.True(WonMultiPlayer.playerLeft);
 			Assert.Equal(0, Host.exceptionCount);
 			a.DestroyProperly();
+		}
+
+		[Fact]
+		public void TheOtherPlayersNameShowsOnTheResultScreen()
+		{
+			usePhoton a = Arena();
+			usePhoton b = Client("Bob", a);
+			SettingsLanlerio.isMusic = false;
+			Make("FacebookManager", typeof(FacebookManager));
+			// as the HUD does when the match's time is up
+			WonMultiPlayer.PrintScore();
+			Host.Run(30);
+			Assert.Contains(UIObject.Live().OfType<UITextInstance>(), t => t.text == "Bob" && t.shown);
+			Assert.Equal(0, Host.exceptionCount);
+			a.DestroyProperly();
+			b.DestroyProperly();
 		}
 
 		[Fact]

@@ -26,6 +26,7 @@ public class PlayerRemote : MonoBehaviour
 	{
 		if (info.ContainsKey("N"))
 			Name = (string)info["N"];
+		GlobalScript._multiplayerEnemyName = Name;
 		if (info.ContainsKey("T"))
 			team = (string)info["T"];
 		if (info.ContainsKey("C") && FlagRect.instance)
