@@ -105,15 +105,17 @@ namespace Tests
 		[Fact]
 		public void DailyBonusIsGivenOnceADay()
 		{
-			// last bonus the day before; the popup's COLLECT tapped
-			string first = PlayerRuns.Play(500, returning + "p\tint\t12\n", "490 tap 640 621", new string[0], "GetServerTime", "2026-12-13 10:00:00");
+			// on the shipped answers (the server's day the 13th, no name yet: he types it when asked), last
+			// bonus the day before; the popup's COLLECT tapped
+			string first = PlayerRuns.Play(590, returning + "p\tint\t12\n", "460 tap 612 288;465 text Arjun;470 tap 612 410;580 tap 640 621", new string[0]);
+			Assert.Matches("\n/UpdateUserProfile\\?device_id=\\w+&json={\"name\":\"Arjun\"", first);
 			Assert.Contains(">> THE current_day: 1", first);
 			Assert.Equal(10100, GlobalScript.Cash);
 			Assert.True(AppPrefsNew.GetBool("gift_collected"));
 
 			// the game starts again the same day, on the prefs the first start wrote
 			base.Dispose();
-			string second = PlayerRuns.Play(400, null, "", new string[0], "GetServerTime", "2026-12-13 18:00:00");
+			string second = PlayerRuns.Play(400, null, "", new string[0], "GetServerTime", "2026-12-13 18:00:00", "GetRequestProfile", "{\"data\": {\"name\": \"Arjun\"}}");
 			Assert.Contains("Check for bonus...!", second);
 			Assert.Null(DailyBonusScript.instance);
 			Assert.False(GlobalScript.clearWayForBonus);
