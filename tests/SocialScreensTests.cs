@@ -127,6 +127,13 @@ namespace Tests
 				server.Answer("/GetLegion", Legion.Replace("\"31\"", "\"0\""));
 				Open("PlatoonProfile").SendMessage("myPlatoon");
 				RunUntil(() => Shows("CREATE LEGION"));
+				// SAVE with no name yet: the game's info popup asks for one
+				Tap("save");
+				Host.Run(2);
+				Assert.True(Shows("Please Enter Legion Name"));
+				Assert.Equal(0, Host.exceptionCount);
+				Tap("ok");
+				Host.Run(2);
 
 				server.Answer("/CreateLegion", "true");
 				server.Answer("/GetRequestProfile", Profile.Replace("Spartans", "Myrmidons"));
