@@ -64,23 +64,18 @@ namespace Tests
 			Assert.Equal((4, 1, 0), (wave.e1, wave.e7, wave.e13));
 		}
 
-		static GameObject Pooled(string name)
+		// each pool as the level camera loads it
+		static T Pool<T>(string name) where T : Component
 		{
-			GameObject prefab = new GameObject(name);
-			prefab.SetActive(false);
-			return prefab;
+			return ((GameObject)Object.Instantiate(Resources.Load(name))).GetComponent<T>();
 		}
 
 		[Fact]
 		public void PoolsHandOutWhatIsPutAwayAndActWhenAllAreOut()
 		{
-			GameObject arrows = new GameObject("ArrowPoolEnemy");
-			arrows.SetActive(false);
-			ArrowPoolEnemy arrowPool = arrows.AddComponent<ArrowPoolEnemy>();
-			arrowPool.pooledObject = Pooled("Arrow");
-			arrowPool.pooledAmount = 1;
-			arrows.SetActive(true);
+			ArrowPoolEnemy arrowPool = Pool<ArrowPoolEnemy>("ArrowPoolEnemy");
 			GameObject first = arrowPool.GetPooledObject();
+			Assert.NotNull(first.GetComponent<ArrowScriptEnemy>());
 			Assert.Same(first, arrowPool.GetPooledObject());
 			first.SetActive(true);
 			GameObject second = arrowPool.GetPooledObject();
@@ -88,27 +83,24 @@ namespace Tests
 			Assert.False(second.activeSelf);
 			first.SetActive(false);
 			Assert.Same(first, arrowPool.GetPooledObject());
+			for (int i = 0; i < arrowPool.pooledAmount; i++)
+				arrowPool.GetPooledObject().SetActive(true);
+			Assert.False(arrowPool.GetPooledObject().activeSelf);
 
-			GameObject blasts = new GameObject("ArrowExplosionPool");
-			blasts.SetActive(false);
-			ArrowExplosionPool blastPool = blasts.AddComponent<ArrowExplosionPool>();
-			blastPool.pooledObject = Pooled("Blast");
-			blastPool.pooledAmount = 1;
-			blasts.SetActive(true);
-			blastPool.GetPooledObject().SetActive(true);
+			ArrowExplosionPool blastPool = Pool<ArrowExplosionPool>("ArrowExplosionPool");
+			Assert.Equal(2, blastPool.particles.Length);
+			for (int i = 0; i < blastPool.pooledAmount; i++)
+				blastPool.GetPooledObject().SetActive(true);
 			Assert.Null(blastPool.GetPooledObject());
 
-			GameObject bloods = new GameObject("BloodEffectPool");
-			bloods.SetActive(false);
-			BloodEffectPool bloodPool = bloods.AddComponent<BloodEffectPool>();
-			bloodPool.pooledObject = Pooled("Blood");
-			bloodPool.pooledAmount = 2;
-			bloods.SetActive(true);
+			BloodEffectPool bloodPool = Pool<BloodEffectPool>("BloodEffectPool");
 			GameObject a = bloodPool.GetPooledObject();
 			a.SetActive(true);
 			GameObject b = bloodPool.GetPooledObject();
 			b.SetActive(true);
 			Assert.NotSame(a, b);
+			for (int i = 2; i < bloodPool.pooledAmount; i++)
+				bloodPool.GetPooledObject().SetActive(true);
 			Assert.NotNull(bloodPool.GetPooledObject());
 		}
 

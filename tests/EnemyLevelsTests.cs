@@ -33,19 +33,10 @@ namespace Tests
 			return g.AddComponent<T>();
 		}
 
-		// One pooled enemy arrow, with the parts its script switches.
+		// The enemies' arrow pool, as the level camera loads it.
 		static ArrowPoolEnemy ArrowPool()
 		{
-			ArrowScriptEnemy arrow = Inactive<ArrowScriptEnemy>("EnemyArrow");
-			arrow.arrow = new GameObject("shaft");
-			arrow.trail = new GameObject("trail");
-			arrow.trailParticle = new[] { arrow.trail.AddComponent<ParticleSystem>(), arrow.trail.AddComponent<ParticleSystem>() };
-			arrow.mask = ~0;
-			ArrowPoolEnemy pool = Inactive<ArrowPoolEnemy>("ArrowPoolEnemy");
-			pool.pooledObject = arrow.gameObject;
-			pool.pooledAmount = 1;
-			pool.gameObject.SetActive(true);
-			return pool;
+			return ((GameObject)Object.Instantiate(Resources.Load("ArrowPoolEnemy"))).GetComponent<ArrowPoolEnemy>();
 		}
 
 		// A knight level as its scene holds it; the generator starts spawning with the game.

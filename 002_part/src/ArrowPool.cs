@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// The player's arrows (or spears), made once and handed out again: GetPooledObject gives an inactive one, or null when
-// all are in flight.
+// The player's arrows (or spears), made once and handed out again: GetPooledObject gives an inactive one, or a new
+// one when all are in flight or kept by the enemies they hit, since the callers use what they get without a check.
 [System.Serializable]
 public class ArrowPool : MonoBehaviour
 {
@@ -13,11 +13,15 @@ public class ArrowPool : MonoBehaviour
 	public virtual void Awake()
 	{
 		for (int i = 0; i < pooledAmount; i++)
-		{
-			var go = (GameObject)Instantiate(pooledObject);
-			go.SetActive(false);
-			pooled.Add(go);
-		}
+			AddPooledObject();
+	}
+
+	GameObject AddPooledObject()
+	{
+		var go = (GameObject)Instantiate(pooledObject);
+		go.SetActive(false);
+		pooled.Add(go);
+		return go;
 	}
 
 	public virtual GameObject GetPooledObject()
@@ -27,6 +31,6 @@ public class ArrowPool : MonoBehaviour
 			if (go != null && !go.activeInHierarchy)
 				return go;
 		}
-		return null;
+		return AddPooledObject();
 	}
 }

@@ -437,7 +437,6 @@ public partial class BowFireScript : MonoBehaviour
 		{
 			reference = (ArrowPool)UnityEngine.Object.FindObjectOfType(typeof(ArrowPool));
 		}
-		// The shown code does not check the pooled object for null, so an empty pool fails here.
 		GameObject arrow = reference.GetPooledObject();
 		arrowScriptRef = (ArrowScript)arrow.GetComponent(typeof(ArrowScript));
 		arrowScriptRef.finalPos = pos;
