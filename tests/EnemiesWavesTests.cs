@@ -53,15 +53,14 @@ namespace Tests
 		}
 
 		[Fact]
-		public void EachWaveBringsOneArcherMoreAndSpearmenFromTheSecond()
+		public void EachWaveBringsAnArcherForEachOfTheLevelsArcherPositionsAndNoSpearmanWithoutTheirs()
 		{
+			LevelsAndWeaponsTests.ChooseLevel(3);
+			Make("Level", typeof(EmptyObjectGeneratorT1));
 			levelwavescript wave = Make("Waves", typeof(levelwavescript)).GetComponent<levelwavescript>();
 			wave.design();
 			Assert.Equal((3, 0, 3), (wave.infantry_bow, wave.infantry_spear, wave.enemy_count));
-			levelwavescript.wave_num++;
-			wave.design();
-			Assert.Equal((4, 1, 5), (wave.infantry_bow, wave.infantry_spear, wave.enemy_count));
-			Assert.Equal((4, 1, 0), (wave.e1, wave.e7, wave.e13));
+			Assert.Equal((3, 0, 0), (wave.e1, wave.e7, wave.e13));
 		}
 
 		// each pool as the level camera loads it

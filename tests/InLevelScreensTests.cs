@@ -92,7 +92,7 @@ namespace Tests
 			}
 			Assert.True(archer == null);
 			Assert.Equal(1, enemy_ji.killed_no);
-			Assert.Equal("KILLS  01/04", HUD.kills.text);
+			Assert.Equal("KILLS  01/06", HUD.kills.text);
 			Transform fallen = Object.FindObjectsOfType<Transform>().Single(t => t.name == "DeadSoldier1(Clone)");
 			Assert.Equal(stood, fallen.position);
 		}

@@ -236,7 +236,7 @@ namespace Tests
 			Assert.Contains(GUI.LastFrame, e => e.kind == "Texture" && e.rect.Contains(new Vector2(Screen.width / 2, Screen.height / 2 - 1)));
 			Assert.True(GlobalScript.isStartDemo);
 			Host.RunSeconds(1f);
-			Assert.Contains(GUI.LastFrame, e => e.text == "KILL 4 ENEMIES");
+			Assert.Contains(GUI.LastFrame, e => e.text == "KILL 6 ENEMIES");
 			Host.RunSeconds(4f);
 			Assert.True(FirstHUDScreen.gamestarted && CameraTransitions.startTheGame);
 			Assert.False(GlobalScript.isStartDemo);

@@ -2,7 +2,8 @@ using UnityEngine;
 
 // The player's hit points: enemy arrows, bolts and rockets take them down (ApplyDamage), hitcount counts those hits;
 // at zero the player dies (rotatespine.died, which enemy_ji waits on). On a revive enemy_ji refills hitPoints from
-// maxhitpoint and setPos puts the player back where it started.
+// maxhitpoint and setPos puts the player back where it started. The HUD shows them, and an elixir it refills
+// (HUD.availed) fills them up again.
 [System.Serializable]
 public class DamageReciever1 : MonoBehaviour
 {
@@ -16,6 +17,26 @@ public class DamageReciever1 : MonoBehaviour
 	{
 		hitPoints = maxhitpoint;
 		startPos = transform.position;
+		HUD.setMaxHealth(maxhitpoint);
+		ShowHealth();
+	}
+
+	public virtual void Update()
+	{
+		if (HUD.availed)
+		{
+			HUD.availed = false;
+			hitPoints = maxhitpoint;
+			if (HUD.instance != null)
+				HUD.instance.UpdateHealthinSingleplayerOnElixir();
+		}
+	}
+
+	void ShowHealth()
+	{
+		HUD.sethealth(hitPoints);
+		if (HUD.instance != null)
+			HUD.instance.UpdateHealthinSingleplayer();
 	}
 
 	public virtual void ApplyDamage(float damage)
@@ -29,6 +50,7 @@ public class DamageReciever1 : MonoBehaviour
 			hitPoints = 0;
 			rotatespine.died = true;
 		}
+		ShowHealth();
 	}
 
 	public virtual void setPos()

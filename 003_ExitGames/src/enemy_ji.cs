@@ -1082,6 +1082,9 @@ public class enemy_ji : MonoBehaviour {
                     ScoreSinglePlayer.MedalCalculate(GlobalScript.level,GlobalScript.episode,headshots);
 
                     GameOverScript.resultScreen = true;
+                    screen = true;
+                    calc();
+                    WonSinglePlayer.PrintScore(true, ScoreSinglePlayer.Experience, ScoreSinglePlayer.Medals, ScoreSinglePlayer.missionBonusInCoins, gameplaytime, ScoreSinglePlayer.singleShotKillBonusInCoins, ScoreSinglePlayer.accuracyBonusInCoins, "HeadShot");
 
                     startingprob = .02f;
                     
