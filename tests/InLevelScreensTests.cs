@@ -5,8 +5,14 @@ using Xunit;
 
 namespace Tests
 {
-	public class InLevelScreensTests : Frames
+	public class InLevelScreensTests : Frames, System.IDisposable
 	{
+		void System.IDisposable.Dispose()
+		{
+			System.Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", null);
+			base.Dispose();
+		}
+
 		// as a scene holds them: one object with the scripts, each unset toolkit given before it wakes
 		static GameObject Scene(string name, params System.Type[] scripts)
 		{
@@ -95,6 +101,67 @@ namespace Tests
 			Assert.Equal("KILLS  01/06", HUD.kills.text);
 			Transform fallen = Object.FindObjectsOfType<Transform>().Single(t => t.name == "DeadSoldier1(Clone)");
 			Assert.Equal(stood, fallen.position);
+		}
+
+		[Fact]
+		public void AnEnemyArrowThatHitsThePlayerShowsOnTheHudAndAnElixirBoughtThereFillsHimUp()
+		{
+			ArcherInSight();
+			GlobalScript.rockets = 0;
+			GlobalScript.Coin = 30;
+			DamageReciever1 player = Object.FindObjectOfType<DamageReciever1>();
+			Assert.Equal("100/100", HUD.healthtext.text);
+			// an arrow of the level's enemy pool shot at the player, as an enemy archer's gun shoots it
+			ArrowScriptEnemy arrow = Object.FindObjectOfType<ArrowPoolEnemy>().GetPooledObject().GetComponent<ArrowScriptEnemy>();
+			Vector3 target = player.transform.position + Vector3.up;
+			arrow.transform.position = arrow.startPos = arrow.newPos = target + new Vector3(10, 0, 20);
+			arrow.transform.LookAt(target);
+			arrow.finalPos = target;
+			arrow.Damage = 20;
+			arrow.arrowshooter = 2;
+			arrow.Initialize();
+			Host.Run(30);
+			Assert.Equal(80, player.hitPoints);
+			Assert.Equal("80/100", HUD.healthtext.text);
+
+			Tap("elixir");
+			Tap("buy");
+			Host.Run(3);
+			Tap("RESUME");
+			Host.Run(10);
+			Tap("elixir");
+			Host.Run(30);
+			Assert.Equal(100, player.hitPoints);
+			Assert.Equal("100/100", HUD.healthtext.text);
+			Assert.Equal(1, GlobalScript.rockets);
+			Assert.Equal(0, Host.exceptionCount);
+		}
+
+		// A returning player (missions 1 and 2 won) with no elixir: CAMPAIGN, mission 3, NEXT, PLAY; in the level
+		// the elixir's purchase (BUY, then RESUME on the pause screen), the elixir, then the fire button until
+		// both waves' archers are down.
+		[Fact]
+		public void LevelThreePlayedWithTheBowToItsEndShowsTheResultAndCreditsTheCoins()
+		{
+			string taps = "550 tap 557 667;620 tap 467 176;690 tap 1071 538;760 tap 977 685;1250 tap 454 673;1260 tap 1011 626;1275 tap 640 117;1290 tap 454 673";
+			for (int frame = 1300; frame < 1650; frame += 20)
+			{
+				taps += ";" + frame + " tap 1145 659";
+			}
+			string missions = "{\"missionStatus\": [\"1.1.0" + string.Concat(Enumerable.Repeat(".2", 22)) + "\"" + string.Concat(Enumerable.Repeat(", \"2" + string.Concat(Enumerable.Repeat(".2", 24)) + "\"", 9)) + "]}";
+			string data = "{\"ia\": [500, 1000, 2000, 3000, 5000, 10000, 50, 100, 200, 300, 500, 1000], \"iad\": [0, 5, 10, 15, 20, 30, 0, 5, 10, 15, 20, 30], \"od\": {\"pkId\": 0, \"pDisc\": 0, \"pEnd\": 0, \"itId\": 0, \"itDisc\": 0, \"itEnd\": 0, \"putp\": \"no\", \"wptp\": 0, \"itNo\": 0, \"iaNo\": 0, \"act\": 0, \"disp\": 0, \"c\": 0, \"g\": 0, \"on\": \"\", \"wn\": \"\"}, \"PlayerVal\": {\"Cash\": 10000, \"Coin\": 30, \"TotalMedals\": 0, \"Energy\": 10, \"Elixir\": 0, \"Lightning\": 0, \"gameId\": 1}}";
+			string run = PlayerRuns.Play(1650, "IsStartingTut\tint\t0\nTutStep\tint\t5\nN\tstring\tArjun\n", taps, new[] { "T1E2 FirstHUDScreen", "T1E2 EmptyObjectGeneratorT1,waypointforlevel,UI,HUD" },
+				"GetServerTime", "2026-12-13 10:00:00", "GetMissionStatus", missions, "UserGameDataNew", data);
+			Assert.Contains("UIText (123.2, 11.5, 84, 24) \"100/100\"", run);
+			Assert.Contains("\"KILLS  06/06\"", run);
+			Assert.InRange(enemy_ji.bullets_fired, 9, 100);
+			Assert.NotNull(WonSinglePlayer.instance);
+			Assert.Contains("\"MISSION COMPLETE\"", run);
+			Assert.Contains("\"MISSION BONUS  :  " + ScoreSinglePlayer.missionBonusInCoins + "\"", run);
+			// 30 gems, less 10 for the elixir's two, and the level's bonuses
+			Assert.Equal(20 + ScoreSinglePlayer.missionBonusInCoins + ScoreSinglePlayer.accuracyBonusInCoins, GlobalScript.Coin);
+			Assert.True(ScoreSinglePlayer.missionBonusInCoins > 0);
+			Assert.Equal(2, GlobalScript.rockets);
 		}
 
 		[Fact]

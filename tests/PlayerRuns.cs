@@ -8,8 +8,8 @@ namespace Tests
 {
 	static class PlayerRuns
 	{
-		// A user's run of the Player (the default start and its menu, taps, prefs and the server's
-		// answers: the new player's, with those given as name/text pairs over them); the world stays
+		// A user's run of the Player (the default start and its menu, taps, prefs, the scenes' objects and the
+		// server's answers: the new player's, with those given as name/text pairs over them); the world stays
 		// as the run left it.
 		public static string Play(int frames, string prefs, string taps, string[] scene, params string[] answers)
 		{
@@ -31,11 +31,18 @@ namespace Tests
 			}
 			File.WriteAllText(Path.Combine(dir, "input"), taps.Replace(";", "\n"));
 			List<string> args = new List<string> { "--frames", frames.ToString(), "--server", server, "--prefs", prefsFile, "--input", Path.Combine(dir, "input") };
-			if (scene.Length > 0)
+			// "NAME Script,..." is another scene's objects; a plain script name is one of the menu's
+			string[] menu = Array.FindAll(scene, s => !s.Contains(' '));
+			foreach (string other in Array.FindAll(scene, s => s.Contains(' ')))
+			{
+				args.Add("--scene");
+				args.AddRange(other.Split(' '));
+			}
+			if (menu.Length > 0)
 			{
 				args.Add("--scene");
 				args.Add("MenuHome");
-				args.Add(string.Join(",", scene));
+				args.Add(string.Join(",", menu));
 			}
 			StringWriter output = new StringWriter();
 			TextWriter console = Console.Out;

@@ -57,7 +57,10 @@ namespace Tests
 			Assert.Equal(arrow.transform, ArrowScript.arrowTransform);
 			Assert.Equal(target.transform, arrow.transform.parent);
 			Assert.True(Mathf.Abs(arrow.transform.position.z - 9.5f) < 0.01f);
-			Assert.Null(pool.GetPooledObject());
+			// all out: the pool makes one more
+			GameObject spare = pool.GetPooledObject();
+			Assert.NotSame(arrow, spare);
+			Assert.False(spare.activeSelf);
 			Host.RunSeconds(2f);
 			Assert.False(arrow.activeSelf);
 			Assert.Null(arrow.transform.parent);

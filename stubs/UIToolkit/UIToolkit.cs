@@ -233,8 +233,9 @@ public class UIDriver : MonoBehaviour
 					target.onTouchBegan(touch, p);
 				}
 			}
-			else if (target != null && !target.shown)
+			else if (target != null && (!target.shown || (target.manager != null && target.manager.useOutsideTouchControl)))
 			{
+				// a toolkit handed to outside touch control meanwhile (a dialog opened on the touch's begin) takes no more of it
 				this.tracked.Remove(touch.fingerId);
 			}
 			else if (target != null && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled))
