@@ -31,11 +31,18 @@ namespace Tests
 			}
 			File.WriteAllText(Path.Combine(dir, "input"), taps.Replace(";", "\n"));
 			List<string> args = new List<string> { "--frames", frames.ToString(), "--server", server, "--prefs", prefsFile, "--input", Path.Combine(dir, "input") };
-			if (scene.Length > 0)
+			// a script of the menu's scene, or "NAME Script,..." for the scene NAME (a level's)
+			string[] menu = Array.FindAll(scene, s => !s.Contains(' '));
+			if (menu.Length > 0)
 			{
 				args.Add("--scene");
 				args.Add("MenuHome");
-				args.Add(string.Join(",", scene));
+				args.Add(string.Join(",", menu));
+			}
+			foreach (string level in Array.FindAll(scene, s => s.Contains(' ')))
+			{
+				args.Add("--scene");
+				args.AddRange(level.Split(' '));
 			}
 			StringWriter output = new StringWriter();
 			TextWriter console = Console.Out;
