@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -164,49 +165,76 @@ namespace Tests
 			Assert.Null(none.transform.parent);
 		}
 
-		static Transform Parts(Transform parent, int count)
-		{
-			for (int i = 0; i < count; i++)
-			{
-				new GameObject("part").transform.parent = parent;
-			}
-			return parent.GetChild(count - 1);
-		}
-
 		[Fact]
 		public void CatapultLaunchSendsAStoneFromTheSpoonToWhereTheCameraAimsWhereItExplodesThenReloads()
 		{
 			PlayGameType.singlePlayWeapon = SinglePlayWeapon.Catapult;
-			PlayGameType.singlePlayGameType = SinglePlayGameType.TypeOne;
+			PlayGameType.singlePlayGameType = SinglePlayGameType.TypeEleven;
 			SettingsLanlerio.isSound = false;
 			HUD.fireenabled = false;
-			Make("Target", typeof(BoxCollider)).transform.position = new Vector3(0, 0, 50);
-			Make("Camera", typeof(CatapultAim)).GetComponent<CatapultAim>().layerMask = -1;
-			// catapult_inuse/2/1/1 is the spoon that shoots, catapult_inuse/2/1/2 the fireball lying in it.
-			Transform arm = Parts(Parts(Make("catapult_inuse").transform, 3), 2);
-			Parts(arm, 3);
-			ProjectileShooter shooter = arm.GetChild(1).gameObject.AddComponent<ProjectileShooter>();
-			shooter.MAX_PROJECTILES = 1;
-			CatapultLauncher launcher = Make("Player", typeof(CatapultLauncher)).GetComponent<CatapultLauncher>();
+			// the catapult level's rig as its builder places it, beside the tower's base spot; it brings the catapult
+			Make("catapult_baseNew");
+			GameObject rig = (GameObject)Object.Instantiate(Resources.Load("Catapult/Camera"));
+			rig.name = "Camera";
+			Host.Run(1);
+			GameObject target = Make("Target", typeof(BoxCollider));
+			target.layer = 9;
+			target.transform.position = rig.transform.position + rig.transform.forward * 50;
+			Transform arm = GameObject.Find("catapult_inuse").transform.GetChild(2).GetChild(1);
+			ProjectileShooter shooter = arm.GetChild(1).GetComponent<ProjectileShooter>();
+			CatapultLauncher launcher = rig.GetComponent<CatapultLauncher>();
 			Host.Run(1);
 			GameObject stone = shooter.arrows[0].gameObject;
 			MortarFire fire = stone.GetComponent<MortarFire>();
+			Vector3 aim = rig.GetComponent<CatapultAim>().enemyposition;
+			Assert.Same(target.GetComponent<Collider>(), rig.GetComponent<CatapultAim>().hit.collider);
 			HUD.fireenabled = true;
 			Host.RunSeconds(0.5f);
 			Assert.True(stone.activeSelf);
 			Assert.False(arm.GetChild(2).gameObject.activeSelf);
-			Assert.Equal(new Vector3(0, 0, 49.5f), shooter.targetPosition);
+			Assert.Equal(aim, shooter.targetPosition);
 			Assert.False(fire.explosion.activeSelf);
 			Assert.Equal(0, launcher.catapultInHand);
 			Host.RunSeconds(1f);
-			Assert.True(stone.transform.position.z > 20 && stone.transform.position.z < 40);
+			float flown = Vector3.Distance(arm.GetChild(1).position, stone.transform.position);
+			Assert.InRange(flown, 15f, 40f);
 			Assert.Equal(1, launcher.catapultInHand);
 			Assert.False(fire.explosion.activeSelf);
 			Host.RunSeconds(1.5f);
 			Assert.True(fire.explosion.activeSelf);
 			Assert.False(fire.ball.activeSelf);
-			Assert.Equal(0f, Vector3.Distance(new Vector3(0, 0, 49.5f), fire.explosion.transform.position), 1);
+			Assert.Equal(0f, Vector3.Distance(aim, fire.explosion.transform.position), 1);
 			Assert.Equal("Target", fire.hitObjectInfo.name);
+		}
+
+		// A player past the starting tutorial with the first episode won and the second open; its first
+		// mission picked on the map and played, the level's scene holding its builder, HUD and opening screen.
+		static void PlayEpisodeTwo(int frames, string taps, params string[] scene)
+		{
+			string won = string.Join(".", new string[25].Select(m => "1"));
+			string open = "0.0" + string.Concat(new string[23].Select(m => ".2"));
+			string locked = string.Join(".", new string[25].Select(m => "2"));
+			string missions = "{\"missionStatus\": [\"" + won + "\", \"" + open + "\"" + string.Concat(new string[8].Select(m => ", \"" + locked + "\"")) + "]}";
+			PlayerRuns.Play(frames, "IsStartingTut\tint\t0\nTutStep\tint\t5\nN\tstring\tArjun\n", "550 tap 557 667;620 tap 160 176;690 tap 1071 538;760 tap 977 685;" + taps,
+				scene,
+				"EpisodeDetails", "{\"epData\": \"1.0.1.1.1.1.1.1.1.1\"}", "GetMissionStatus", missions, "GetServerTime", "2026-12-13 10:00:00", "GetRequestProfile", "{\"data\": {\"name\": \"Arjun\"}}");
+		}
+
+		[Fact]
+		public void EpisodeTwosFirstMissionIsACatapultLevelWhoseFireLaunchesAStoneThatExplodesOnTheCartItHits()
+		{
+			// the opening demo over, the first cart walks into the aim; fire
+			PlayEpisodeTwo(1300, "1205 tap 1145 659", "TxE2 FirstHUDScreen", "TxE2 EmptyObjectGeneratorT11,waypointforlevel,UI,HUD", "TxE2 ElephantGenerator,ShowWaveText");
+			Assert.Equal(26, GlobalScript.level);
+			Assert.NotNull(GameObject.Find("catapult_tower"));
+			ProjectileShooter shooter = GameObject.Find("catapult_inuse").GetComponentInChildren<ProjectileShooter>();
+			MortarFire stone = shooter.arrows[0].GetComponent<MortarFire>();
+			Assert.Equal("ElephantCart", shooter.hitInfoObj.name);
+			Assert.True(shooter.travelTime > 0.3f);
+			Assert.True(stone.explosion.activeSelf);
+			Assert.False(stone.ball.activeSelf);
+			Assert.Equal(0f, Vector3.Distance(shooter.targetPosition, stone.explosion.transform.position), 1);
+			Assert.Same(shooter.hitInfoObj.GetComponent<Collider>(), stone.hitObjectInfo);
 		}
 
 		[Fact]
