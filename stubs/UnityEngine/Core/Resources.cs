@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine (the host): Resources. A file under Resources/ at the asked path gives a
+// Stand-in of the Unity engine (the host): Resources. A file under Resources/ at the asked path (whatever its case, as in Unity) gives a
 // TextAsset (.txt .csv .json .xml .bytes) or a prefab (.prefab: the components on its root and children, tags and
 // saved script fields; a script's unset art fields given a blank, its UIToolkit fields a toolkit each); an image
 // file (.png .jpg .psd .tga) a blank Texture2D; a missing text is null; any other path gives a blank placeholder
@@ -112,7 +112,7 @@ namespace UnityEngine
 
 		static Object LoadNew(string path, Type type)
 		{
-			string basePath = Path.Combine(Resources.Root, path.Replace('\\', '/'));
+			string basePath = Resources.Matching(Resources.Root, path.Replace('\\', '/'));
 			string name = Path.GetFileName(path);
 			bool wantsText = type == null || type == typeof(TextAsset) || type == typeof(Object);
 			if (wantsText)
@@ -154,6 +154,17 @@ namespace UnityEngine
 			Object placeholder = (Object)Activator.CreateInstance(type, true);
 			placeholder.name = name;
 			return placeholder;
+		}
+
+		// Unity's Resources.Load ignores case: each folder of the path, and the file's name, as it is written on disk
+		static string Matching(string dir, string path)
+		{
+			foreach (string part in path.Split('/'))
+			{
+				string[] names = Directory.Exists(dir) ? Directory.GetFileSystemEntries(dir).Select(Path.GetFileName).ToArray() : new string[0];
+				dir = Path.Combine(dir, names.Select(n => n.Equals(part, StringComparison.OrdinalIgnoreCase) ? n : Path.GetFileNameWithoutExtension(n)).FirstOrDefault(n => n.Equals(part, StringComparison.OrdinalIgnoreCase)) ?? part);
+			}
+			return dir;
 		}
 
 		static GameObject NewAsset(string name)
