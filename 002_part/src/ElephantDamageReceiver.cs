@@ -109,6 +109,10 @@ public class ElephantDamageReceiver : MonoBehaviour
 			explodeDamage = SpearLauncher.damage;
 			range = 4f;
 		}
+		if (PlayGameType.singlePlayWeapon == SinglePlayWeapon.Catapult)
+		{
+			explodeDamage = CatapultLauncher.damage;
+		}
 		if (Screen.width > 1024 || Screen.height > 768)
 		{
 			scalefactor = 2f;

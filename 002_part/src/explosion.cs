@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // A blast going off: where the last one went off is kept in pos, the centre from which the damage receivers measure
-// their splash damage and its direction.
+// their splash damage and its direction; the enemies' receivers are told to take that damage.
 [System.Serializable]
 public class explosion : MonoBehaviour
 {
@@ -11,5 +11,9 @@ public class explosion : MonoBehaviour
 	public virtual void OnEnable()
 	{
 		pos = transform.position;
+		foreach (ElephantDamageReceiver receiver in FindObjectsOfType(typeof(ElephantDamageReceiver)))
+		{
+			receiver.doDamage = true;
+		}
 	}
 }
