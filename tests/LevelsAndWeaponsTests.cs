@@ -228,9 +228,9 @@ namespace Tests
 		}
 
 		[Fact]
-		public void EpisodeTwosFirstMissionIsACatapultLevelWhoseFireLaunchesAStoneThatExplodesOnTheCartItHits()
+		public void EpisodeTwosFirstMissionIsACatapultLevelWhoseFireLaunchesAStoneThatExplodesOnTheCartItHitsAndTakesItsHealth()
 		{
-			// the opening demo over, the first cart walks into the aim; fire
+			// the opening demo over, the first cart walks into the aim; fire: the blast a few units from the cart takes its splash
 			PlayEpisodeTwo(1300, "1205 tap 1145 659", "TxE2 FirstHUDScreen", "TxE2 EmptyObjectGeneratorT11,waypointforlevel,UI,HUD", "TxE2 ElephantGenerator,ShowWaveText");
 			Assert.Equal(26, GlobalScript.level);
 			Assert.NotNull(GameObject.Find("catapult_tower"));
@@ -242,6 +242,8 @@ namespace Tests
 			Assert.False(stone.ball.activeSelf);
 			Assert.Equal(0f, Vector3.Distance(shooter.targetPosition, stone.explosion.transform.position), 1);
 			Assert.Same(shooter.hitInfoObj.GetComponent<Collider>(), stone.hitObjectInfo);
+			ElephantDamageReceiver cart = shooter.hitInfoObj.GetComponent<ElephantDamageReceiver>();
+			Assert.InRange(cart.hitPoints, 1, cart.maxhitpoint - 1);
 		}
 
 		[Fact]
