@@ -148,10 +148,10 @@ namespace Tests
 			{
 				taps += ";" + frame + " tap 1145 659";
 			}
-			string missions = "{\"missionStatus\": [\"1.1.0" + string.Concat(Enumerable.Repeat(".2", 22)) + "\"" + string.Concat(Enumerable.Repeat(", \"2" + string.Concat(Enumerable.Repeat(".2", 24)) + "\"", 9)) + "]}";
+			string missions = PlayerRuns.Missions("1.1.0");
 			string data = "{\"ia\": [500, 1000, 2000, 3000, 5000, 10000, 50, 100, 200, 300, 500, 1000], \"iad\": [0, 5, 10, 15, 20, 30, 0, 5, 10, 15, 20, 30], \"od\": {\"pkId\": 0, \"pDisc\": 0, \"pEnd\": 0, \"itId\": 0, \"itDisc\": 0, \"itEnd\": 0, \"putp\": \"no\", \"wptp\": 0, \"itNo\": 0, \"iaNo\": 0, \"act\": 0, \"disp\": 0, \"c\": 0, \"g\": 0, \"on\": \"\", \"wn\": \"\"}, \"PlayerVal\": {\"Cash\": 10000, \"Coin\": 30, \"TotalMedals\": 0, \"Energy\": 10, \"Elixir\": 0, \"Lightning\": 0, \"gameId\": 1}}";
-			string run = PlayerRuns.Play(1650, "IsStartingTut\tint\t0\nTutStep\tint\t5\nN\tstring\tArjun\n", taps, new[] { "T1E2 FirstHUDScreen", "T1E2 EmptyObjectGeneratorT1,waypointforlevel,UI,HUD" },
-				"GetServerTime", "2026-12-13 10:00:00", "GetRequestProfile", "{\"data\": {\"name\": \"Arjun\"}}", "GetMissionStatus", missions, "UserGameDataNew", data);
+			string run = PlayerRuns.PlayReturning(1650, taps, new[] { "T1E2 FirstHUDScreen", "T1E2 EmptyObjectGeneratorT1,waypointforlevel,UI,HUD" },
+				"GetMissionStatus", missions, "UserGameDataNew", data);
 			Assert.Contains("UIText (123.2, 11.5, 84, 24) \"100/100\"", run);
 			Assert.Contains("\"KILLS  06/06\"", run);
 			Assert.InRange(enemy_ji.bullets_fired, 9, 100);

@@ -218,13 +218,9 @@ namespace Tests
 		// mission picked on the map and played, the level's scene holding its builder, HUD and opening screen.
 		static void PlayEpisodeTwo(int frames, string taps, params string[] scene)
 		{
-			string won = string.Join(".", new string[25].Select(m => "1"));
-			string open = "0.0" + string.Concat(new string[23].Select(m => ".2"));
-			string locked = string.Join(".", new string[25].Select(m => "2"));
-			string missions = "{\"missionStatus\": [\"" + won + "\", \"" + open + "\"" + string.Concat(new string[8].Select(m => ", \"" + locked + "\"")) + "]}";
-			PlayerRuns.Play(frames, "IsStartingTut\tint\t0\nTutStep\tint\t5\nN\tstring\tArjun\n", "550 tap 557 667;620 tap 160 176;690 tap 1071 538;760 tap 977 685;" + taps,
-				scene,
-				"EpisodeDetails", "{\"epData\": \"1.0.1.1.1.1.1.1.1.1\"}", "GetMissionStatus", missions, "GetServerTime", "2026-12-13 10:00:00", "GetRequestProfile", "{\"data\": {\"name\": \"Arjun\"}}");
+			string missions = PlayerRuns.Missions(string.Join(".", new string[25].Select(m => "1")), "0.0");
+			PlayerRuns.PlayReturning(frames, "550 tap 557 667;620 tap 160 176;690 tap 1071 538;760 tap 977 685;" + taps, scene,
+				"EpisodeDetails", "{\"epData\": \"1.0.1.1.1.1.1.1.1.1\"}", "GetMissionStatus", missions);
 		}
 
 		[Fact]

@@ -29,12 +29,9 @@ namespace Tests
 			return lines;
 		}
 
-		const string returning = "IsStartingTut\tint\t0\nTutStep\tint\t5\nN\tstring\tArjun\n";
-
 		static string PlayReturning(int frames, string taps, params string[] answers)
 		{
-			string[] more = new[] { "GetServerTime", "2026-12-13 10:00:00", "GetRequestProfile", "{\"data\": {\"name\": \"Arjun\"}}" };
-			return PlayerRuns.Play(frames, returning, taps, new string[0], more.Concat(answers).ToArray());
+			return PlayerRuns.PlayReturning(frames, taps, new string[0], answers);
 		}
 
 		void IDisposable.Dispose()
@@ -69,7 +66,7 @@ namespace Tests
 		public void AnEpisodePickedOnTheMapShowsItsMissionsAgain()
 		{
 			// episode 2 open: the map starts on it; its first mission, then episode 1 on the bottom bar
-			string missions = "{\"missionStatus\": [\"" + string.Join(".", Enumerable.Repeat("1", 25)) + "\", \"0" + string.Concat(Enumerable.Repeat(".2", 24)) + "\"" + string.Concat(Enumerable.Repeat(", \"2" + string.Concat(Enumerable.Repeat(".2", 24)) + "\"", 8)) + "]}";
+			string missions = PlayerRuns.Missions(string.Join(".", Enumerable.Repeat("1", 25)), "0");
 			PlayReturning(760, "550 tap 557 667;620 tap 160 176;680 tap 429 685", "EpisodeDetails", "{\"epData\": \"0.0.1.1.1.1.1.1.1.1\"}", "GetMissionStatus", missions);
 			Assert.Equal(0, GlobalScript.episode);
 			Assert.Contains(UIObject.Live().OfType<UISprite>(), s => s.spriteName == "WindowEquip.png" && s.shown && s.screenRect.width > 0 && s.screenRect.xMax <= Screen.width);
@@ -130,7 +127,7 @@ namespace Tests
 		{
 			// on the shipped answers (the server's day the 13th, no name yet: he types it when asked), last
 			// bonus the day before; the popup's COLLECT tapped
-			string first = PlayerRuns.Play(590, returning + "p\tint\t12\n", "460 tap 612 288;465 text Arjun;470 tap 612 410;580 tap 640 621", new string[0]);
+			string first = PlayerRuns.Play(590, PlayerRuns.Returning + "p\tint\t12\n", "460 tap 612 288;465 text Arjun;470 tap 612 410;580 tap 640 621", new string[0]);
 			Assert.Matches("\n/UpdateUserProfile\\?device_id=\\w+&json={\"name\":\"Arjun\"", first);
 			Assert.Contains(">> THE current_day: 1", first);
 			Assert.Equal(10100, GlobalScript.Cash);
