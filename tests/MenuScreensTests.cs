@@ -75,6 +75,16 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheMapOpensOnTheCurrentMissionSoNextPlaysItUntapped()
+		{
+			// episode 2 open: NEXT with no mission tapped plays its first, level 26
+			string missions = PlayerRuns.Missions(string.Join(".", Enumerable.Repeat("1", 25)), "0");
+			string run = PlayReturning(680, "550 tap 557 667;640 tap 1071 538", "EpisodeDetails", "{\"epData\": \"0.0.1.1.1.1.1.1.1.1\"}", "GetMissionStatus", missions);
+			Assert.Contains("LVL=> 26", run);
+			Assert.Equal(26, GlobalScript.level);
+		}
+
+		[Fact]
 		public void AnUpgradeBoughtWithCoinsTakesThemThenRaisesTheLevel()
 		{
 			PlayReturning(1000, toEquip + ";760 tap 1249 550;840 tap 1190 548");

@@ -22,6 +22,7 @@ namespace Tests
 		{
 			GlobalScript._serverDataFetched = false;
 			ServerDataParser.energyTimerFmServer = -1;
+			AppPrefsNew.SetString("UID", "device-1");
 			using (StandInServer server = new StandInServer("http://game-api.example"))
 			{
 				server.Answer("/TimeSinceUpdate", "120");
@@ -33,7 +34,7 @@ namespace Tests
 				Assert.Equal(120, GlobalScript.lastSaveCallTimeInSec);
 				Assert.Equal(30, ServerDataParser.energyTimerFmServer);
 				Assert.Equal("Ajax", NotificationScreenScript.playername);
-				Assert.Contains("/UserGameDataNew?device_id=", server.Received);
+				Assert.Contains("/UserGameDataNew?device_id=device-1", server.Received);
 			}
 		}
 	}

@@ -224,6 +224,32 @@ namespace Tests
 			}
 		}
 
+		// A new player's run on the shipped answers (past the starting tutorial): his name typed and saved,
+		// then CAMPAIGN and the map's buttons; no request of the run fails into the network popup.
+		static string PlayNewPlayer(int frames, string taps)
+		{
+			string run = PlayerRuns.Play(frames, "IsStartingTut\tint\t0\n", "500 tap 612 288;505 text Arjun;510 tap 612 410;560 tap 557 667;" + taps, new string[0]);
+			Assert.DoesNotContain("NetworkError", run);
+			return run;
+		}
+
+		[Fact]
+		public void ANewPlayersLeaderboardShowsHimInNoLegion()
+		{
+			string run = PlayNewPlayer(640, "600 tap 46 272");
+			Assert.Contains("/GetTourDetails?req_id=0&req_type=tour_legion_detail", run);
+			Assert.True(Shows("TOURNAMENT - TOP LEGIONS") && Shows("Not in any Legion"));
+		}
+
+		// the chat opened and closed, then the profile's LEGION tab
+		[Fact]
+		public void ANewPlayersChatOpensAndHisLegionTabOffersToCreateOne()
+		{
+			string run = PlayNewPlayer(770, "600 tap 46 534;640 tap 413 354;680 tap 46 157;720 tap 640 683");
+			Assert.Contains("msg_type=legion_chat", run);
+			Assert.True(Shows("CREATE LEGION"));
+		}
+
 		// the Player's start and menu: the bio screen's Facebook button, EXCHANGE GIFTS, Send
 		static string SendAGift()
 		{

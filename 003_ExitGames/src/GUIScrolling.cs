@@ -39,13 +39,24 @@ public class GUIScrolling : MonoBehaviour
 			number.parentUIObject = mission;
 			number.positionCenter();
 		}
+		// The player's current mission ("current_level", one-based in its episode) is picked as a tap
+		// on it picks it, so the map's window shows it before any tap.
+		if (episode == GlobalScript.playedTillEpisode - 1)
+		{
+			pickMission(AppPrefsNew.GetInt("current_level", 1) - 1);
+		}
 	}
 
 	// Levels count from 1 across the episodes, so mission 3 of episode 2 is level 28.
 	void missionPressed(UIButton sender)
 	{
-		GlobalScript.level = GlobalScript.episode * 25 + (int)sender.userData + 1;
-		MapSelectionLanlerio.instance.lowerPanelButtonPressed1((int)sender.userData);
+		pickMission((int)sender.userData);
+	}
+
+	void pickMission(int mission)
+	{
+		GlobalScript.level = GlobalScript.episode * 25 + mission + 1;
+		MapSelectionLanlerio.instance.lowerPanelButtonPressed1(mission);
 	}
 
 	public void backPressed()
