@@ -216,10 +216,10 @@ namespace Tests
 
 		// A player past the starting tutorial with the first episode won and the second open; its first
 		// mission picked on the map and played, the level's scene holding its builder, HUD and opening screen.
-		static void PlayEpisodeTwo(int frames, string taps, params string[] scene)
+		static string PlayEpisodeTwo(int frames, string taps, params string[] scene)
 		{
 			string missions = PlayerRuns.Missions(string.Join(".", new string[25].Select(m => "1")), "0.0");
-			PlayerRuns.PlayReturning(frames, "550 tap 557 667;620 tap 160 176;690 tap 1071 538;760 tap 977 685;" + taps, scene,
+			return PlayerRuns.PlayReturning(frames, "550 tap 557 667;620 tap 160 176;690 tap 1071 538;760 tap 977 685;" + taps, scene,
 				"EpisodeDetails", "{\"epData\": \"1.0.1.1.1.1.1.1.1.1\"}", "GetMissionStatus", missions);
 		}
 
@@ -240,6 +240,25 @@ namespace Tests
 			Assert.Same(shooter.hitInfoObj.GetComponent<Collider>(), stone.hitObjectInfo);
 			ElephantDamageReceiver cart = shooter.hitInfoObj.GetComponent<ElephantDamageReceiver>();
 			Assert.InRange(cart.hitPoints, 1, cart.maxhitpoint - 1);
+		}
+
+		[Fact]
+		public void TheCatapultLevelIsWonByAFingerTurningTheAimOntoEachCartForTwoStonesAndItsResultScreenCreditsTheBonus()
+		{
+			// each cart is met at the right end of the aim's sweep as it comes and at the left end as it goes, a finger
+			// move turning the aim to each end, the fire tapped as the cart will be under the stone; a tap inside the
+			// reload (1250) is refused and the later ones still throw; the fourth cart's end opens the result screen
+			string run = PlayEpisodeTwo(3215, "1120 drag 640 360 -2.78 -0.3 30;1217 tap 1145 659;1250 tap 1145 659;1252 drag 640 360 -20 0 30;1337 tap 1145 659;"
+				+ "1340 drag 640 360 20 0 30;1571 tap 1145 659;1574 drag 640 360 -20 0 30;1736 tap 1145 659;1740 drag 640 360 20 0 30;2557 tap 1145 659;"
+				+ "2560 drag 640 360 -20 0 30;2723 tap 1145 659;2726 drag 640 360 20 0 30;2955 tap 1145 659;2958 drag 640 360 -20 0 30;3123 tap 1145 659",
+				"TxE2 FirstHUDScreen", "TxE2 EmptyObjectGeneratorT11,waypointforlevel,UI,HUD", "TxE2 ElephantGenerator,ShowWaveText");
+			Assert.Contains("\"KILL 2 ENEMIES\"", run);
+			Assert.Contains("\"KILLS  04/02\"", run);
+			Assert.Contains("\"MISSION COMPLETE\"", run);
+			Assert.Contains("\"MISSION BONUS  :  496\"", run);
+			// the 30 coins the player had and the mission's bonus, saved to the server
+			Assert.Equal(526, GlobalScript.Coin);
+			Assert.Contains("\"Coin\":526", run);
 		}
 
 		[Fact]

@@ -116,6 +116,7 @@ public class CatapultLauncher : MonoBehaviour {
             CatapultTest.fire = false;
             yield break;
         }
+        this.resetRfire();
     }
 
     public virtual void Update() {

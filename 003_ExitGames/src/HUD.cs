@@ -1941,6 +1941,11 @@ public class HUD : MonoBehaviour
                     time = 0;
                 }
             }
+            // a level's end asks for its result screen, won or lost as the level set it
+            if (GameOverScript.resultScreen)
+            {
+                WonSinglePlayer.PrintScore(GameOverScript.win, ScoreSinglePlayer.Experience, ScoreSinglePlayer.Medals, ScoreSinglePlayer.missionBonusInCoins, Time.timeSinceLevelLoad, ScoreSinglePlayer.singleShotKillBonusInCoins, ScoreSinglePlayer.accuracyBonusInCoins, "HeadShot");
+            }
         }
     }
 

@@ -95,5 +95,6 @@ public class WonSinglePlayer : MonoBehaviour
 	{
 		EnableTouch();
 		instance = null;
+		GameOverScript.resultScreen = false;
 	}
 }

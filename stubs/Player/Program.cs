@@ -192,6 +192,10 @@ namespace Player
 						string[] xy = arg.Split(' ');
 						Input.ScriptTap(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 						break;
+					case "drag":
+						float[] d = arg.Split(' ').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray();
+						Input.ScriptDrag(d[0], d[1], d[2], d[3], (int)d[4]);
+						break;
 					case "key":
 						Input.ScriptKey((KeyCode)Enum.Parse(typeof(KeyCode), arg));
 						break;

@@ -31,6 +31,11 @@ namespace UnityEngine
 
 		internal static float levelLoadTime;
 
+		public static float timeSinceLevelLoad
+		{
+			get { return Time.time - Time.levelLoadTime; }
+		}
+
 		public static int frameCount { get; internal set; }
 
 		public static float timeScale
