@@ -9,8 +9,9 @@ using Xunit;
 
 namespace Tests
 {
-	// Every test starts as a fresh start of the game: an empty world on the engine stand-in, and the
-	// game's static fields (and those of the libraries it calls) back at their first values.
+	// Every test starts as a fresh start of the game: an empty world on the engine stand-in, no prefs file
+	// (a Player run names its own), and the game's static fields (and those of the libraries it calls) back
+	// at their first values.
 	public abstract class Frames : IDisposable
 	{
 		sealed class Saved
@@ -30,6 +31,7 @@ namespace Tests
 
 		protected Frames()
 		{
+			Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", null);
 			Host.Reset();
 			if (Frames.firstValues == null)
 			{
@@ -39,6 +41,7 @@ namespace Tests
 
 		public void Dispose()
 		{
+			Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", null);
 			Host.Reset();
 			Frames.Restore();
 		}

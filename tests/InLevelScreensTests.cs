@@ -5,14 +5,8 @@ using Xunit;
 
 namespace Tests
 {
-	public class InLevelScreensTests : Frames, System.IDisposable
+	public class InLevelScreensTests : Frames
 	{
-		void System.IDisposable.Dispose()
-		{
-			System.Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", null);
-			base.Dispose();
-		}
-
 		// as a scene holds them: one object with the scripts, each unset toolkit given before it wakes
 		static GameObject Scene(string name, params System.Type[] scripts)
 		{

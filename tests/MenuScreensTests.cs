@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
 	// Jobs of the menu screens, timers and services of 003_ExitGames, through the game's own code.
-	public class MenuScreensTests : Frames, IDisposable
+	public class MenuScreensTests : Frames
 	{
 		static List<string> Logged(Action run)
 		{
@@ -32,12 +32,6 @@ namespace Tests
 		static string PlayReturning(int frames, string taps, params string[] answers)
 		{
 			return PlayerRuns.PlayReturning(frames, taps, new string[0], answers);
-		}
-
-		void IDisposable.Dispose()
-		{
-			Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", null);
-			base.Dispose();
 		}
 
 		// campaign, the episode's first mission, NEXT on the map

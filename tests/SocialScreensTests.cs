@@ -10,7 +10,7 @@ namespace Tests
 	// Jobs of the profile, name, legion, leaderboard, chat and Facebook screens of 003_ExitGames: each
 	// screen loaded from its prefab as the game loads it, the game's server answered by the stand-in;
 	// those that sit on the menu (leaderboard, Facebook) reached through the Player's start and taps.
-	public class SocialScreensTests : Frames, IDisposable
+	public class SocialScreensTests : Frames
 	{
 		const string Profile = "{\"data\": {\"userId\": \"7\", \"name\": \"Ajax\", \"level\": 4, \"rank\": \"Knight\", \"medals\": 1250, \"Country\": \"GR\", \"battles\": 12, \"deathBlows\": 3, \"deaths\": 5, \"kill\": 40, \"tanks_captured\": 2, \"tanks_destroyed\": 7, \"status_in_legion\": \"Commander\", \"legion\": {\"id\": \"31\", \"name\": \"Spartans\", \"symbol\": \"Wolf.png\"}}}";
 
@@ -20,12 +20,6 @@ namespace Tests
 
 		// a returning player who has claimed the Facebook bonus once (fbcoin)
 		const string Returning = "IsStartingTut\tint\t0\nTutStep\tint\t5\nfbcoin\tint\t1\n";
-
-		void IDisposable.Dispose()
-		{
-			Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", null);
-			base.Dispose();
-		}
 
 		static StandInServer Server()
 		{
