@@ -216,10 +216,10 @@ namespace Tests
 			Assert.Equal(hook.position, basket.transform.position);
 		}
 
-		GameObject Crane(out Transform rope, out Transform basket)
+		GameObject Crane(out Transform rope, out Transform basket, float yaw = 90f)
 		{
 			GameObject crane = Make("gru");
-			crane.transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
+			crane.transform.localRotation = Quaternion.Euler(0f, yaw, 0f);
 			AnimatorOn(crane, true);
 			rope = Make("rope").transform;
 			rope.SetParent(crane.transform);
@@ -267,6 +267,23 @@ namespace Tests
 			Assert.True(ropeAnim.enabled);
 			Assert.True(ropeAnim.GetBool("RopeDown"));
 			Assert.Equal(0f, ropeAnim.GetCurrentAnimatorStateInfo(0).normalizedTime);
+		}
+
+		[Fact]
+		public void ForwardSwingPastNorthStopsAtItsAngle()
+		{
+			Transform rope, basket;
+			GameObject crane = Crane(out rope, out basket, 340f);
+			Animator anim = crane.GetComponent<Animator>();
+			Input.ScriptTap(10f, 10f);
+			Host.Run(2);
+			crane.transform.localRotation = Quaternion.Euler(0f, 10f, 0f);
+			Host.Run(1);
+			Assert.True(anim.GetBool("StartFWDMotion"));
+			crane.transform.localRotation = Quaternion.Euler(0f, 26f, 0f);
+			Host.Run(1);
+			Assert.False(anim.GetBool("StartFWDMotion"));
+			RopeAndBasketDropped(rope, basket);
 		}
 
 		[Fact]

@@ -85,7 +85,14 @@ public class ControlGru : MonoBehaviour
         if (gruAnimator.GetBool("StartFWDMotion") == true)
         {
             //Se la rotazione della gru supera l'angolo prestabilito in anticipo
-            if (transform.localRotation.eulerAngles.y >= ForwardAngleRotationInt)
+            float gruYaw = transform.localRotation.eulerAngles.y;
+            // Past 360 the reported yaw restarts from 0, so a target beyond 360 is compared on the
+            // same unwrapped scale.
+            if (ForwardAngleRotationInt >= 360f && gruYaw < ForwardAngleRotationInt - 180f)
+            {
+                gruYaw += 360f;
+            }
+            if (gruYaw >= ForwardAngleRotationInt)
             {
                 // Clearing Start here ensures this block runs only once per swing.
                 gruAnimator.SetBool("StopFWDMotion", true);
