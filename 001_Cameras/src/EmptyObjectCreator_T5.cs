@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Builds the level from the "T5L&lt;level&gt;_positions" table in Awake. Every row is read in a
@@ -117,17 +118,17 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
 		// Skips past the "END" row to the first demo-object row, which is two rows after the last
 		// marker row Init consumed.
 		index = index + 2;
-		sx = float.Parse(csvFile[index][0][ (int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][ (int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][ (int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][ (int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][ (int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][ (int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx,sy,sz);
-		px = float.Parse(csvFile[index][0][ (int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][ (int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][ (int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][ (int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][ (int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][ (int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px,py,pz);
-		rx = float.Parse(csvFile[index][0][ (int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][ (int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][ (int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][ (int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][ (int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][ (int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler (rx, ry, rz);
 		// Only the scale is applied afterwards, so a prefab's own scale is replaced by the table
 		// value.
@@ -142,17 +143,17 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
         if(demoCount==2)
         {
         index++;
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos = new Vector3(px, py, pz);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot = Quaternion.Euler(rx, ry, rz);
         g = Instantiate(Resources.Load("T5_T6/"+ horseType2), pos, rot) as GameObject;//create game objects
         g.name = "DemoObject1";
@@ -163,17 +164,17 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
 
 
 		index++;
-		sx = float.Parse(csvFile[index][0][ (int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][ (int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][ (int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][ (int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][ (int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][ (int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx,sy,sz);
-		px = float.Parse(csvFile[index][0][ (int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][ (int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][ (int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][ (int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][ (int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][ (int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px,py,pz);
-		rx = float.Parse(csvFile[index][0][ (int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][ (int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][ (int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][ (int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][ (int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][ (int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler (rx, ry, rz);
 		g = Instantiate(Resources.Load("T6L2_prefabs/DemoCam"),pos,rot) as GameObject;//create game objects
 		g.name = "DemoCam";
@@ -184,17 +185,17 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
         
 
 		index++;
-		sx = float.Parse(csvFile[index][0][ (int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][ (int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][ (int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][ (int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][ (int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][ (int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx,sy,sz);
-		px = float.Parse(csvFile[index][0][ (int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][ (int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][ (int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][ (int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][ (int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][ (int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px,py,pz);
-		rx = float.Parse(csvFile[index][0][ (int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][ (int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][ (int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][ (int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][ (int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][ (int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler (rx, ry, rz);
 		// The instance is renamed to "zoom" so that the GameObject.Find call below locates it.
 		// This row must therefore come before the Camera row.
@@ -205,17 +206,17 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
 		g.transform.rotation = rot;//set rotation
 
 		index++;
-		sx = float.Parse(csvFile[index][0][ (int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][ (int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][ (int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][ (int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][ (int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][ (int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx,sy,sz);
-		px = float.Parse(csvFile[index][0][ (int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][ (int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][ (int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][ (int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][ (int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][ (int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px,py,pz);
-		rx = float.Parse(csvFile[index][0][ (int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][ (int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][ (int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][ (int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][ (int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][ (int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler (rx, ry, rz);
 		g = Instantiate(Resources.Load("Common_Prefabs/Camera"),pos,rot) as GameObject;//create game objects
 		g.name = "Camera";
@@ -243,17 +244,17 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
         if (PlayGameType.environmentType == EnvironmentType.e4small_env)
         {
             index++;
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][ (int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][ (int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx,sy,sz);
-		px = float.Parse(csvFile[index][0][ (int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][ (int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][ (int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][ (int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][ (int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][ (int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px,py,pz);
-		rx = float.Parse(csvFile[index][0][ (int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][ (int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][ (int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][ (int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][ (int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][ (int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler (rx, ry, rz);
 		g = Instantiate(Resources.Load("T16_Prefabs/SackE2"),pos,rot) as GameObject;//create game objects
 		g.name = "SackE2";
@@ -262,17 +263,17 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
 		g.transform.rotation = rot;//set rotation
 
             index++;
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px, py, pz);
-            rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot = Quaternion.Euler(rx, ry, rz);
             g = Instantiate(Resources.Load("Common_Prefabs/Env4_viewblock"), pos, rot) as GameObject;//create game objects
             g.name = "Env4_viewblock";
@@ -285,17 +286,17 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
         if (PlayGameType.environmentType == EnvironmentType.e6small_env)
         {
             index++;
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][ (int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][ (int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px, py, pz);
-            rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot = Quaternion.Euler(rx, ry, rz);
             g = Instantiate(Resources.Load("Common_Prefabs/Building_env6"), pos, rot) as GameObject;//create game objects
             g.name = "Building_env6";
@@ -305,17 +306,17 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
 
 
             index++;
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][ (int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][ (int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx,sy,sz);
-		px = float.Parse(csvFile[index][0][ (int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][ (int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][ (int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][ (int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][ (int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][ (int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px,py,pz);
-		rx = float.Parse(csvFile[index][0][ (int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][ (int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][ (int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][ (int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][ (int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][ (int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler (rx, ry, rz);
 		g = Instantiate(Resources.Load("T15_Prefabs/Player_platform"),pos,rot) as GameObject;//create game objects
 		g.name = "Player_platform";
@@ -332,17 +333,17 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
         if (PlayGameType.environmentType == EnvironmentType.e5small_env)
         {
             index++;
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px, py, pz);
-            rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot = Quaternion.Euler(rx, ry, rz);
             g = Instantiate(Resources.Load("Common_Prefabs/Sacks"), pos, rot) as GameObject;//create game objects
             g.name = "Sacks";
@@ -356,17 +357,17 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
         if (PlayGameType.singlePlayGameTypeLevel == 5)
         {
             index++;
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][ (int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][ (int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx,sy,sz);
-		px = float.Parse(csvFile[index][0][ (int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][ (int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][ (int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][ (int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][ (int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][ (int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px,py,pz);
-		rx = float.Parse(csvFile[index][0][ (int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][ (int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][ (int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][ (int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][ (int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][ (int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler (rx, ry, rz);
 		g = Instantiate(Resources.Load("T15_Prefabs/Player_platform"),pos,rot) as GameObject;//create game objects
 		g.name = "Player_platform";
@@ -456,15 +457,15 @@ public class EmptyObjectCreator_T5 : MonoBehaviour
         {
             currentGameObject.transform.parent = prev.transform;
         }
-		sx = float.Parse(csvFile[index][0][ (int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][ (int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][ (int)co.sc_z]);
-		px = float.Parse(csvFile[index][0][ (int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][ (int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][ (int)co.pos_z]);
-		rx = float.Parse(csvFile[index][0][ (int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][ (int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][ (int)co.rot_z]);
+		sx = float.Parse(csvFile[index][0][ (int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][ (int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][ (int)co.sc_z], CultureInfo.InvariantCulture);
+		px = float.Parse(csvFile[index][0][ (int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][ (int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][ (int)co.pos_z], CultureInfo.InvariantCulture);
+		rx = float.Parse(csvFile[index][0][ (int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][ (int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][ (int)co.rot_z], CultureInfo.InvariantCulture);
 		// The values are local, so a child's position, rotation and scale are relative to its
 		// parent marker, not to the world.
 		currentGameObject.transform.localScale = new Vector3(sx,sy,sz);
