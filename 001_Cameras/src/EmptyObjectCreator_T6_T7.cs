@@ -150,19 +150,19 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 		index = index + 2;
 
 		//DIVINE CAM
-		sx = float.Parse(csvFile [index] [0] [(int)co.sc_x]);	
-		sy = float.Parse(csvFile [index] [0] [(int)co.sc_y]);	
-		sz = float.Parse(csvFile [index] [0] [(int)co.sc_z]);	
+		sx = float.Parse(csvFile [index] [0] [(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);	
+		sy = float.Parse(csvFile [index] [0] [(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);	
+		sz = float.Parse(csvFile [index] [0] [(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);	
 		v = new Vector3 (sx, sy, sz);
 
-		px = float.Parse(csvFile [index] [0] [(int)co.pos_x]);
-		py = float.Parse(csvFile [index] [0] [(int)co.pos_y]);
-		pz = float.Parse(csvFile [index] [0] [(int)co.pos_z]);
+		px = float.Parse(csvFile [index] [0] [(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile [index] [0] [(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile [index] [0] [(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 		pos = new Vector3 (px, py, pz);
 
-		rx = float.Parse(csvFile [index] [0] [(int)co.rot_x]);
-		ry = float.Parse(csvFile [index] [0] [(int)co.rot_y]);
-		rz = float.Parse(csvFile [index] [0] [(int)co.rot_z]);
+		rx = float.Parse(csvFile [index] [0] [(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile [index] [0] [(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile [index] [0] [(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler (rx, ry, rz);
 
 		g = Instantiate (Resources.Load ("Common_Prefabs/DivineCam"), pos, rot) as GameObject;
@@ -176,19 +176,19 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 
 		//Horse
 		index = index + 1;
-		sx = float.Parse(csvFile [index] [0] [(int)co.sc_x]);	
-		sy = float.Parse(csvFile [index] [0] [(int)co.sc_y]);	
-		sz = float.Parse(csvFile [index] [0] [(int)co.sc_z]);	
+		sx = float.Parse(csvFile [index] [0] [(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);	
+		sy = float.Parse(csvFile [index] [0] [(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);	
+		sz = float.Parse(csvFile [index] [0] [(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);	
 		v = new Vector3 (sx, sy, sz);
 
-		px = float.Parse(csvFile [index] [0] [(int)co.pos_x]);
-		py = float.Parse(csvFile [index] [0] [(int)co.pos_y]);
-		pz = float.Parse(csvFile [index] [0] [(int)co.pos_z]);
+		px = float.Parse(csvFile [index] [0] [(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile [index] [0] [(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile [index] [0] [(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 		pos = new Vector3 (px, py, pz);
 
-		rx = float.Parse(csvFile [index] [0] [(int)co.rot_x]);
-		ry = float.Parse(csvFile [index] [0] [(int)co.rot_y]);
-		rz = float.Parse(csvFile [index] [0] [(int)co.rot_z]);
+		rx = float.Parse(csvFile [index] [0] [(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile [index] [0] [(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile [index] [0] [(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler (rx, ry, rz);
 
 		g = Instantiate (Resources.Load ("T5_T6/" + horseType1), pos, rot) as GameObject;
@@ -201,19 +201,19 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 		// the table must not contain that row, or every later object reads the wrong line.
 		if (demoCount == 2) {
 			index = index + 1;
-			sx = float.Parse (csvFile [index] [0] [(int)co.sc_x]);	
-			sy = float.Parse (csvFile [index] [0] [(int)co.sc_y]);	
-			sz = float.Parse (csvFile [index] [0] [(int)co.sc_z]);	
+			sx = float.Parse (csvFile [index] [0] [(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);	
+			sy = float.Parse (csvFile [index] [0] [(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);	
+			sz = float.Parse (csvFile [index] [0] [(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);	
 			v = new Vector3 (sx, sy, sz);
 
-			px = float.Parse (csvFile [index] [0] [(int)co.pos_x]);
-			py = float.Parse (csvFile [index] [0] [(int)co.pos_y]);
-			pz = float.Parse (csvFile [index] [0] [(int)co.pos_z]);
+			px = float.Parse (csvFile [index] [0] [(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+			py = float.Parse (csvFile [index] [0] [(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+			pz = float.Parse (csvFile [index] [0] [(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 
-			rx = float.Parse (csvFile [index] [0] [(int)co.rot_x]);
-			ry = float.Parse (csvFile [index] [0] [(int)co.rot_y]);
-			rz = float.Parse (csvFile [index] [0] [(int)co.rot_z]);
+			rx = float.Parse (csvFile [index] [0] [(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+			ry = float.Parse (csvFile [index] [0] [(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+			rz = float.Parse (csvFile [index] [0] [(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler (rx, ry, rz);
 
 			g = Instantiate (Resources.Load ("T5_T6/" + horseType2), pos, rot) as GameObject;
@@ -226,19 +226,19 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 
 		//Demo Cam
 		index = index + 1;
-		sx = float.Parse(csvFile [index] [0] [(int)co.sc_x]);	
-		sy = float.Parse(csvFile [index] [0] [(int)co.sc_y]);	
-		sz = float.Parse(csvFile [index] [0] [(int)co.sc_z]);	
+		sx = float.Parse(csvFile [index] [0] [(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);	
+		sy = float.Parse(csvFile [index] [0] [(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);	
+		sz = float.Parse(csvFile [index] [0] [(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);	
 		v = new Vector3 (sx, sy, sz);
 
-		px = float.Parse(csvFile [index] [0] [(int)co.pos_x]);
-		py = float.Parse(csvFile [index] [0] [(int)co.pos_y]);
-		pz = float.Parse(csvFile [index] [0] [(int)co.pos_z]);
+		px = float.Parse(csvFile [index] [0] [(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile [index] [0] [(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile [index] [0] [(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 		pos = new Vector3 (px, py, pz);
 
-		rx = float.Parse(csvFile [index] [0] [(int)co.rot_x]);
-		ry = float.Parse(csvFile [index] [0] [(int)co.rot_y]);
-		rz = float.Parse(csvFile [index] [0] [(int)co.rot_z]);
+		rx = float.Parse(csvFile [index] [0] [(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile [index] [0] [(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile [index] [0] [(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler (rx, ry, rz);
 
 		g = Instantiate (Resources.Load ("T6L2_prefabs/DemoCam"), pos, rot) as GameObject;
@@ -250,19 +250,19 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 
 		//Zoom camera
 		index = index + 1;
-		sx = float.Parse(csvFile [index] [0] [(int)co.sc_x]);	
-		sy = float.Parse(csvFile [index] [0] [(int)co.sc_y]);	
-		sz = float.Parse(csvFile [index] [0] [(int)co.sc_z]);	
+		sx = float.Parse(csvFile [index] [0] [(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);	
+		sy = float.Parse(csvFile [index] [0] [(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);	
+		sz = float.Parse(csvFile [index] [0] [(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);	
 		v = new Vector3 (sx, sy, sz);
 
-		px = float.Parse(csvFile [index] [0] [(int)co.pos_x]);
-		py = float.Parse(csvFile [index] [0] [(int)co.pos_y]);
-		pz = float.Parse(csvFile [index] [0] [(int)co.pos_z]);
+		px = float.Parse(csvFile [index] [0] [(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile [index] [0] [(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile [index] [0] [(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 		pos = new Vector3 (px, py, pz);
 
-		rx = float.Parse(csvFile [index] [0] [(int)co.rot_x]);
-		ry = float.Parse(csvFile [index] [0] [(int)co.rot_y]);
-		rz = float.Parse(csvFile [index] [0] [(int)co.rot_z]);
+		rx = float.Parse(csvFile [index] [0] [(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile [index] [0] [(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile [index] [0] [(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler (rx, ry, rz);
 
 		g = Instantiate (Resources.Load ("Common_Prefabs/zoom"), pos, rot) as GameObject;
@@ -274,19 +274,19 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 		//Camera
 		index = index + 1;
 		//Camera
-		sx = float.Parse(csvFile [index] [0] [(int)co.sc_x]);	
-		sy = float.Parse(csvFile [index] [0] [(int)co.sc_y]);	
-		sz = float.Parse(csvFile [index] [0] [(int)co.sc_z]);	
+		sx = float.Parse(csvFile [index] [0] [(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);	
+		sy = float.Parse(csvFile [index] [0] [(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);	
+		sz = float.Parse(csvFile [index] [0] [(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);	
 		v = new Vector3 (sx, sy, sz);
 
-		px = float.Parse(csvFile [index] [0] [(int)co.pos_x]);
-		py = float.Parse(csvFile [index] [0] [(int)co.pos_y]);
-		pz = float.Parse(csvFile [index] [0] [(int)co.pos_z]);
+		px = float.Parse(csvFile [index] [0] [(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile [index] [0] [(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile [index] [0] [(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 		pos = new Vector3 (px, py, pz);
 
-		rx = float.Parse(csvFile [index] [0] [(int)co.rot_x]);
-		ry = float.Parse(csvFile [index] [0] [(int)co.rot_y]);
-		rz = float.Parse(csvFile [index] [0] [(int)co.rot_z]);
+		rx = float.Parse(csvFile [index] [0] [(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile [index] [0] [(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile [index] [0] [(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler (rx, ry, rz);
 
 		Debug.Log ("rot: " + rot);
@@ -311,19 +311,19 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 		// one environment type and no others.
 		if(PlayGameType.environmentType == EnvironmentType.Simulation_Level_1_Realistic_Sacks){
 			index = index + 1;
-			sx = float.Parse(csvFile [index] [0] [(int)co.sc_x]);	
-			sy = float.Parse(csvFile [index] [0] [(int)co.sc_y]);	
-			sz = float.Parse(csvFile [index] [0] [(int)co.sc_z]);	
+			sx = float.Parse(csvFile [index] [0] [(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);	
+			sy = float.Parse(csvFile [index] [0] [(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);	
+			sz = float.Parse(csvFile [index] [0] [(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);	
 			v = new Vector3 (sx, sy, sz);
 
-			px = float.Parse(csvFile [index] [0] [(int)co.pos_x]);
-			py = float.Parse(csvFile [index] [0] [(int)co.pos_y]);
-			pz = float.Parse(csvFile [index] [0] [(int)co.pos_z]);
+			px = float.Parse(csvFile [index] [0] [(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile [index] [0] [(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile [index] [0] [(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 
-			rx = float.Parse(csvFile [index] [0] [(int)co.rot_x]);
-			ry = float.Parse(csvFile [index] [0] [(int)co.rot_y]);
-			rz = float.Parse(csvFile [index] [0] [(int)co.rot_z]);
+			rx = float.Parse(csvFile [index] [0] [(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile [index] [0] [(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile [index] [0] [(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler (rx, ry, rz);
 
 			g = Instantiate (Resources.Load ("Common_Prefabs/Sacks"), pos, rot) as GameObject;
@@ -335,19 +335,19 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 		// This environment uses two rows, one for the sack and one for the view block.
 		if (PlayGameType.environmentType == EnvironmentType.Simulation_Level_4_Realistic_Completely) {
 			index = index + 1;
-			sx = float.Parse (csvFile [index] [0] [(int)co.sc_x]);	
-			sy = float.Parse (csvFile [index] [0] [(int)co.sc_y]);	
-			sz = float.Parse (csvFile [index] [0] [(int)co.sc_z]);	
+			sx = float.Parse (csvFile [index] [0] [(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);	
+			sy = float.Parse (csvFile [index] [0] [(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);	
+			sz = float.Parse (csvFile [index] [0] [(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);	
 			v = new Vector3 (sx, sy, sz);
 
-			px = float.Parse (csvFile [index] [0] [(int)co.pos_x]);
-			py = float.Parse (csvFile [index] [0] [(int)co.pos_y]);
-			pz = float.Parse (csvFile [index] [0] [(int)co.pos_z]);
+			px = float.Parse (csvFile [index] [0] [(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+			py = float.Parse (csvFile [index] [0] [(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+			pz = float.Parse (csvFile [index] [0] [(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 
-			rx = float.Parse (csvFile [index] [0] [(int)co.rot_x]);
-			ry = float.Parse (csvFile [index] [0] [(int)co.rot_y]);
-			rz = float.Parse (csvFile [index] [0] [(int)co.rot_z]);
+			rx = float.Parse (csvFile [index] [0] [(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+			ry = float.Parse (csvFile [index] [0] [(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+			rz = float.Parse (csvFile [index] [0] [(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler (rx, ry, rz);
 
 			g = Instantiate (Resources.Load ("T16_Prefabs/SackE2"), pos, rot) as GameObject;
@@ -357,19 +357,19 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 			g.transform.rotation = rot;			
 
 			index = index + 1;
-			sx = float.Parse (csvFile [index] [0] [(int)co.sc_x]);	
-			sy = float.Parse (csvFile [index] [0] [(int)co.sc_y]);	
-			sz = float.Parse (csvFile [index] [0] [(int)co.sc_z]);	
+			sx = float.Parse (csvFile [index] [0] [(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);	
+			sy = float.Parse (csvFile [index] [0] [(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);	
+			sz = float.Parse (csvFile [index] [0] [(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);	
 			v = new Vector3 (sx, sy, sz);
 
-			px = float.Parse (csvFile [index] [0] [(int)co.pos_x]);
-			py = float.Parse (csvFile [index] [0] [(int)co.pos_y]);
-			pz = float.Parse (csvFile [index] [0] [(int)co.pos_z]);
+			px = float.Parse (csvFile [index] [0] [(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+			py = float.Parse (csvFile [index] [0] [(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+			pz = float.Parse (csvFile [index] [0] [(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 
-			rx = float.Parse (csvFile [index] [0] [(int)co.rot_x]);
-			ry = float.Parse (csvFile [index] [0] [(int)co.rot_y]);
-			rz = float.Parse (csvFile [index] [0] [(int)co.rot_z]);
+			rx = float.Parse (csvFile [index] [0] [(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+			ry = float.Parse (csvFile [index] [0] [(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+			rz = float.Parse (csvFile [index] [0] [(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler (rx, ry, rz);
 
 			g = Instantiate (Resources.Load ("Common_Prefabs/Env4_viewblock"), pos, rot) as GameObject;
@@ -381,19 +381,19 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 		// This environment uses two rows, one for the building and one for the platform.
 		if (PlayGameType.environmentType == EnvironmentType.Simulation_Level_6_Realistic_Completely) {
 			index = index + 1;
-			sx = float.Parse (csvFile [index] [0] [(int)co.sc_x]);	
-			sy = float.Parse (csvFile [index] [0] [(int)co.sc_y]);	
-			sz = float.Parse (csvFile [index] [0] [(int)co.sc_z]);	
+			sx = float.Parse (csvFile [index] [0] [(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);	
+			sy = float.Parse (csvFile [index] [0] [(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);	
+			sz = float.Parse (csvFile [index] [0] [(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);	
 			v = new Vector3 (sx, sy, sz);
 
-			px = float.Parse (csvFile [index] [0] [(int)co.pos_x]);
-			py = float.Parse (csvFile [index] [0] [(int)co.pos_y]);
-			pz = float.Parse (csvFile [index] [0] [(int)co.pos_z]);
+			px = float.Parse (csvFile [index] [0] [(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+			py = float.Parse (csvFile [index] [0] [(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+			pz = float.Parse (csvFile [index] [0] [(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 
-			rx = float.Parse (csvFile [index] [0] [(int)co.rot_x]);
-			ry = float.Parse (csvFile [index] [0] [(int)co.rot_y]);
-			rz = float.Parse (csvFile [index] [0] [(int)co.rot_z]);
+			rx = float.Parse (csvFile [index] [0] [(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+			ry = float.Parse (csvFile [index] [0] [(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+			rz = float.Parse (csvFile [index] [0] [(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler (rx, ry, rz);
 
 			g = Instantiate (Resources.Load ("Common_Prefabs/Building_env6"), pos, rot) as GameObject;
@@ -403,19 +403,19 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 			g.transform.rotation = rot;			
 
 			index = index + 1;
-			sx = float.Parse (csvFile [index] [0] [(int)co.sc_x]);	
-			sy = float.Parse (csvFile [index] [0] [(int)co.sc_y]);	
-			sz = float.Parse (csvFile [index] [0] [(int)co.sc_z]);	
+			sx = float.Parse (csvFile [index] [0] [(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);	
+			sy = float.Parse (csvFile [index] [0] [(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);	
+			sz = float.Parse (csvFile [index] [0] [(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);	
 			v = new Vector3 (sx, sy, sz);
 
-			px = float.Parse (csvFile [index] [0] [(int)co.pos_x]);
-			py = float.Parse (csvFile [index] [0] [(int)co.pos_y]);
-			pz = float.Parse (csvFile [index] [0] [(int)co.pos_z]);
+			px = float.Parse (csvFile [index] [0] [(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+			py = float.Parse (csvFile [index] [0] [(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+			pz = float.Parse (csvFile [index] [0] [(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 
-			rx = float.Parse (csvFile [index] [0] [(int)co.rot_x]);
-			ry = float.Parse (csvFile [index] [0] [(int)co.rot_y]);
-			rz = float.Parse (csvFile [index] [0] [(int)co.rot_z]);
+			rx = float.Parse (csvFile [index] [0] [(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+			ry = float.Parse (csvFile [index] [0] [(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+			rz = float.Parse (csvFile [index] [0] [(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler (rx, ry, rz);
 
 			g = Instantiate (Resources.Load ("T15_Prefabs/Player_platform"), pos, rot) as GameObject;
@@ -426,19 +426,19 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 		}
 		if (PlayGameType.environmentType == EnvironmentType.Simulation_Level_2_Simple) {
 			index = index + 1;
-			sx = float.Parse (csvFile [index] [0] [(int)co.sc_x]);	
-			sy = float.Parse (csvFile [index] [0] [(int)co.sc_y]);	
-			sz = float.Parse (csvFile [index] [0] [(int)co.sc_z]);	
+			sx = float.Parse (csvFile [index] [0] [(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);	
+			sy = float.Parse (csvFile [index] [0] [(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);	
+			sz = float.Parse (csvFile [index] [0] [(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);	
 			v = new Vector3 (sx, sy, sz);
 
-			px = float.Parse (csvFile [index] [0] [(int)co.pos_x]);
-			py = float.Parse (csvFile [index] [0] [(int)co.pos_y]);
-			pz = float.Parse (csvFile [index] [0] [(int)co.pos_z]);
+			px = float.Parse (csvFile [index] [0] [(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+			py = float.Parse (csvFile [index] [0] [(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+			pz = float.Parse (csvFile [index] [0] [(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 
-			rx = float.Parse (csvFile [index] [0] [(int)co.rot_x]);
-			ry = float.Parse (csvFile [index] [0] [(int)co.rot_y]);
-			rz = float.Parse (csvFile [index] [0] [(int)co.rot_z]);
+			rx = float.Parse (csvFile [index] [0] [(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+			ry = float.Parse (csvFile [index] [0] [(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+			rz = float.Parse (csvFile [index] [0] [(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler (rx, ry, rz);
 
 			g = Instantiate (Resources.Load ("T15_Prefabs/Player_platform"), pos, rot) as GameObject;
@@ -525,15 +525,15 @@ public class EmptyObjectCreator_T6_T7 : MonoBehaviour
 		}
 
 		// Extract the transform from the splitted data
-		sx = float.Parse (csvFile [index] [0] [(int)co.sc_x]);	
-		sy = float.Parse (csvFile [index] [0] [(int)co.sc_y]);	
-		sz = float.Parse (csvFile [index] [0] [(int)co.sc_z]);	
-		px = float.Parse (csvFile [index] [0] [(int)co.pos_x]);
-		py = float.Parse (csvFile [index] [0] [(int)co.pos_y]);
-		pz = float.Parse (csvFile [index] [0] [(int)co.pos_z]);
-		rx = float.Parse (csvFile [index] [0] [(int)co.rot_x]);
-		ry = float.Parse (csvFile [index] [0] [(int)co.rot_y]);
-		rz = float.Parse (csvFile [index] [0] [(int)co.rot_z]);
+		sx = float.Parse (csvFile [index] [0] [(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);	
+		sy = float.Parse (csvFile [index] [0] [(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);	
+		sz = float.Parse (csvFile [index] [0] [(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);	
+		px = float.Parse (csvFile [index] [0] [(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+		py = float.Parse (csvFile [index] [0] [(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+		pz = float.Parse (csvFile [index] [0] [(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
+		rx = float.Parse (csvFile [index] [0] [(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+		ry = float.Parse (csvFile [index] [0] [(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+		rz = float.Parse (csvFile [index] [0] [(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
 
 		g.transform.localScale = new Vector3 (sx, sy, sz);
