@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Builds a catapult level's scene in Awake from its layout table, so the objects exist before any
@@ -72,19 +73,19 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			index += 2;
 			//player_pos
 			Debug.Log ("index" + index);
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 			Debug.Log ("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			// Quaternion.Euler applies the z rotation first, then x, then y. Values in the table
 			// are in degrees.
 			rot = Quaternion.Euler(rx,ry,rz);
@@ -93,18 +94,18 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			index++;
 
 			//zoom
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load ("1env/Common_Prefabs/zoom"),pos,rot) as GameObject;
 			g.name = "zoom";
@@ -115,18 +116,18 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			index++;
 
 			//camera
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load ("Catapult/Camera"),pos,rot) as GameObject;
 			g.name = "Camera";
@@ -139,43 +140,43 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			
 			//demoCam
 			Debug.Log ("index" + index);
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 			Debug.Log ("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load ("1env/Common_Prefabs/DemoCam"),pos,rot) as GameObject;
 			g.name = "DemoCam";
 			// For the demo camera, the "child" column holds the field of view in degrees instead
 			// of a child count.
-			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child]);
+			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child], CultureInfo.InvariantCulture);
 			g.transform.localScale = v;
 			index++;
 
 			//DemoObject
 			Debug.Log ("index" + index);
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 			Debug.Log ("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			// Every level number loads the same DemoObject1 prefab, so adding a case here changes
 			// nothing unless the path changes.
@@ -207,19 +208,19 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			
 			//platform
 			Debug.Log ("index" + index);
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 			Debug.Log ("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load ("Catapult/catapultPlatform"),pos,rot) as GameObject;
 			g.name = "catapult_tower";
@@ -247,37 +248,37 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			index += 2;
 			//player_pos
 			Debug.Log ("index" + index);
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 			Debug.Log ("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load ("T15_Prefabs/player_pos"),pos,rot) as GameObject;
 			g.name = "player_pos";
 			index++;
 
 			//zoom
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load ("1env/Common_Prefabs/zoom"),pos,rot) as GameObject;
 			g.name = "zoom";
@@ -286,18 +287,18 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			index++;
 
 			//camera
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load ("Catapult/Camera"),pos,rot) as GameObject;
 			g.name = "Camera";
@@ -310,42 +311,42 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			
 			//demoCam
 			Debug.Log ("index" + index);
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 			Debug.Log ("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load ("1env/Common_Prefabs/DemoCam"),pos,rot) as GameObject;
 			g.name = "DemoCam";
 			// The "child" column is read as the demo camera's field of view.
-			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child]);
+			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child], CultureInfo.InvariantCulture);
 			g.transform.localScale = v;
 			index++;
 
 			//DemoObject
 			Debug.Log ("index" + index);
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 			Debug.Log ("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			switch(gameLevelType){
 			case 4 :
@@ -375,19 +376,19 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			
 			//platform
 			Debug.Log ("index" + index);
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 			Debug.Log ("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load ("Catapult/catapultPlatform"),pos,rot) as GameObject;
 			g.name = "catapult_tower";
@@ -416,37 +417,37 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			index += 2;
 			//player_pos
 			Debug.Log ("index" + index);
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 			Debug.Log ("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load ("T15_Prefabs/player_pos"),pos,rot) as GameObject;
 			g.name = "player_pos";
 			index++;
 
 			//zoom
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load ("1env/Common_Prefabs/zoom"),pos,rot) as GameObject;
 			g.name = "zoom";
@@ -455,18 +456,18 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			index++;
 
 			//camera
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load ("Catapult/Camera"),pos,rot) as GameObject;
 			g.name = "Camera";
@@ -478,42 +479,42 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			
 			//demoCam
 			Debug.Log ("index" + index);
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 			Debug.Log ("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load ("1env/Common_Prefabs/DemoCam"),pos,rot) as GameObject;
 			g.name = "DemoCam";
 			// The "child" column is read as the field of view.
-			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child]);
+			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child], CultureInfo.InvariantCulture);
 			g.transform.localScale = v;
 			index++;
 
 			//DemoObject
 			Debug.Log ("index" + index);
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 			Debug.Log ("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			switch(gameLevelType){
 			case 4 :
@@ -543,19 +544,19 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			
 			//platform
 			Debug.Log ("index" + index);
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
 
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3 (px, py, pz);
 			Debug.Log ("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			// This level loads the catapult_tower prefab, while levels 1 and 2 load
 			// catapultPlatform. All three are named "catapult_tower" in the scene.
@@ -601,19 +602,18 @@ public class EmptyObjectGeneratorT14 : MonoBehaviour {
 			current.transform.parent = prev.transform;
 		}
 		// float.Parse throws FormatException on an empty or non-numeric cell and aborts the whole
-		// build. It also uses the current culture, so a comma-decimal locale reads "1.5"
-		// differently.
-		sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		// build. It uses the invariant culture, so "1.5" reads the same in every locale.
+		sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 
-		px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 
 		current.transform.localScale = new Vector3 (sx, sy, sz);
 		current.transform.localPosition = new Vector3 (px, py, pz);
