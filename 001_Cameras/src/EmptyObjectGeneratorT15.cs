@@ -355,6 +355,18 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				
 				index++;
 				
+				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				pos = new Vector3 (px, py, pz);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rot = Quaternion.Euler (rx, ry, rz);
+				g = Instantiate (Resources.Load ("T15_Prefabs/Sackk"), pos, rot) as GameObject;
+				g.name = "Sackk";
+				index++;
+				
 				
 				Debug.Log("index"+index);
 				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
@@ -717,6 +729,18 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				
 				g.name = "player_pos";
 				
+				index++;
+				
+				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				pos = new Vector3 (px, py, pz);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rot = Quaternion.Euler (rx, ry, rz);
+				g = Instantiate (Resources.Load ("T15_Prefabs/Sackk"), pos, rot) as GameObject;
+				g.name = "Sackk";
 				index++;
 				
 				
