@@ -29,9 +29,11 @@ public class AIAnimation : MonoBehaviour {
 		}
 	}
 	public virtual void SetSpeed(float speed) {
-		// At or below minimumRunSpeed nothing changes, so the current clip keeps playing.
+		// At or below minimumRunSpeed the AI cross-fades back to idle.
 		if (speed > minimumRunSpeed) {
 			((Component) this).GetComponent<Animation>().CrossFade("run");
+		} else {
+			((Component) this).GetComponent<Animation>().CrossFade("idle");
 		}
 	}
 }
