@@ -214,6 +214,25 @@ namespace Tests
 			Assert.Equal("Target", fire.hitObjectInfo.name);
 		}
 
+		[Fact]
+		public void CatapultFiredWithNothingUnderTheAimStillThrowsAndReloads()
+		{
+			PlayGameType.singlePlayWeapon = SinglePlayWeapon.Catapult;
+			PlayGameType.singlePlayGameType = SinglePlayGameType.TypeEleven;
+			SettingsLanlerio.isSound = false;
+			HUD.fireenabled = false;
+			Make("catapult_baseNew");
+			GameObject rig = (GameObject)Object.Instantiate(Resources.Load("Catapult/Camera"));
+			rig.name = "Camera";
+			Host.Run(2);
+			CatapultLauncher launcher = rig.GetComponent<CatapultLauncher>();
+			Assert.Null(rig.GetComponent<CatapultAim>().hit.collider);
+			HUD.fireenabled = true;
+			Host.RunSeconds(1.5f);
+			Assert.True(launcher.projectileShooter.arrows[0].gameObject.activeSelf);
+			Assert.Equal(1, launcher.catapultInHand);
+		}
+
 		// A player past the starting tutorial with the first episode won and the second open; its first
 		// mission picked on the map and played, the level's scene holding its builder, HUD and opening screen.
 		static string PlayEpisodeTwo(int frames, string taps, params string[] scene)

@@ -104,7 +104,7 @@ public class CatapultLauncher : MonoBehaviour {
             this.nextFireTime = Time.time + this.fireRate;
             // The target is read after this delay, so it reflects the aim at release.
             yield return new WaitForSeconds(0.16f);
-            this.projectileShooter.hitInfoObj = this.catapultPos.hit.collider.gameObject;
+            this.projectileShooter.hitInfoObj = (this.catapultPos.hit.collider != null) ? this.catapultPos.hit.collider.gameObject : null;
             ((GameObject) this.fireball.gameObject).SetActive(false);
             this.projectileShooter.FireArrow(this.pos, this.catapultPos.enemyposition);
             HUD.rfire = true;
