@@ -190,6 +190,7 @@ public	float scalefactor;
 	public virtual void setHitPoints (float dam)
 	{
 		hitPoints = (int)maxhitpoint;
+		alive = true;
 	}
 
 	public virtual void ApplyDamage (float damage, Vector3 dir, int factor)
@@ -247,8 +248,8 @@ public	float scalefactor;
 		if (!((enemy_aitimingEnemy)GetComponent (typeof(enemy_aitimingEnemy))).enabled)
 			SoundOfHit ();
 
-		// alive is cleared only in the opponent branch below, so this block runs once for an
-		// opponent even if more damage arrives before it is destroyed.
+		// alive is cleared below when this block runs, so it runs once even if more damage
+		// arrives before the object is destroyed.
 		if (hitPoints <= 0.0 && alive == true)
 		{
 			// The coin award for a one-hit kill depends on count, which ApplyDamage increments
@@ -292,6 +293,7 @@ public	float scalefactor;
 			
 			// Death runs as a coroutine so the ragdoll spawns before this object is destroyed one
 			// frame later.
+			alive = false;
 			StartCoroutine (waiting (dir, factor));
 			
 			if (!isEnemyHeli && opponent)
