@@ -254,8 +254,7 @@ public class DamageReceiverBallista : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Subtracts the damage field, not damage1; each caller sets the field before calling, so a
-	/// direct damagePar call uses whatever damage was last set.
+	/// Subtracts damage1 from hit points.
 	/// </summary>
 	public virtual void ApplyDamage(float damage1, Vector3 dir, int factor)
 	{
@@ -265,7 +264,7 @@ public class DamageReceiverBallista : MonoBehaviour
 		{
 			count++;
 			// parseInt truncates the float damage to an int before it is subtracted.
-			hitPoints -= UnityBuiltins.parseInt(damage);
+			hitPoints -= UnityBuiltins.parseInt(damage1);
 		}
 		// alive makes the kill logic run once; later calls at zero health only set damageShow.
 		if (!((float)hitPoints > 0f) && alive)
