@@ -194,11 +194,11 @@ public class DamageReceiverHorseCart : MonoBehaviour
 		if (hitPoints > 0)
 		{
 			count++;
-			// Subtracts the damage field, not damage1; a zero value is skipped, but count is still
+			// Subtracts damage1; a zero value is skipped, but count is still
 			// incremented.
-			if (damage != 0f)
+			if (damage1 != 0f)
 			{
-				hitPoints = (int)((float)hitPoints - damage);
+				hitPoints = (int)((float)hitPoints - damage1);
 			}
 		}
 		if (!((float)hitPoints > 0f) && alive)
