@@ -177,6 +177,7 @@ public class DamageReceiverT14BoatGaurd : MonoBehaviour {
 		}	
 		
 		if (hitPoints<=0 && alive){
+				alive = false;
 				
 				boatGuardAnim.died=true;
 				ScoreSinglePlayer.ExperienceCalculate(ScoreSinglePlayer.ExperienceFactor.SoldierKill);              
