@@ -31,6 +31,8 @@ public class SpearThrowScript : MonoBehaviour
 	[NonSerialized]
 	public static RaycastHit hit;
 
+	private RaycastHit stuckHit;
+
 	public float speed;
 
 	public GameObject hitPoint;
@@ -78,24 +80,24 @@ public class SpearThrowScript : MonoBehaviour
 	{
 		if (hasHit)
 		{
-			// hit is static, so every spear reads the most recent raycast result of any spear.
-			if (hit.collider.transform.root.name.Contains("realenemy"))
+			// stuckHit holds this spear's own hit, captured when it stuck.
+			if (stuckHit.collider.transform.root.name.Contains("realenemy"))
 			{
-				if (!((DamageReceiver)hit.transform.root.GetComponent(typeof(DamageReceiver))).alive || ((enemy_ai_timimg)hit.transform.root.GetComponent(typeof(enemy_ai_timimg))).move)
+				if (!((DamageReceiver)stuckHit.transform.root.GetComponent(typeof(DamageReceiver))).alive || ((enemy_ai_timimg)stuckHit.transform.root.GetComponent(typeof(enemy_ai_timimg))).move)
 				{
 					gameObject.transform.parent = null;
 					gameObject.SetActive(false);
 				}
 			}
-			else if (hit.collider.transform.root.name.Contains("MK_Horse"))
+			else if (stuckHit.collider.transform.root.name.Contains("MK_Horse"))
 			{
-				if (!((KnightDamageReceiver)hit.transform.root.GetComponent(typeof(KnightDamageReceiver))).alive)
+				if (!((KnightDamageReceiver)stuckHit.transform.root.GetComponent(typeof(KnightDamageReceiver))).alive)
 				{
 					gameObject.transform.parent = null;
 					gameObject.SetActive(false);
 				}
 			}
-			else if (hit.collider.transform.root.name.Contains("soldier19") && !((DamageReceiverSoldier)hit.transform.root.GetComponent(typeof(DamageReceiverSoldier))).alive)
+			else if (stuckHit.collider.transform.root.name.Contains("soldier19") && !((DamageReceiverSoldier)stuckHit.transform.root.GetComponent(typeof(DamageReceiverSoldier))).alive)
 			{
 				gameObject.transform.parent = null;
 				gameObject.SetActive(false);
@@ -137,6 +139,7 @@ public class SpearThrowScript : MonoBehaviour
 							this.hitPoint = (GameObject)UnityEngine.Object.Instantiate(new GameObject(), hit.point, transform.root.rotation);
 							hitPoint.transform.parent = hit.transform;
 							GetComponent<Collider>().isTrigger = true;
+							stuckHit = hit;
 							hasHit = true;
 							UnityEngine.Debug.Log("TIMER:" + TimeT);
 							gameObject.transform.parent = hitPoint.gameObject.transform;
