@@ -202,6 +202,7 @@ public class aimchangescript : MonoBehaviour
                         VDamageReceiver.stat = false;
                         VkDamageReceiver.stat = false;
                         DamageReceiverHorseCart.stat = false;
+                        DamageReceiver12.stat = false;
                         this.time_delay = 0;
                     }
                 }
@@ -233,6 +234,7 @@ public class aimchangescript : MonoBehaviour
             KnightDamageReceiver.stat = false;
             VDamageReceiver.stat = false;
             VkDamageReceiver.stat = false;
+            DamageReceiver12.stat = false;
             aimchangescript.ekaurtexture = false;
         }
     }
