@@ -30,8 +30,8 @@ public class controlwave : MonoBehaviour
 	/// flagging the next.
 	/// </summary>
 	public virtual void Update (){
-		if (something) {
-			// count1 is never bounded, so once all 14 rows are used the next index throws.
+		if (something && count1 < wave1.Length) {
+			// count1 stops at the number of rows, so no wave starts after the last one.
 			nextwave(wave1[count1]);
 		something = false;
 		count1++;
