@@ -77,11 +77,11 @@ public class explosion1 : MonoBehaviour {
 				var targetVec = (target - hitTransformPosition).normalized;
 				// Falloff is 20 per unit from a point 1 unit above the root Rigidbody. For
 				// example, damage 100 at 2 units gives 60.
-				damage = (int) (damage - 20 * (hitTransformPosition - target).magnitude);
-				var par = new damagePar(damage, targetVec, 3);
+				var hitDamage = (int) (damage - 20 * (hitTransformPosition - target).magnitude);
+				var par = new damagePar(hitDamage, targetVec, 3);
 				// EnemyHeli gets a plain int. Other roots get a damagePar sent up the hierarchy.
 				if (((Component) ((Component) col.GetComponent<Collider>()).transform.root).gameObject.name.Equals("EnemyHeli")) {
-					((Component) ((Component) col.GetComponent<Collider>()).transform.root).gameObject.SendMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+					((Component) ((Component) col.GetComponent<Collider>()).transform.root).gameObject.SendMessage("ApplyDamage", hitDamage, SendMessageOptions.DontRequireReceiver);
 				} else {
 					((Component) ((Component) col.GetComponent<Collider>()).transform.root).gameObject.SendMessageUpwards("ApplyDamage", par, SendMessageOptions.DontRequireReceiver);
 				}
@@ -104,8 +104,8 @@ public class explosion1 : MonoBehaviour {
 			if (((Component) ((Component) col.GetComponent<Collider>()).transform.root).GetComponent<Rigidbody>() != null && ((Component) col.GetComponent<Collider>()).gameObject.tag == "blood") {
 				var target = ((Component) ((Component) col.GetComponent<Collider>()).transform.root).GetComponent<Rigidbody>().position + new Vector3(0, 1, 0);
 				var targetVec = (target - hitPoint).normalized;
-				damage = (int) (damage - 20 * (hitPoint - target).magnitude);
-				var par = new damagePar(damage, targetVec, 3);
+				var hitDamage = (int) (damage - 20 * (hitPoint - target).magnitude);
+				var par = new damagePar(hitDamage, targetVec, 3);
 				if (((Component) ((Component) col.GetComponent<Collider>()).transform.root).gameObject.name.Equals("EnemyHeli")) {
 					((Component) ((Component) col.GetComponent<Collider>()).transform.root).gameObject.SendMessage("ApplyDamage", 0, SendMessageOptions.DontRequireReceiver);
 				} else {
