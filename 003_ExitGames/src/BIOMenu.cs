@@ -28,7 +28,7 @@ public class BIOMenu : MonoBehaviour
 
     private string[] buttonnames = { "PURSUIT OF THE KING", "BATTLES OF ARCHERS" };
     private string[] lowerBtnNames = { "CAMPAIGN MODE", "MULTIPLAYER BATTLES" };
-    private string[] buttonSprites = { "multi_player_selection_image.jpg", "single_player_selection_image.jpg" };
+    private string[] buttonSprites = { "single_player_selection_image.jpg", "multi_player_selection_image.jpg" };
     public static GameType gameType;
     public AudioClip SoundClick;
 
@@ -68,13 +68,6 @@ public class BIOMenu : MonoBehaviour
         }
 
         instance = this;
-        // Any Photon object left from a finished match is destroyed before the menu is built, so a
-        // new battle starts on a fresh connection.
-        if (usePhoton.instance != null)
-        {
-            DestroyImmediate(usePhoton.instance.gameObject);
-            usePhoton.instance = null;
-        }
         if (SceneLoader.isLowerDevice)
         {
             GameObject splashRef = GameObject.Find("Splash");
@@ -93,6 +86,13 @@ public class BIOMenu : MonoBehaviour
         {
             existingPhotonRef.GameInstance.Disconnect();
             existingPhotonRef.GameInstance = null;
+        }
+        // Any Photon object left from a finished match is destroyed before the menu is built, so a
+        // new battle starts on a fresh connection.
+        if (usePhoton.instance != null)
+        {
+            DestroyImmediate(usePhoton.instance.gameObject);
+            usePhoton.instance = null;
         }
 
         text1 = new UIText(textToolkit, "Go_24", "Go_24.png");
