@@ -61,6 +61,8 @@ public class BallistaArrowScript : MonoBehaviour
     public void Initialize()
     {
         hasHit = false;
+        raycast = false;
+        detect = true;
         oldPos = newPos;
         temp = true;
         speed = 30f;
