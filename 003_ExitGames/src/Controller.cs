@@ -103,8 +103,8 @@ public class Controller : MonoBehaviour
     LinkedList<Material[]> aa;
     Material[] m;
 
-    List<Material[]> matsListSkin = new List<Material[]>();
-    List<Material[]> matsListParts = new List<Material[]>();
+    Dictionary<Renderer, Material[]> matsListSkin = new Dictionary<Renderer, Material[]>();
+    Dictionary<Renderer, Material[]> matsListParts = new Dictionary<Renderer, Material[]>();
     KnightHorseGenerator KHGenerator;
     EnemyTriggering enemyTriggering;
 
@@ -358,7 +358,7 @@ public class Controller : MonoBehaviour
                         for (int l = 0; l < soldierSkin.Length; l++)
                         {
                             Material[] e = soldierSkin[l].materials;
-                            matsListSkin.Add(e);
+                            if (!matsListSkin.ContainsKey(soldierSkin[l])) { matsListSkin.Add(soldierSkin[l], e); }
                             for (int k = 0; k < e.Length; k++)
                             {
 
@@ -369,7 +369,7 @@ public class Controller : MonoBehaviour
                         for (int l = 0; l < soldierParts.Length; l++)
                         {
                             Material[] f = soldierParts[l].materials;
-                            matsListParts.Add(f);
+                            if (!matsListParts.ContainsKey(soldierParts[l])) { matsListParts.Add(soldierParts[l], f); }
                             for (int k = 0; k < f.Length; k++)
                             {
 
@@ -420,7 +420,8 @@ public class Controller : MonoBehaviour
 
                                 for (int k = 0; k < c.Length; k++)
                                 {
-                                    soldierSkin[l].materials = matsListSkin[l];
+                                    if (matsListSkin.ContainsKey(soldierSkin[l]))
+                                        soldierSkin[l].materials = matsListSkin[soldierSkin[l]];
 
                                 }
                             }
@@ -430,7 +431,8 @@ public class Controller : MonoBehaviour
 
                                 for (int k = 0; k < d.Length; k++)
                                 {
-                                    soldierParts[l].materials = matsListParts[l];
+                                    if (matsListParts.ContainsKey(soldierParts[l]))
+                                        soldierParts[l].materials = matsListParts[soldierParts[l]];
 
                                 }
                             }
