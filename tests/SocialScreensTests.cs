@@ -142,6 +142,23 @@ namespace Tests
 			}
 		}
 
+		// a legion edited and saved as it is keeps its symbol, type and minimum rank
+		[Fact]
+		public void AnEditedLegionKeepsWhatWasNotChanged()
+		{
+			using (StandInServer server = Server())
+			{
+				server.Answer("/CreateLegion", "true");
+				Open("CreatePlatoon").SendMessage("Edit_Platoon", MiniJsonExtensions.hashtableFromJson(Legion.Replace("Anyone Can Join", "Closed").Replace("\"Warrior\"", "\"Knight\"")));
+				Host.Run(2);
+				Assert.True(Shows("Knight") && ShowsSprite("Wolf.png"));
+				Tap("Editsave");
+				RunUntil(() => server.Received.Any(r => r.StartsWith("/CreateLegion")));
+				string sent = Uri.UnescapeDataString(server.Received.First(r => r.StartsWith("/CreateLegion")));
+				Assert.Contains("legion_id=31&json={\"legion_symbol\":\"Wolf.png\",\"legion_tag_line\":\"Hold the pass\",\"legion_type\":\"Closed\",\"min_rank_required\":\"Knight\"}", sent);
+			}
+		}
+
 		[Fact]
 		public void TheLegionChatShowsItsMessagesAndSendsOne()
 		{

@@ -175,6 +175,15 @@ public class CreatePlatoon : MonoBehaviour {
 	public void edit()
 	{
 		Hashtable platoon= (Hashtable)PlatonDetails["data"];
+		int symbolIndex = Array.IndexOf(platooSymbols, platoon["symbol"].ToString());
+		if(symbolIndex >= 0)
+			pltoonSymbolSelected = symbolIndex;
+		int typeIndex = Array.IndexOf(platoonTypes, platoon["type"].ToString());
+		if(typeIndex >= 0)
+			platoonNo = typeIndex;
+		int rankIndex = Array.IndexOf(rankName, Convert.ToString(platoon["min_rank_required"]));
+		if(rankIndex >= 0)
+			rankNo = rankIndex;
 		
 		UITextInstance  textPlatoonName = text3.addTextInstance("Legion Name :",0,0,1f,0);
 		textPlatoonName.color = GlobalScript.creamColor;
@@ -324,7 +333,7 @@ public class CreatePlatoon : MonoBehaviour {
 		leftarrow2 = UIButton.create(buttonToolkit, "left arrow button 2.png","left arrow button 2.png",0,0,-1);
 		leftarrow2.showScaleAnim = true;
 		leftarrow2.setSize(leftarrow2.width*1.11f*score_factor,leftarrow2.height*1.072f*score_factor);
-		leftarrow2.hidden = true;
+		leftarrow2.hidden = rankNo <= 0;
 		leftarrow2.parentUIObject = leaderBoardBackground;
 		leftarrow2.positionFromTopLeft(0.815f,0.41f);
 		leftarrow2.setName("LeftArrow2");
@@ -332,7 +341,7 @@ public class CreatePlatoon : MonoBehaviour {
 		leftarrow2.touchDownSound = buttonSound;
 
         
-		rankText = text3.addTextInstance("Warrior",0,0,1,0);
+		rankText = text3.addTextInstance(rankName[rankNo],0,0,1,0);
 		rankText.color = GlobalScript.orangeNameColor;
 		rankText.parentUIObject = leaderBoardBackground;
 		if(SceneLoader.DEVICEFACTOR == "_iphone4" || SceneLoader.DEVICEFACTOR == "_iphone5" || SceneLoader.DEVICEFACTOR == "_iphone6p" || SceneLoader.DEVICEFACTOR == "_iphone6") {
@@ -390,6 +399,7 @@ public class CreatePlatoon : MonoBehaviour {
 	
 	public void Create_Platoon()
 	{
+		pltoonSymbolSelected = 0;
 		
 		UITextInstance  textPlatoonName = text3.addTextInstance("Legion Name :",0,0,1f,0);
 		textPlatoonName.color = GlobalScript.creamColor;
