@@ -185,8 +185,8 @@ public class DamageReceiver_Refactor : MonoBehaviour
 			bool collide = true; int value = 0;int a =  (1 << 24)| (1 << 9) | (1 << 8);LayerMask mask = 0;			mask.value = a;
             List<int> random1 = new List<int>(usePhoton.instance.GameInstance.area1.RandomPoints.Length);
 			// Keeps picking random spawn points until one has no layer 8 or 9 collider within 15
-			// units. If every point stays blocked, the loop never ends. Indices are drawn with
-			// repetition allowed.
+			// units. If every point stays blocked, the last point tried is used. Indices are drawn
+			// without repetition.
 			while(collide)
 			{
 			    if (random1.Count == 0)
@@ -198,6 +198,7 @@ public class DamageReceiver_Refactor : MonoBehaviour
 			    }
                 int rand = UnityEngine.Random.Range(0,random1.Count);
 			    int index = random1[rand];
+			    random1.RemoveAt(rand);
                 Collider[] make = Physics.OverlapSphere(usePhoton.instance.GameInstance.area1.RandomPoints[index].transform.position,15,mask);
 				// The foreach below overrides this result, so only the layer of the last collider
 				// it checks counts, unless a layer 8 or 9 collider breaks out first.
@@ -220,7 +221,13 @@ public class DamageReceiver_Refactor : MonoBehaviour
 					else 
 					{
 						collide = false;
+						value = index;
 					}
+				}
+				if(collide && random1.Count == 0)
+				{
+					value = index;
+					break;
 				}
 			}
 			transform.position = usePhoton.instance.GameInstance.area1.RandomPoints[value].transform.position;
