@@ -207,10 +207,9 @@ public class EditName : MonoBehaviour {
 			 keyboard = null;
 			 }
 			new_name_is = stringPlatoonName;
-			enableToolkitTouches();
 			
-			// A blank or whitespace-only name does nothing after the touches come back, and the
-			// dialog stays open.
+			// A blank or whitespace-only name does nothing, and the dialog stays open with touches
+			// still blocked.
 			if(stringPlatoonName.Trim() != string.Empty)
 			{
 				if(editplatoonName != null)
@@ -227,9 +226,9 @@ public class EditName : MonoBehaviour {
 	
 	void savePlatoonNAme()
 	{
-		// Add throws if "legion_name" is already there, so a second confirm in the same dialog
-		// fails here.
-		myDic.Add("legion_name",stringPlatoonName);
+		// The indexer replaces any "legion_name" already there, so a second confirm in the same
+		// dialog works.
+		myDic["legion_name"] = stringPlatoonName;
 	    string json = MiniJSON.jsonEncode (myDic);
 	 	StartCoroutine(DataToURLPlatoon(json, editplatoonName["id"].ToString()));
 	}
@@ -244,8 +243,14 @@ public class EditName : MonoBehaviour {
 
       	WWW www = new WWW(ServerUrls.url_CreateLegion, form);
      	yield return www;
+     	if(!string.IsNullOrEmpty(www.error))
+     	{
+     		www.Dispose();
+     		yield break;
+     	}
      	www.Dispose();
      	www = null;
+     	enableToolkitTouches();
      	Destroy(gameObject);
      	editplatoonName = null;
      	CreatePlatoon.display_info = true;
@@ -284,6 +289,7 @@ public class EditName : MonoBehaviour {
      	// reply leaves it open.
      	if(response == "true") 
      	{
+			enableToolkitTouches();
 			Destroy(gameObject);
 			LeaderBoardParsing.storageTabel5=null;
 		    muNewProfile.personal = (GameObject) Instantiate(Resources.Load("PersonalProfile"));
