@@ -146,6 +146,7 @@ public class ElephantAnimation : MonoBehaviour
             // The walk trigger is cleared once the state is reached, so a later return to an idle
             // state does not bounce straight back into walking.
             anim.SetBool(e_walk, false);
+            walk = false;
             // soundstop marks that the walking sound was the last one started, so the
             // idleLookAround branch knows to silence it.
             soundstop = true;
@@ -423,8 +424,8 @@ public class ElephantAnimation : MonoBehaviour
 
             anim.speed = 1f;
             anim.SetBool(e_walk, false);
-            // walk is not cleared here, so it stays set until idlewait or idleLookAround consumes
-            // it.
+            // walk is not cleared here, so it stays set until the walk state, idlewait or
+            // idleLookAround consumes it.
             if (walk)
             {
 
