@@ -165,14 +165,16 @@ public class EmptyObjectGeneratorT11E2 : MonoBehaviour {
         rz = float.Parse(csvFile[index][0][7]);
 
         rot = Quaternion.Euler(rx,ry,rz);
-        // Only levels 1, 4 and 6 have a demo object prefab. For any other level, g still points to
-        // the demo camera, so that object is renamed and searched for the component instead.
+        // Only levels 1, 4 and 6 have a demo object prefab of their own. Any other level uses
+        // DemoObject1.
         if(PlayGameType.singlePlayGameTypeLevel==1)
        g = Instantiate(Resources.Load("T11_Prefabs/DemoObject1"), pos, rot) as GameObject;
         else if(PlayGameType.singlePlayGameTypeLevel==4)
             g = Instantiate(Resources.Load("T11_Prefabs/DemoObject4"), pos, rot) as GameObject;
         else if (PlayGameType.singlePlayGameTypeLevel == 6)
             g = Instantiate(Resources.Load("T11_Prefabs/DemoObject3"), pos, rot) as GameObject;
+        else
+            g = Instantiate(Resources.Load("T11_Prefabs/DemoObject1"), pos, rot) as GameObject;
         g.name="DemoObject";
         // Looked up by name, so this depends on the demo camera created above being named
         // "DemoCam".
