@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Builds the level's scene from one layout table in Awake. The table holds a tree of plain layout
@@ -84,20 +85,20 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 			Debug.Log("index"+ index);
 			//****** G0
 			
-				sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);
 				
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 				Debug.Log("vec"+pos);
 				
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 
 				// Angles are in degrees; Unity applies them as z, then x, then y.
 				rot = Quaternion.Euler(rx,ry,rz);
@@ -111,17 +112,17 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 
 			//*********
 
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);				
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);				
-			rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			// The zoom object has to exist before the main camera row, since the camera takes its
 			// first two children.
@@ -132,17 +133,17 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 			index++;
 		
 		//***********
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				g = Instantiate(Resources.Load("Catapult/Camera"),pos,rot) as GameObject;
 			g.name = "Camera";
@@ -160,24 +161,24 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 			Debug.Log("index"+ index);
 			//****** G0
 			
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec"+pos);
-			rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"),pos,rot) as GameObject;
 			g.name = "DemoCam";
 			// Column 1 holds the child count in layout rows, but in the demo camera row it holds
 			// the field of view in degrees.
-			g.GetComponent<Camera>().fieldOfView = float.Parse (csvFile[index][0][1]);
+			g.GetComponent<Camera>().fieldOfView = float.Parse (csvFile[index][0][1], CultureInfo.InvariantCulture);
 			g.transform.localScale = v;
 			index++;
 			
@@ -186,20 +187,20 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 			Debug.Log("index"+ index);
 			//****** G0
 			
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec"+pos);
 			
-			rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			
 			rot = Quaternion.Euler(rx,ry,rz);
 			
@@ -252,20 +253,20 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 			Debug.Log("index"+ index);
 			//****** G0
 			
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec"+pos);
 			
-			rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			
 			rot = Quaternion.Euler(rx,ry,rz);
 			
@@ -292,18 +293,18 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 				
 				//****** G0
 				
-				sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);
 				
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				
 				rot = Quaternion.Euler(rx,ry,rz);
 				
@@ -313,17 +314,17 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 				index++;
 				
 				//*********
-				sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);				
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);				
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				g = Instantiate(Resources.Load("1env/Common_Prefabs/zoom"),pos,rot) as GameObject;
 				g.name = "zoom";
@@ -332,17 +333,17 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 				index++;
 				
 				//*********
-				sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				g = Instantiate(Resources.Load("Catapult/Camera"),pos,rot) as GameObject;
 				g.name = "Camera";
@@ -357,22 +358,22 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 				Debug.Log("index"+ index);
 				//****** G0
 				
-				sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec"+pos);
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				g = Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"),pos,rot) as GameObject;
 				g.name = "DemoCam";
-				g.GetComponent<Camera>().fieldOfView = float.Parse (csvFile[index][0][1]);
+				g.GetComponent<Camera>().fieldOfView = float.Parse (csvFile[index][0][1], CultureInfo.InvariantCulture);
 				g.transform.localScale = v;
 				index++;
 				
@@ -381,20 +382,20 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 				Debug.Log("index"+ index);
 				//****** G0
 				
-				sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);
 				
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec"+pos);
 				
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				
 				rot = Quaternion.Euler(rx,ry,rz);
 				
@@ -406,20 +407,20 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 				Debug.Log("index"+ index);
 				//****** G0
 				
-				sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);
 				
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec"+pos);
 				
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				
 				rot = Quaternion.Euler(rx,ry,rz);
 				
@@ -445,18 +446,18 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 			
 			//****** G0
 			
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
-			rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			
 			rot = Quaternion.Euler(rx,ry,rz);
 			
@@ -466,17 +467,17 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 			index++;
 			
 			//*********
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);				
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);				
-			rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load("1env/Common_Prefabs/zoom"),pos,rot) as GameObject;
 			g.name = "zoom";
@@ -485,17 +486,17 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 			index++;
 			
 			//*********
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
-			rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load("Catapult/Camera"),pos,rot) as GameObject;
 			g.name = "Camera";
@@ -510,22 +511,22 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 			Debug.Log("index"+ index);
 			//****** G0
 			
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec"+pos);
-			rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx,ry,rz);
 			g = Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"),pos,rot) as GameObject;
 			g.name = "DemoCam";
-			g.GetComponent<Camera>().fieldOfView = float.Parse (csvFile[index][0][1]);
+			g.GetComponent<Camera>().fieldOfView = float.Parse (csvFile[index][0][1], CultureInfo.InvariantCulture);
 			g.transform.localScale = v;
 			index++;
 			
@@ -534,20 +535,20 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 			Debug.Log("index"+ index);
 			//****** G0
 			
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec"+pos);
 			
-			rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			
 			rot = Quaternion.Euler(rx,ry,rz);
 			
@@ -561,20 +562,20 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 			Debug.Log("index"+ index);
 			//****** G0
 			
-			sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec"+pos);
 			
-			rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			
 			rot = Quaternion.Euler(rx,ry,rz);
 			
@@ -602,19 +603,19 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 				Debug.Log("index"+ index);
 				//****** G0
 				
-				sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);
 				
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec"+pos);
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				
 				rot = Quaternion.Euler(rx,ry,rz);
 				
@@ -622,18 +623,18 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 				g.name = "player_pos";
 				index++;
 				
-				sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);
 				
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				g = Instantiate(Resources.Load("1env/Common_Prefabs/zoom"),pos,rot) as GameObject;
 				g.name = "zoom";
@@ -641,17 +642,17 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 				g.transform.localScale = v;
 				index++;
 				
-				sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				g = Instantiate(Resources.Load("Catapult/Camera"),pos,rot) as GameObject;
 				g.name = "Camera";
@@ -666,22 +667,22 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 				Debug.Log("index"+ index);
 				//****** G0
 				
-				sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec"+pos);
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				g = Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"),pos,rot) as GameObject;
 				g.name = "DemoCam";
-				g.GetComponent<Camera>().fieldOfView = float.Parse (csvFile[index][0][1]);
+				g.GetComponent<Camera>().fieldOfView = float.Parse (csvFile[index][0][1], CultureInfo.InvariantCulture);
 				g.transform.localScale = v;
 				index++;
 				
@@ -690,20 +691,20 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 				Debug.Log("index"+ index);
 				//****** G0
 				
-				sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);
 				
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec"+pos);
 				
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				
 				rot = Quaternion.Euler(rx,ry,rz);
 				
@@ -716,20 +717,20 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 				Debug.Log("index"+ index);
 				//****** G0
 				
-				sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3(sx,sy,sz);
 				
-				px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec"+pos);
 				
-				rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				
 				rot = Quaternion.Euler(rx,ry,rz);
 				
@@ -768,15 +769,15 @@ public class EmptyObjectGeneratorT12 : MonoBehaviour {
 			g.transform.parent = prev.transform;
 		}
 		
-		sx =  float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy =  float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz =  float.Parse(csvFile[index][0][(int)co.sc_z]);
-		px =  float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py =  float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz =  float.Parse(csvFile[index][0][(int)co.pos_z]);
-		rx =  float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry =  float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz =  float.Parse(csvFile[index][0][(int)co.rot_z]);
+		sx =  float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy =  float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz =  float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
+		px =  float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py =  float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz =  float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
+		rx =  float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry =  float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz =  float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		
 		g.transform.localScale = new Vector3(sx,sy,sz);
 		g.transform.localPosition = new Vector3(px,py,pz);
