@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Builds a level from a table named by the current level number. It first creates a tree of empty
@@ -94,23 +95,23 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 		   	// That row is the zoom rig.
 		   	index = index + 2;
 
-			   // float.Parse uses the current culture. Values written with a dot as the decimal
-			   // separator can fail on machines that use a comma. Every numeric column in a row is
+			   // float.Parse uses the invariant culture, so values written with a dot as the decimal
+			   // separator read the same on machines that use a comma. Every numeric column in a row is
 			   // parsed, so every one of them must hold a number, even when the value is not used.
-			   sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+			   sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				// Unity applies these Euler angles in z, x, y order. Swapping the order of the
 				// columns would change the resulting orientation.
 				rot = Quaternion.Euler(rx,ry,rz);
@@ -124,20 +125,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				g.transform.localScale = v;
 				//camera
 				index++;
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 			
 				// The main camera row is the second row after END.
@@ -149,46 +150,46 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				index ++;
 
 		   		Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 			   	Debug.Log("vec" + pos);
 			
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 			
 				g = Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"),pos,rot) as GameObject;
 				g.name = "DemoCam";
 				// The field of view comes from the child column of this row, so the value there is
 				// in degrees, not a child count.
-				g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]);
+				g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture);
 				g.transform.localScale = v;
 
 
 				index ++;
 				Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 			   	Debug.Log("vec" + pos);
 			
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 
 
@@ -207,20 +208,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				
 				index ++;
 				Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 			   	Debug.Log("vec" + pos);
 								
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				// Instantiated at the prefab's own pose. Only its first three children are moved,
@@ -233,20 +234,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				
 				index ++;
 				Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 			   	Debug.Log("vec" + pos);
 								
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 
 				// Second child of the same prop. It takes the next row.
@@ -255,20 +256,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				
 				index ++;
 				Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 			   	Debug.Log("vec" + pos);
 								
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 
 				// Third child. The prefab must have at least three children, or GetChild throws.
@@ -325,20 +326,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				
 				index = index + 2;
 
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				g = Instantiate(Resources.Load("1env/Common_Prefabs/zoom"),pos,rot) as GameObject;
@@ -347,20 +348,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				g.transform.localScale = v;
 				//camera
 				index++;
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				g = Instantiate(Resources.Load("1env/Common_Prefabs/Camera"),pos,rot) as GameObject;
@@ -371,44 +372,44 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				index ++;
 				
 				Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				g = Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"),pos,rot) as GameObject;
 				g.name = "DemoCam";
-				g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]);
+				g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture);
 				g.transform.localScale = v;
 				
 				
 				index ++;
 				Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				// Only levels 3 and 4 load the target here. For other levels, g still holds the
@@ -424,20 +425,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				index ++;
 
 				Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx, ry, rz);
 				
 				// One row places the whole prop, using its position and rotation. Its scale
@@ -489,20 +490,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				
 				index = index + 2;
 
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				g = Instantiate(Resources.Load("1env/Common_Prefabs/zoom"),pos,rot) as GameObject;
@@ -511,20 +512,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				g.transform.localScale = v;
 				//camera
 				index++;
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				g = Instantiate(Resources.Load("1env/Common_Prefabs/Camera"),pos,rot) as GameObject;
@@ -535,44 +536,44 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				index ++;
 				
 				Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				g = Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"),pos,rot) as GameObject;
 				g.name = "DemoCam";
-				g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]);
+				g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture);
 				g.transform.localScale = v;
 				
 				
 				index ++;
 				Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 
 				// Loaded at the prefab's default pose. The parent is not moved; only children 0
@@ -596,20 +597,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				
 				index ++;
 				Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				g.transform.GetChild(1).position = pos;
@@ -658,20 +659,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				
 				index = index + 2;
 
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				g = Instantiate(Resources.Load("1env/Common_Prefabs/zoom"),pos,rot) as GameObject;
@@ -680,20 +681,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				g.transform.localScale = v;
 				//camera
 				index++;
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				// This prefab must also carry zoooomcamera. Otherwise the next line throws.
@@ -705,44 +706,44 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				index ++;
 				
 				Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				g = Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"),pos,rot) as GameObject;
 				g.name = "DemoCam";
-				g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]);
+				g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture);
 				g.transform.localScale = v;
 				
 				
 				index ++;
 				Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				// The target is loaded only for levels 7, 9 and 10.
@@ -764,20 +765,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				
 				index ++;
 				Debug.Log("index" + index);
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				g.transform.GetChild(1).position = pos;
@@ -788,20 +789,20 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 				
 				index++;
 				Debug.Log ("index" + index );
-				sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
-				sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//getting x , y, z scale by indexing (name is the enum)2nd arg is the value
+				sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v= new Vector3(sx,sy,sz);
 				
-				px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3(px,py,pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler(rx,ry,rz);
 				
 				// Only the platform's first child is moved, to this row's world pose.
@@ -870,18 +871,18 @@ public class EmptyObjectGeneratorT16 : MonoBehaviour {
 		}
 		
 		
-		sx =float.Parse(csvFile[index][0][(int)co.sc_x]);//setting the gameobject properties
-		sy =float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz =float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx =float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);//setting the gameobject properties
+		sy =float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz =float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		
-		px =float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py =float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz =float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px =float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py =float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz =float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		
 		
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		
 		
 		// These values are local, so for roots they equal world values.
