@@ -182,6 +182,7 @@ public class EvnoRenAds : MonoBehaviour {
             return;
         }
 		Debug.Log ("HandleInterstitialAdFailedToLoad");
+		Invoke ("RequestInterstitial", 30f);
 	}
 
 	// Adding Rewared Video
