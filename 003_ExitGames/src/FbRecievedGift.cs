@@ -43,6 +43,7 @@ public class FbRecievedGift : MonoBehaviour
 	private int 						giftResourceID;
 	private int							index;
 	private bool 						can_touch			= true;
+	private bool						requestPending;
 	private float 						touch_begin;
 	private float 						touch_end;
 
@@ -321,6 +322,9 @@ public class FbRecievedGift : MonoBehaviour
 	{
 		// index is kept in a field because RecRequest and SendRequest read it later, after the
 		// dialog or web request returns.
+		if (requestPending)
+			return;
+		requestPending = true;
 		index = int.Parse (button.userData.ToString ());
 		int gifttype = int.Parse (FacebookClientData.getInstance().fbGifts[index].type);
 		bool flag = false;
@@ -368,9 +372,8 @@ public class FbRecievedGift : MonoBehaviour
 	IEnumerator RecRequest()
 	{
 		string deviceid = AppPrefsNew.GetString ("UID");
-		// senderId is set only on the Send path, so on Collect it holds whatever the last Send
-		// stored, or the empty string.
-		string receiverIDs = senderId;
+		// On Collect the donor is the sender stored on the gift itself.
+		string receiverIDs = FacebookClientData.getInstance().fbGifts[index].senderId;
 		string myFacebookID = FacebookClientData.getInstance().myFacebookID;
 		string friendname = FacebookClientData.getInstance().recName;
 		string myFacebookname = FacebookClientData.getInstance().myFacebookName;
@@ -385,7 +388,7 @@ public class FbRecievedGift : MonoBehaviour
 		fbForm.AddField("type","normal");
 		WWW recReq = new WWW (ServerUrls.url_fbRequestGiftURL, fbForm);
 		yield return recReq;
-		if(recReq.isDone == true) 
+		if(recReq.isDone == true && string.IsNullOrEmpty (recReq.error)) 
 		{
 			// The gift is removed by its stored index before the rows are rebuilt, so every later
 			// gift moves up one row and one index.
@@ -420,6 +423,7 @@ public class FbRecievedGift : MonoBehaviour
 		}
 		recReq.Dispose ();
 		recReq = null;
+		requestPending = false;
 	}
 
 	public void GiftSendSuccessfully(string resulttext)
@@ -433,6 +437,7 @@ public class FbRecievedGift : MonoBehaviour
 		}
 		else
 		{
+			requestPending = false;
 			SceneLoader.Instance.show_alert("Gift sending failed!",commonToolkit,text1);
 		}
 	}
@@ -455,7 +460,7 @@ public class FbRecievedGift : MonoBehaviour
 		fbForm.AddField("sno",FacebookClientData.getInstance().fbGifts[index].serialNo);
 		WWW sendReq = new WWW (ServerUrls.url_fbSendGiftURL, fbForm);
 		yield return sendReq;
-		if(sendReq.isDone == true) 
+		if(sendReq.isDone == true && string.IsNullOrEmpty (sendReq.error)) 
 		{
 			FacebookClientData.getInstance().fbGifts.RemoveAt(index);
 			FacebookClientData.getInstance ().lastSendGiftTime = FacebookClientData.FBSendGiftTime + (int)FacebookClientData.getInstance ().GetSecondsFromStart ();
@@ -472,6 +477,7 @@ public class FbRecievedGift : MonoBehaviour
 		}
 		sendReq.Dispose ();
 		sendReq = null;
+		requestPending = false;
 	}
 
 	void OnGUI () 
