@@ -285,6 +285,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AGiftTheServerDidNotRecordIsNotCountedAsSent()
+		{
+			Environment.SetEnvironmentVariable("FACEBOOK_USER", "100 Ajax");
+			try
+			{
+				string failed = PlayerRuns.Play(700, Returning, "550 tap 1254 428;600 tap 706 686;630 tap 768 456", new string[0], "GetRequestProfile", Profile, "GetServerTime", "2026-12-13 10:00:00", "GetStatus", "{\"data\": {}}");
+				Assert.Contains("\"Gift sending failed!\"", failed);
+				Assert.DoesNotContain("\"Next Gift In:\"", failed);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("FACEBOOK_USER", null);
+			}
+		}
+
+		[Fact]
 		public void AGiftIsRefusedWhenNotLoggedIn()
 		{
 			string refused = SendAGift();

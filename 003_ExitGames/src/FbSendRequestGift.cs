@@ -52,6 +52,8 @@ public class FbSendRequestGift : FleetInvite
 	UIButton button2;
 	string resulttext7;
 	string resulttext8;
+	bool buildSendSide = true;
+	bool buildRequestSide = true;
 
 	private void Start(){
 
@@ -240,7 +242,7 @@ public class FbSendRequestGift : FleetInvite
 
 		Debug.Log("send gift time" + secondsLeft1);
 		Debug.Log("request gift time" + secondsLeft2);
-				{
+				if (buildSendSide) {
 			if(secondsLeft1 <= 0 ){
 				
 				button1 = UIButton.create (buttonToolkit, "Speed up button.png", "Speed up button.png", 0, 0, 0);
@@ -276,7 +278,7 @@ public class FbSendRequestGift : FleetInvite
 				
 			}
 		}
-		{
+		if (buildRequestSide) {
 			if(secondsLeft2 <= 0 ){
 				
 				button2 = UIButton.create (buttonToolkit, "Upgrade icon.png", "Upgrade icon.png", 0, 0, 0);
@@ -370,13 +372,15 @@ public class FbSendRequestGift : FleetInvite
 		nextGiftText1.text = " "+hours+" hrs "+minutes+" min "+seconds+" sec";
 		
 		// Each tick starts a new coroutine with one second less until it reaches zero. At zero the
-		// buttons are rebuilt from the stored expiry times, and the countdown panel is hidden.
+		// send side is rebuilt from its stored expiry time, and the countdown panel is hidden.
 		totalTimeLeft--;
 		if (totalTimeLeft > 0) {
 			StartCoroutine(sendgifttimer(totalTimeLeft));
 		}
 		else{
+			buildRequestSide = false;
 			CreateSendButton();
+			buildRequestSide = true;
 			nextGiftBg1.hidden = true;
 			nextGiftText1.hidden = true;
 			button1.hidden = false;
@@ -400,7 +404,9 @@ public class FbSendRequestGift : FleetInvite
 			StartCoroutine(requestgifttimer(totalTimeLeft1));
 		}
 		else{
+			buildSendSide = false;
 			CreateSendButton();
+			buildSendSide = true;
 			nextGiftBg2.hidden = true;
 			nextGiftText2.hidden = true;
 			button2.hidden = false;
@@ -537,9 +543,9 @@ public class FbSendRequestGift : FleetInvite
 		
 		yield return sendReq;
 		
-		// After the yield the request has completed, so this branch is taken even when the server
-		// reported an error. The cooldown starts either way.
-		if(sendReq.isDone){
+		// After the yield the request has completed. The cooldown starts only when no error was
+		// reported.
+		if(sendReq.isDone && string.IsNullOrEmpty(sendReq.error)){
 			
 			// The expiry is stored as the cooldown length plus the current seconds since start.
 			// CreateSendButton and send() subtract "now" from it again to get the seconds left.
@@ -558,6 +564,8 @@ public class FbSendRequestGift : FleetInvite
 		else
 		{
 			Debug.Log ("-->Still waiting for Data...");
+			resulttext7 = "Gift sending failed!";
+			SceneLoader.Instance.show_alert(resulttext7,commonToolkit,text1);
 		}
 		
 		// The WWW is disposed only after its result has been read.
@@ -611,7 +619,7 @@ public class FbSendRequestGift : FleetInvite
 		
 		yield return recReq;
 		
-		if(recReq.isDone){
+		if(recReq.isDone && string.IsNullOrEmpty(recReq.error)){
 			// Request expiry, set the same way as the send expiry, from FBRequestGiftTime.
 			FacebookClientData.getInstance().lastRequestGiftTime = FacebookClientData.FBRequestGiftTime + (int) FacebookClientData.getInstance().GetSecondsFromStart();
 			Debug.Log ("saved request time on client data"+FacebookClientData.getInstance().lastRequestGiftTime);
@@ -628,6 +636,8 @@ public class FbSendRequestGift : FleetInvite
 		else
 		{
 			Debug.Log ("-->Still waiting for Data...");
+			resulttext8 = "Gift request failed!";
+			SceneLoader.Instance.show_alert(resulttext8,commonToolkit,text1);
 		}
 		
 		recReq.Dispose();
