@@ -184,6 +184,7 @@ public class FirstAnimatorEnemy : MonoBehaviour
         fixedtime = 0f;
 
         cur_pl_pos = t;
+        newnumber = t + 1;
 
         enemy_ji.winner = false;
 
@@ -668,11 +669,11 @@ public class FirstAnimatorEnemy : MonoBehaviour
     {
         // Hit reactions play only when mainFire is set, which is the player's own shot. Cases 2
         // and 3 play no reaction, so about half of all hits show none.
+        is_hit = false;
         if (!FAS.mainFire)
         {
             return;
         }
-        is_hit = false;
         int ab = UnityEngine.Random.Range(0, 4);
         switch (ab)
         {
@@ -782,15 +783,17 @@ public class FirstAnimatorEnemy : MonoBehaviour
         // and indexing then throws.
         int number_neighbours = UnityEngine.Random.Range(0, playEnemy.position_features[t].neighbour.Length);
         int new_position_number = playEnemy.position_features[t].neighbournumber[number_neighbours];
-        // This is only a claim while the target spot is free. The old spot is released before the
+        // This is only a claim while no move is under way and the target spot is free. The old spot is released before the
         // new one is marked, so the archer never holds two spots. If the spot is taken, the move
         // continues toward the last newposition, which is this transform itself on the first call.
-        if (playEnemy.position_features[new_position_number - 1].occupied == false)
+        if (!move && playEnemy.position_features[new_position_number - 1].occupied == false)
         {
             newposition = playEnemy.position_features[t].neighbour[number_neighbours];
             newnumber = new_position_number;
             playEnemy.position_features[t].occupied = false;
             playEnemy.position_features[newnumber - 1].occupied = true;
+            cur_pl_pos = newnumber - 1;
+            move = true;
 
             anim.SetBool(h_run, true);
             anim.SetBool(h_idle, false);
@@ -814,7 +817,7 @@ public class FirstAnimatorEnemy : MonoBehaviour
             // t is zero-based, but neighbournumber holds one-based spot numbers. That is why
             // new_position_number - 1 is used here and to index position_features. For example, a
             // neighbour number of 3 means array slot 2.
-            t = new_position_number - 1;
+            t = newnumber - 1;
             Debug.Log("new position " + newposition.position);
         }
     }
