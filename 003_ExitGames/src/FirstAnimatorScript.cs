@@ -2186,6 +2186,7 @@ public class FirstAnimatorScript : MonoBehaviour
 				anim.SetBool(h_reload, false);
 				startReloadingEffectObj.SetActive(false);
 				reloadedEffectObj.SetActive(true);
+				spearTimer = 0f;
 			}
 			
 			if (foronce)
