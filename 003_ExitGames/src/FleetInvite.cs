@@ -110,9 +110,9 @@ public class FleetInvite : MonoBehaviour
 		bars = new UISprite[arrraysize];
 		int counter = 0;
 
-		// Two bars per row, so rows = arrraysize / 2. With 13 friends: 13 bars are allocated, 6
-		// rows hold bars 0..11, and bar 12 is never created.
-		for (int i = 0; i < arrraysize / 2; i++)
+		// Two bars per row, rounded up. With 13 friends: 13 bars are allocated, 7 rows hold bars
+		// 0..12, and the last row has one bar.
+		for (int i = 0; i < (arrraysize + 1) / 2; i++)
 		{
 			UISprite tempBarSprite = commonToolkit.addSprite ("Green bar small.png", 0, 0, 0);
 			tempBarSprite.setSize (leaderBoardBackground1.width, tempBarSprite.height);
@@ -121,7 +121,7 @@ public class FleetInvite : MonoBehaviour
 			tempBarSprite.color = new Color (1,1,1,0);
 			tempBarSprite.hidden = true;
 
-			for(int j=0;j<2;j++)
+			for(int j=0;j<2 && counter < arrraysize;j++)
 			{
 				bars[counter] = commonToolkit.addSprite ("Green bar small.png", 0, 0, -1);
 				bars[counter].parentUIObject = tempBarSprite;
@@ -334,8 +334,8 @@ public class FleetInvite : MonoBehaviour
 
 	/// <summary>
 	/// Toggles one friend, then the label reads "Select All" if anyone is unticked, otherwise
-	/// "Unselect All". The index check ignores empty bars. This path does not change the send
-	/// button's disable state.
+	/// "Unselect All". The index check ignores empty bars. The send button is disabled when nobody
+	/// is ticked.
 	/// </summary>
 	public virtual void BarClicked(int sender)
 	{
@@ -359,14 +359,19 @@ public class FleetInvite : MonoBehaviour
 				friendNodeList[sender] = friendNode;
 			}
 			string tempStr = "Unselect All";
+			bool anySelected = false;
 			for(int i=0; i<friendNodeList.Count; i++)
 			{
 				if(!friendNodeList[i].selected)
 				{
 					tempStr = "Select All";
-					break;
+				}
+				else
+				{
+					anySelected = true;
 				}
 			}
+			_button[1].disable = !anySelected;
 			selectButton.Name = tempStr;
 			buttonLabels[0].text = selectButton.Name;
 		}
