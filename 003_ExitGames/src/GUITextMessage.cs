@@ -27,9 +27,14 @@ public class GUITextMessage : MonoBehaviour
 		// Clearing this ends the running message's 2 s loop early, leaving its text for the next
 		// message to replace.
 		this._isPrevRunning = false;
-		if (this._isRunning)
+		if (this._isRunning || this.delayTime > 0.5f)
 		{
 			yield return new WaitForSeconds(this.delayTime);
+			this._isPrevRunning = false;
+			while (this._isRunning)
+			{
+				yield return 0;
+			}
 		}
 		this.delayTime -= 0.5f;
 		this._isRunning = true;
