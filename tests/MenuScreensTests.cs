@@ -167,6 +167,19 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TimersRestoreWithFullEnergyWhenTheRefillTimerIsGone()
+		{
+			GlobalScript._serverDataFetched = GlobalScript._serverDataFetched2 = true;
+			ServerDataParser.energyOnStart = 10;
+			AppPrefsNew.SetInt(GlobalScript.playerId + "EF", 0);
+			TimerManager timers = Make("Timers", typeof(TimerManager)).GetComponent<TimerManager>();
+			Host.Run(3);
+			Assert.True(timers.isTimersLoaded);
+			Assert.Equal(10, GlobalScript.energy);
+			Assert.Equal(-1, AppPrefsNew.GetInt(GlobalScript.playerId + "EF", -1));
+		}
+
+		[Fact]
 		public void MissionResultCreditsTheBonusAndContinueGoesToTheStore()
 		{
 			GlobalScript.Coin = 100;

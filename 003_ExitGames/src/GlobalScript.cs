@@ -273,7 +273,7 @@ public class GlobalScript : MonoBehaviour
 			else
 			{
 				var id = AppPrefsNew.GetInt(playerId + "EF",-1);
-				if(id > -1)
+				if(id > -1 && TimerManager.instance.getTimer(id) != null)
 				{
 					// Setting the duration to 0 and restarting the clock makes the existing timer
 					// finish right away at value 10 instead of waiting out its countdown.
