@@ -2022,7 +2022,7 @@ public class HUD : MonoBehaviour
         yield return 0;
         GameObject firework = Instantiate(Resources.Load("Fireworks" + (Screen.width == 2048||Screen.width == 1920 ? "x2":""))) as GameObject;
         firework.layer = gameObject.layer;
-        firework.transform.position = healthtext.position + Vector3.right * healthtext.width/2 - Vector3.up * healthtext.height/2 + Vector3.forward * -2;       
+        firework.transform.position = healthbarsign.position + Vector3.right * healthbarsign.width/2 - Vector3.up * healthbarsign.height/2 + Vector3.forward * -2;       
         float temphealth = (float)start;
 		if(medalsound)
 		{
@@ -2072,7 +2072,7 @@ public class HUD : MonoBehaviour
         yield return 0;
         GameObject firework1 = Instantiate(Resources.Load("Fireworks" + (Screen.width == 2048||Screen.width == 1920 ? "x2":""))) as GameObject;
         firework1.layer = gameObject.layer;
-        firework1.transform.position = healthtext1.position + Vector3.right * healthtext1.width/2 - Vector3.up * healthtext1.height/2 + Vector3.forward * -2;        
+        firework1.transform.position = healthbarsign1.position + Vector3.right * healthbarsign1.width/2 - Vector3.up * healthbarsign1.height/2 + Vector3.forward * -2;        
         float temphealth1 = (float)start1;
 		if(medalsound)
 		{
