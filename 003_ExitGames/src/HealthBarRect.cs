@@ -57,7 +57,7 @@ public class HealthBarRect : MonoBehaviour
 		once = true;
 		shadow = true;
 		shadow1 = true;
-		GlobalScript._multiplayerEnemyName = string.Empty;
+		if(!GlobalScript.isAIBot) GlobalScript._multiplayerEnemyName = string.Empty;
 	}
 	
 	void OnDestroy()
