@@ -196,7 +196,7 @@ public class HorseanimScript : MonoBehaviour {
             anim.SetBool(h_walk, false);
             // The walk sound is not looped; it restarts each time it ends while the state lasts,
             // and not during the splash screen.
-            if(SettingsLanlerio.isSound && !horseAudioSource.isPlaying && SceneLoader.Instance.splash == null) {
+            if(SettingsLanlerio.isSound && !horseAudioSource.isPlaying && !FirstAnimatorScript.Game_Pause && SceneLoader.Instance.splash == null) {
                 horseAudioSource.loop = false;
                 horseAudioSource.clip = horseSounds[0];
 
@@ -643,7 +643,7 @@ public class HorseanimScript : MonoBehaviour {
             anim.SetBool(h_run, false);
             // The run sounds play only while waypoints remain, so a cart at the end of its path
             // runs silently.
-            if (SettingsLanlerio.isSound && !horseAudioSource.isPlaying && cart.wayPointCount > 0 && SceneLoader.Instance.splash == null ) {
+            if (SettingsLanlerio.isSound && !horseAudioSource.isPlaying && !FirstAnimatorScript.Game_Pause && cart.wayPointCount > 0 && SceneLoader.Instance.splash == null ) {
                 horseAudioSource.loop = false;
                 horseAudioSource.clip = horseSounds[2];
                 horseAudioSource.volume = 0.45f;
