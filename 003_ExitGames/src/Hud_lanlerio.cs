@@ -173,7 +173,7 @@ public class Hud_lanlerio: MonoBehaviour
     /// Opens the pause menu when the app loses focus, but only once a pause button exists.
     /// </summary>
     public void OnApplicationPause() {
-        if(pause != null) {
+        if(pause != null && !FirstAnimatorScript.Game_Pause) {
             showpause();
         }
     }
