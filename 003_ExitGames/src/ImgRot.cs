@@ -220,7 +220,6 @@ public class ImgRot : MonoBehaviour
 		// medals, and these thresholds repeat in the button, label and icon blocks below, so
 		// change them together.
 		int playerMeds = AppPrefsNew.GetInt(GlobalScript.playerId+"Y",0);
-		playerMeds = 120;
 		play1 =  UIButton.create(ButtonToolkit, "Button Yellow.png", "Button Pressed.png",0,0);
 		play1.Name = "Img1B";
 		play1.parentUIObject = images[0];
