@@ -468,7 +468,7 @@ public class InGameDeath : MonoBehaviour
         rank1E.parentUIObject = myBoxSprite;
         rank1E.positionFromTopRight(0.332f, 0.025f);
 
-        UITextInstance rankEnemyText = text1.addTextInstance(string.Empty + rankFullNames[14 - medalIndex], 0, 0);
+        UITextInstance rankEnemyText = text1.addTextInstance(string.Empty + rankFullNames[medalIndex], 0, 0);
         rankEnemyText.parentUIObject = myBoxSprite;
 
 
@@ -769,6 +769,11 @@ public class InGameDeath : MonoBehaviour
         }
         else//show continue if player died totaly
         {
+            boxFrame = Toolkit2.addSprite("Bar_BG.png", 0, 0);
+            boxFrame.setSize(leaderBoardBackground.width * 0.974f, leaderBoardBackground.height * 0.1f);
+            boxFrame.parentUIObject = leaderBoardBackground;
+            boxFrame.positionFromTop(0.76f);
+
             continued = UIButton.create(Toolkit1, "Speed up button.png", "Speed up button.png", 0, 0, -3);
             continued.parentUIObject = boxFrame;
             continued.Name = "continued";
