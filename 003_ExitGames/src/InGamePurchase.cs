@@ -262,9 +262,9 @@ public class InGamePurchase : MonoBehaviour
         {
             for (int i = 0; i < kitstouch.Length; i++)
             {
-                // ButtonToolkit is skipped here even though the snapshot skipped ButtonAtlas; the
+                // ButtonAtlas is skipped here as in the snapshot; the
                 // null check covers toolkits destroyed while the dialog was open.
-                if ((UIToolkit)toolkits[i] != ButtonToolkit && toolkits[i] != null)
+                if ((UIToolkit)toolkits[i] != ButtonAtlas && toolkits[i] != null)
                 {
                     ((UIToolkit)toolkits[i]).useOutsideTouchControl = kitstouch[i];
                 }
@@ -318,7 +318,7 @@ public class InGamePurchase : MonoBehaviour
 
             for (int i = 0; i < kitstouch.Length; i++)
             {
-                if ((UIToolkit)toolkits[i] != ButtonToolkit && toolkits[i] != null)
+                if ((UIToolkit)toolkits[i] != ButtonAtlas && toolkits[i] != null)
                 {
                     ((UIToolkit)toolkits[i]).useOutsideTouchControl = kitstouch[i];
                 }
