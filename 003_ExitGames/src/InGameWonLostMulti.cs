@@ -29,6 +29,7 @@ public class InGameWonLostMulti : MonoBehaviour
     private bool gameOver;
     public static int WinningStatus = 0;
     private int team1count = 0, team2count = 0;
+    private int team1queued = 0, team2queued = 0;
     private UISprite blackContainer;
     private UITextInstance TimerButtonName;
     private float fixedTimer = 10.0f;
@@ -520,13 +521,14 @@ public class InGameWonLostMulti : MonoBehaviour
             {
                 blackContainer = Toolkit2.createBackground("Black bar.png", greenbar.width, greenbar.height, 1);
                 blackContainer.parentUIObject = null;
-                Vector3 temporary = rankContainer[team1count].position;
-                rankContainer[team1count].positionFromTop(3.0f);
-                rankContainer[team1count] = blackContainer;
-                rankContainer[team1count].position = temporary;
+                Vector3 temporary = rankContainer[team1queued].position;
+                rankContainer[team1queued].positionFromTop(3.0f);
+                rankContainer[team1queued] = blackContainer;
+                rankContainer[team1queued].position = temporary;
             }
             playerInfo2 info = new playerInfo2(name, kills, deaths, medals, rankcodes, 1, country);
             StartCoroutine(returnInfo(info));
+            team1queued++;
         }
         else if (team == "B")
         {
@@ -535,13 +537,15 @@ public class InGameWonLostMulti : MonoBehaviour
                 blackContainer = Toolkit2.createBackground("Black bar.png", greenbar.width, greenbar.height, 1);
                 blackContainer.localPosition -= Vector3.forward * 3;
                 blackContainer.parentUIObject = null;
-                Vector3 temporary = rankContainer[team1count].position;
-                rankContainer[team2count].positionFromTop(3.0f);
-                rankContainer[team2count] = blackContainer;
-                rankContainer[team1count].position = temporary;
+                int row = team2queued + (roomSize == 8 ? 4 : 3);
+                Vector3 temporary = rankContainer[row].position;
+                rankContainer[row].positionFromTop(3.0f);
+                rankContainer[row] = blackContainer;
+                rankContainer[row].position = temporary;
             }
             playerInfo2 info = new playerInfo2(name, kills, deaths, medals, rankcodes, 2, country);
             StartCoroutine(returnInfo(info));
+            team2queued++;
         }
     }
 
