@@ -82,8 +82,8 @@ public class KnightHorseGenerator : MonoBehaviour {
 	private MeshRenderer[] soldierParts;
 	private System.Collections.Generic.LinkedList<Material[]> aa;
 	private Material[] m;
-	private System.Collections.Generic.List<Material[]> matsListSkin = new System.Collections.Generic.List<Material[]>();
-	private System.Collections.Generic.List<Material[]> matsListParts = new System.Collections.Generic.List<Material[]>();
+	private System.Collections.Generic.Dictionary<Renderer, Material[]> matsListSkin = new System.Collections.Generic.Dictionary<Renderer, Material[]>();
+	private System.Collections.Generic.Dictionary<Renderer, Material[]> matsListParts = new System.Collections.Generic.Dictionary<Renderer, Material[]>();
 	private float destroyTime;
 	private Transform divineAim;
 	public bool nextWaveEven = false, nextWaveOdd = false;
@@ -489,7 +489,7 @@ public class KnightHorseGenerator : MonoBehaviour {
 				{
 					HUD.divinePressed = false;
 					// Every highlighted renderer gets a two-slot array holding the first heart
-					// material. Its original materials are added to the stored lists first.
+					// material. Its original materials are stored first, once for each renderer.
 					Material[] ss = {heartAim[0],heartAim[0]};
 					
 					for(int j = 0;j < no_of_groups;j++)
@@ -503,7 +503,8 @@ public class KnightHorseGenerator : MonoBehaviour {
 								for(int k = 0; k < soldierSkin.Length; k++)
 								{
 									Material[] m = soldierSkin[k].materials;
-									matsListSkin.Add(m);
+									if(!matsListSkin.ContainsKey(soldierSkin[k]))
+										matsListSkin.Add(soldierSkin[k], m);
 									for(int l = 0; l < m.Length; l++)
 										soldierSkin[k].materials = ss;
 								}
@@ -511,7 +512,8 @@ public class KnightHorseGenerator : MonoBehaviour {
 								for(int k = 0; k < soldierParts.Length; k++)
 								{
 									Material[] m = soldierParts[k].materials;
-									matsListParts.Add(m);
+									if(!matsListParts.ContainsKey(soldierParts[k]))
+										matsListParts.Add(soldierParts[k], m);
 									for(int l = 0; l < m.Length; l++)
 										soldierParts[k].materials = ss;
 								}
@@ -530,8 +532,7 @@ public class KnightHorseGenerator : MonoBehaviour {
 				}
 				if(Input.GetKeyUp("y") || Controller.finishDivine)
 				{				
-					// Restoring matches stored arrays to renderers by each renderer's index within
-					// one soldier, not by soldier.
+					// Restoring gives each renderer the arrays stored for it.
 					if(matsStored)
 					{
 						for(int i = 0;i < no_of_groups; i++)
@@ -547,13 +548,15 @@ public class KnightHorseGenerator : MonoBehaviour {
 									{
 										Material[] m = soldierSkin[k].materials;
 										for(int l = 0; l < m.Length; l++)
-											soldierSkin[k].materials = matsListSkin[k];
+											if(matsListSkin.ContainsKey(soldierSkin[k]))
+												soldierSkin[k].materials = matsListSkin[soldierSkin[k]];
 									}
 									for(int k = 0; k < soldierParts.Length; k++)
 									{
 										Material[] m = soldierParts[k].materials;
 										for(int l = 0; l < m.Length; l++)
-											soldierParts[k].materials = matsListParts[k];
+											if(matsListParts.ContainsKey(soldierParts[k]))
+												soldierParts[k].materials = matsListParts[soldierParts[k]];
 									}
 								}
 							}
@@ -1168,7 +1171,7 @@ public class KnightHorseGenerator : MonoBehaviour {
 	/// </summary>
 	public IEnumerator invisibleTrig(int i)
 	{
-		if(!affectGroup[i] || !soldier_array[i][no_of_enemies - 1].activeSelf || (soldier_array[i][no_of_enemies - 1].GetComponent<KnightSoldierWalk>().wayPointCount < 2  && !group_hit[i]))
+		if(!affectGroup[i] || soldier_array[i][no_of_enemies - 1] == null || !soldier_array[i][no_of_enemies - 1].activeSelf || (soldier_array[i][no_of_enemies - 1].GetComponent<KnightSoldierWalk>().wayPointCount < 2  && !group_hit[i]))
             yield break;
 
         for(int j = 0;j < no_of_enemies; j++)
@@ -1211,7 +1214,7 @@ public class KnightHorseGenerator : MonoBehaviour {
 				else
 					soldier_array[i][j].GetComponent<soldier_ai_timing>().soldier_stop1 = false;
 				
-				if(horse[i].GetComponent<Controller>().knightAnimController.horseman_dead)
+				if(horse[i] != null && horse[i].GetComponent<Controller>().knightAnimController.horseman_dead)
 					soldier_array[i][j].GetComponent<soldier_ai_timing>().run_away = true;
 				else
 					soldier_array[i][j].GetComponent<soldier_ai_timing>().soldier_walk = true;
