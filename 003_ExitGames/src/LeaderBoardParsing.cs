@@ -959,9 +959,8 @@ public class LeaderBoardParsing : MonoBehaviour {
 						Hashtable hash2 = (Hashtable)hash1[i];
 
 						message.MessageType.type = hash2["message_type"].ToString();
-                        // The first image request uses the list index i. The one after the entry
-                        // is added uses the inbox position instead; whichever request finishes
-                        // last sets the image.
+                        // Both image requests use the inbox position that the entry takes once
+                        // it is added; whichever request finishes last sets the image.
                         if (hash2["message_type"].ToString() == "Broadcast")
 						{
 							inboxMsgCount++;
@@ -971,7 +970,7 @@ public class LeaderBoardParsing : MonoBehaviour {
 							Debug.Log(">> my TARGET is " +BroadCastData["Target"].ToString());
 
 							Debug.Log(">> my TARGET is " + BroadCastData["Description"].ToString());
-						getInBoxImage(BroadCastData["ImageURL"].ToString(), i);
+						getInBoxImage(BroadCastData["ImageURL"].ToString(), inbox.Count);
 						message.BroadcastMessage.target = BroadCastData["Target"].ToString();
 						message.BroadcastMessage.description = BroadCastData["Description"].ToString();
                         message.serial_number = hash2["serial_number"].ToString();
@@ -980,7 +979,7 @@ public class LeaderBoardParsing : MonoBehaviour {
 						{
 							 inboxMsgCount++;
 							BroadCastData = MiniJsonExtensions.hashtableFromJson(hash2["message_body"].ToString());
-							getInBoxImage(BroadCastData["ImageURL"].ToString(), i);
+							getInBoxImage(BroadCastData["ImageURL"].ToString(), inbox.Count);
                             message.tourAward.quantity = BroadCastData["quantity"].ToString();
 							message.tourAward.description = BroadCastData["description"].ToString();
                             message.tourAward.serial_number = hash2["serial_number"].ToString();
@@ -1129,6 +1128,7 @@ public class LeaderBoardParsing : MonoBehaviour {
                             if (message.RequestMessage.rankName != string.Empty)
                             {
                                 UISprite rank_symb = Toolkit1.addSprite(PersonelProfile.Load_rank(message.RequestMessage.rankName), 0, 0);
+                                rank_symb.hidden = true;
 
                                 message.rankRect = new Rect(rank_symb.uvFrame.lowerLeftUV.x, rank_symb.uvFrame.lowerLeftUV.y, rank_symb.uvFrame.uvDimensions.x, rank_symb.uvFrame.uvDimensions.y);
                             }
