@@ -14,6 +14,7 @@ public class LoadingSound : MonoBehaviour {
 	public AudioSource ads;
 	public AudioClip[] sounds;
 	float timer = 0f;
+	bool isBattlePrepareFading = false;
 	public bool isLoadingSound = true;
 	public bool ismenuSound = true;
 
@@ -53,6 +54,7 @@ public class LoadingSound : MonoBehaviour {
 			yield break;
 		}
 			
+		isBattlePrepareFading = true;
 		// Fades out in 0.01 steps before switching to the battle track at full volume.
 		while(ads.volume > 0)
 		{
@@ -67,6 +69,7 @@ public class LoadingSound : MonoBehaviour {
 		ads.loop = true;
 		ads.Play();
 		isbattlePrepareSound = false;
+		isBattlePrepareFading = false;
 	}
 	
 	void PlayLoadingSound(){
@@ -99,7 +102,7 @@ public class LoadingSound : MonoBehaviour {
 	/// </summary>
 	IEnumerator IncreaseSound(AudioSource audio,float volum)
 	{
-		while(audio.volume <= volum)
+		while(audio.volume <= volum && audio.volume < 1f)
 		{
 			audio.volume += 0.01f;
 			yield return new WaitForSeconds(0.02f);
@@ -140,7 +143,7 @@ public class LoadingSound : MonoBehaviour {
 		{
 			PlayMenuSound();
 		}
-		if(SettingsLanlerio.isMusic && !ismenuSound && isbattlePrepareSound && SceneLoader.Instance.splash==null)
+		if(SettingsLanlerio.isMusic && !ismenuSound && isbattlePrepareSound && !isBattlePrepareFading && SceneLoader.Instance.splash==null)
 		{
 			StartCoroutine(PlayBattlePrepareSound());
 		}
