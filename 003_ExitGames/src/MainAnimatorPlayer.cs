@@ -276,6 +276,7 @@ public class MainAnimatorPlayer : MonoBehaviour {
 		speed = 0f;
 		anim = GetComponent<Animator>();
 		TreeAnimation[] trees= (TreeAnimation[])FindObjectsOfType(typeof(TreeAnimation));
+		if(way!=null && t>=0 && t<way.Length && way[t]!=null)
 		for(int i=0;i<trees.Length;i++)
 			
 			trees[i].billboard(way[t].transform.position+ new Vector3(0f,1f,0f));
@@ -1077,7 +1078,7 @@ public class MainAnimatorPlayer : MonoBehaviour {
 			}
 		}
 		
-		else if (currentBaseState.nameHash == 2 ) {
+		else if (currentBaseState.nameHash == takeposState2 ) {
 			if(GameOverScript.gameOver)
 			{
 				anim.SetFloat(h_takepos, 0f);
