@@ -205,7 +205,6 @@ public class MapSelection : MonoBehaviour
 		rounds[7].positionCenter();
 		
 		int score = AppPrefsNew.GetInt("Y",0);
-		score = 120;
 		
 		//levels selection buttons
 		play1 = UIButton.create(ButtonToolkit, "Button Yellow.png", "Button Pressed.png", 0, 0);
