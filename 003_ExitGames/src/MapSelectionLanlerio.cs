@@ -1383,8 +1383,11 @@ public class MapSelectionLanlerio : MonoBehaviour
 		UpperHeader.instance.fb_icon.color = Color.gray;
 		
         showWindowAnim = true;
-        // Assumes a weapon was already created by lowerPanelButtonPressed1; otherwise this throws.
-        currentWeapon.SetActive(false);
+        // A weapon exists only once lowerPanelButtonPressed1 has created one.
+        if (currentWeapon != null)
+        {
+            currentWeapon.SetActive(false);
+        }
         glowType.SetActive(false);
         window.position = windowPos + Vector3.right * Screen.width;
         _episodeVal = (int)sender.userData;
@@ -1500,12 +1503,12 @@ public class MapSelectionLanlerio : MonoBehaviour
                     }
 
                     // A changed variant index destroys the cached model so the block below reloads
-                    // the right prefab. DestroyObject takes effect after this frame, so the null
-                    // check relies on the field already being null or the object already gone.
+                    // the right prefab.
                     if(_bowNum!=GlobalScript.selectionGridBowInt)
                     {
                         // destroy
                         DestroyObject(bow);
+                        bow = null;
                     }
                     if (bow == null)
                     {
@@ -1544,6 +1547,7 @@ public class MapSelectionLanlerio : MonoBehaviour
                     {
                         // destroy
                         DestroyObject(cat);
+                        cat = null;
                     }
 
                     if (cat == null)
@@ -1615,6 +1619,7 @@ public class MapSelectionLanlerio : MonoBehaviour
                     {
                         // destroy
                         DestroyObject(spear);
+                        spear = null;
                     }
 
 					if (spear == null)
@@ -2080,7 +2085,10 @@ public class MapSelectionLanlerio : MonoBehaviour
         UpperHeader.menuFlowScreen = MenuFlowScreens.BioMenu;
         BIOMenu.instance.gameObject.SetActive(true);
 
-        currentWeapon.SetActive(false);
+        if (currentWeapon != null)
+        {
+            currentWeapon.SetActive(false);
+        }
         glowType.SetActive(false);
         hideGameObject(true);
         ToggleEpisodeOnOff(true);
