@@ -171,6 +171,16 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BuyingMedicalAidWithNoSoundControllerStillRevivesAndCloses()
+		{
+			GameObject panel = Scene("MedicalAid", typeof(MedicalAid));
+			Host.Run(2);
+			Tap("buy");
+			Assert.Equal(20, GlobalScript.Coin);
+			Assert.True(panel == null);
+		}
+
+		[Fact]
 		public void ADeathInADuelShowsTheDeathScreenThenTheResultScreen()
 		{
 			SettingsLanlerio.isMusic = false;

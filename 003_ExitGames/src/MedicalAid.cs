@@ -157,7 +157,8 @@ public class MedicalAid : MonoBehaviour
 			}
 			// Looked up lazily on the first buy press; sc stays null if no SoundController exists
 			// in the scene.
-			sc.Stop(0);
+			if(sc!=null)
+				sc.Stop(0);
 			// With too few coins the panel stays open and only the store prompt appears; the early
 			// return skips both the revive and Destroy.
 			if(GlobalScript.Coin<10)
