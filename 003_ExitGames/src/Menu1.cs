@@ -873,7 +873,7 @@ public class Menu1 : MonoBehaviour
 		if (test.Name == "corebutton2")
 		{
 			played[2] = 1;
-			GlobalScript.episode = 3;
+			GlobalScript.episode = 2;
 		}
 		if (test.Name == "corebutton3")
 		{
