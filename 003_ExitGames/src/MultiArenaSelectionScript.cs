@@ -724,7 +724,7 @@ public class MultiArenaSelectionScript : MonoBehaviour {
 	void Update()
 	{
 
-		if(GlobalScript._fbOnArena && !AppPrefsNew.GetBool("fbcoin",false))
+		if(GlobalScript._fbOnArena)
 		{
 			GlobalScript._fbOnArena=false;
 			StartCoroutine(_waitForFBData());
