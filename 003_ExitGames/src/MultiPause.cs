@@ -251,6 +251,7 @@ public class MultiPause : MonoBehaviour {
 	
 	void OnDestroy(){
 		instance = null;	
+		MultiplayerStart.GamePause = false;
 	}
 	/// <summary>
 	/// Re-asserts the pause every frame so other code cannot unpause while the overlay exists.
