@@ -79,6 +79,16 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BotsAreStillPlacedWhenEverySpawnPointIsTaken()
+		{
+			Make("Guard", typeof(BoxCollider)).layer = 8;
+			usePhoton a = Arena();
+			Assert.Equal(Vector3.zero, a.GameInstance.LocalPlayer.AIlocal[1].transform.position);
+			Assert.Equal(0, Host.exceptionCount);
+			a.DestroyProperly();
+		}
+
+		[Fact]
 		public void ASecondPlayerJoinsTheRoomWithItsBots()
 		{
 			usePhoton a = Arena();

@@ -79,8 +79,8 @@ public class MultiplayerGameMode : MonoBehaviour
 
 
 
-		// Picks a random spawn point with no collider on layers 8 or 9 within radius 15. The loop
-		// only ends once such a point is found.
+		// Picks a random spawn point with no collider on layers 8 or 9 within radius 15. If every
+		// point is occupied, the last point tested is used.
 		bool overlapingDetect=true;
 		area area1=_photon.GameInstance.area1=FindObjectOfType(typeof(area)) as area;
 		int selectedIndex=0;
@@ -97,7 +97,7 @@ public class MultiplayerGameMode : MonoBehaviour
 			{
 				validSpawnIndices.Add(i);
 			}
-			// Indices are drawn with replacement, so an occupied point can be tested again.
+			// An occupied point is removed from the candidates, so it is not tested again.
 			int index=Random.Range(0,validSpawnIndices.Count);
 			int graphIndex=validSpawnIndices[index];
 			Collider[] colliders=Physics.OverlapSphere(area1.RandomPoints[graphIndex].transform.position, 15,tmpMask);
@@ -123,6 +123,15 @@ public class MultiplayerGameMode : MonoBehaviour
 			if(!overlapingDetect)
 			{
 				selectedIndex=graphIndex;
+			}
+			else
+			{
+				validSpawnIndices.RemoveAt(index);
+				if(validSpawnIndices.Count==0)
+				{
+					selectedIndex=graphIndex;
+					break;
+				}
 			}
 		}
 		
