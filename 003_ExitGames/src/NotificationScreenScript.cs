@@ -285,8 +285,7 @@ public class NotificationScreenScript: MonoBehaviour
 
 	/// <summary>
 	/// Blocks touches on every UIToolkit in the scene while a dialog is open. The previous flags
-	/// are saved, but enableToolkitTouches sets every flag back to false rather than to the saved
-	/// values.
+	/// are saved, and enableToolkitTouches sets every flag back to its saved value.
 	/// </summary>
 	private void disableToolkitTouches()
 	{
@@ -312,7 +311,7 @@ public class NotificationScreenScript: MonoBehaviour
 		{
 			if (!(toolkits[i]==null))
 			{
-				((UIToolkit)toolkits[i]).useOutsideTouchControl=false;
+				((UIToolkit)toolkits[i]).useOutsideTouchControl=kitstouch[i];
 			}
 		}
 	}
@@ -2414,20 +2413,16 @@ public class NotificationScreenScript: MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns the seconds elapsed since dt using only the time of day, so it ignores the date. For
-	/// example, from 23:59:00 to 00:01:00 the result is -86280, not 120.
+	/// Returns the seconds elapsed since dt, including the date. For example, from 23:59:00 to
+	/// 00:01:00 on the next day the result is 120. A dt never stamped gives 0.
 	/// </summary>
 	private int returnSeconds(DateTime dt)
 	{
-		int hour=DateTime.Now.Hour;
-		int minute=DateTime.Now.Minute;
-		int second=DateTime.Now.Second;
-		int num=hour*3600+minute*60+second;
-		int hour2=dt.Hour;
-		int minute2=dt.Minute;
-		int second2=dt.Second;
-		int num2=hour2*3600+minute2*60+second2;
-		return num-num2;
+		if (dt==DateTime.MinValue)
+		{
+			return 0;
+		}
+		return (int)(DateTime.Now-dt).TotalSeconds;
 	}
 
 	/// <summary>
