@@ -301,6 +301,9 @@ public class PersonelProfile : MonoBehaviour
     public void Load_personal_no(int a)
     {
         personal_number = a;
+        // Set before Load_profile, so the other-player branch runs and its selected = 1 is kept.
+        // If img is null, selected stays 5 and Start builds the profile.
+        selected = 5;
 
         if (img == null)
         {
@@ -310,10 +313,6 @@ public class PersonelProfile : MonoBehaviour
         {
             Load_profile();
         }
-        // This is set after Load_profile, so selected only becomes 5 here if img was null. When
-        // Load_profile ran, it had already set selected to 1, and this line replaces that 1 with
-        // 5.
-        selected = 5;
     }
 
     /// <summary>
@@ -1200,9 +1199,8 @@ public class PersonelProfile : MonoBehaviour
         if (selected == 1)
         {
             GUI.color = GlobalScript.creamColor;
-            // jsonplatoonHash must be set in state 1, because it is read before the platoonSymbol
-            // null check.
-            if (jsonplatoonHash["id"].ToString() != "0" && platoonSymbol != null)
+            // The platoon name is drawn only when a platoon hash was passed in and its symbol exists.
+            if (jsonplatoonHash != null && jsonplatoonHash["id"].ToString() != "0" && platoonSymbol != null)
             {
                 OFT.Label(new Rect(platoonSymbol.position.x + platoonSymbol.width * 1.2f, -platoonSymbol.position.y + platoonSymbol.height * 0.05f, mySkin.customStyles[7].CalcSize(new GUIContent(jsonplatoonHash["name"].ToString())).x, platoonSymbol.height), jsonplatoonHash["name"].ToString(), mySkin.customStyles[7]);
             }
