@@ -157,8 +157,8 @@ public class RandomRewardsInitiator : MonoBehaviour
         {
             if (hash.ContainsKey("ID" + i))
             {
-                // Only Battery, Bullet and Missile tags are handled; any other tag leaves the slot
-                // unset and the next line then fails.
+                // Only Battery, Bullet, Missile and Shells tags are handled; any other tag leaves the
+                // slot unset and the next line then fails.
                 string tag = (string)hash["T" + i];
                 int ID = (int)hash["ID" + i];
                 float[] pos = (float[])hash["P" + i];
@@ -181,6 +181,11 @@ public class RandomRewardsInitiator : MonoBehaviour
                 else if (tag.CompareTo("Missile") == 0)
                 {
                     RandomRewardObject[ID] = Instantiate(Resources.Load("Missile")) as GameObject;
+                }
+
+                else if (tag.CompareTo("Shells") == 0)
+                {
+                    RandomRewardObject[ID] = Instantiate(Resources.Load("Shells")) as GameObject;
                 }
 
                 RandomRewardObject[ID].transform.position = position;
