@@ -167,7 +167,7 @@ namespace Tests
 			RewardsInitiator.instance.LocalInitiateRewards(new Vector3(0, 0, 5));
 			GameObject reward = RewardsInitiator.instance.RewardsObject[0];
 			Assert.Equal(1, (int)a.GameInstance.CurrentRoom.CustomProperties["7"]);
-			GameObject walker = Make("Walker", typeof(Rigidbody), typeof(SphereCollider));
+			GameObject walker = Make("Walker", typeof(Rigidbody), typeof(SphereCollider), typeof(PlayerLocal));
 			walker.layer = 8;
 			walker.GetComponent<Rigidbody>().isKinematic = true;
 			int medals = ScoreMultiplayer.Medals, coins = ScoreMultiplayer.Coins;
@@ -176,6 +176,25 @@ namespace Tests
 			Assert.True(reward == null);
 			Assert.Null(RewardsInitiator.instance.RewardsObject[0]);
 			Assert.True(ScoreMultiplayer.Medals > medals || ScoreMultiplayer.Coins > coins);
+			a.DestroyProperly();
+		}
+
+		[Fact]
+		public void ARewardAnotherPlayerWalksOnIsNotCreditedHere()
+		{
+			usePhoton a = Arena();
+			Make("rewards", typeof(RewardsInitiator), typeof(RandomRewardsInitiator), typeof(CollectionUI));
+			Host.Run(1);
+			RewardsInitiator.instance.LocalInitiateRewards(new Vector3(0, 0, 5));
+			// his avatar, as this client shows it, holds no PlayerLocal
+			GameObject other = Make("Other", typeof(Rigidbody), typeof(SphereCollider));
+			other.layer = 8;
+			other.GetComponent<Rigidbody>().isKinematic = true;
+			int medals = ScoreMultiplayer.Medals, coins = ScoreMultiplayer.Coins;
+			other.transform.position = new Vector3(0, 0, 5);
+			Host.Run(2);
+			Assert.NotNull(RewardsInitiator.instance.RewardsObject[0]);
+			Assert.True(ScoreMultiplayer.Medals == medals && ScoreMultiplayer.Coins == coins);
 			a.DestroyProperly();
 		}
 

@@ -48,6 +48,8 @@ public class Rewards : MonoBehaviour
                 if (coll.gameObject.GetComponent<PlayerLocal>().dead)
                     return;
             }
+            else
+                return;
 
             // The slot is freed and event 130 sent before scoring, so other clients remove their
             // copy of this ID.
