@@ -124,13 +124,16 @@ public class ScoreMulti : MonoBehaviour {
 	}
 	void Update()
 	{
-		// The countdown only runs once the timer exists and stops clamped at 0. Nothing here
-		// reacts when it reaches 0.
+		// The countdown only runs once the timer exists and stops clamped at 0. When it
+		// reaches 0, the Next button is shown.
 		if(timer!=null && timervalue >0)
 		{
 			timervalue-=Time.deltaTime;
-			if(timervalue<0)
+			if(timervalue<=0)
+			{
 				timervalue=0;
+				start.hidden=false;
+			}
 		}
 	}
 	
