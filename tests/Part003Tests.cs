@@ -437,6 +437,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void MultiplayerMedalsCountTheMatchScoreOnceBesideACollectedReward()
+		{
+			Make("Score", typeof(ScoreMultiplayer), typeof(CollectionUI));
+			Host.Run(1);
+			// as at a death and at the match's end, each with the match's score so far
+			ScoreMultiplayer.MedalCalculate(2000);
+			ScoreMultiplayer.MedalRewardCollect();
+			ScoreMultiplayer.MedalCalculate(5000);
+			Assert.Equal(43 + 10, ScoreMultiplayer.Medals);
+		}
+
+		[Fact]
 		public void SinglePlayerExperiencePerEvent()
 		{
 			ClearSinglePlayerScore();

@@ -71,6 +71,7 @@ public class ScoreMultiplayer : MonoBehaviour
         winBonusInCoins = resetValue;
         Coins = resetValue;
         Medals = resetValue;
+        MedalsAddFactor = resetValue;
         Experience = resetValue;
     RocketLaunchers = resetValue;
 
@@ -89,6 +90,7 @@ public class ScoreMultiplayer : MonoBehaviour
 
         Coins = resetValue;
         Medals = resetValue;
+        MedalsAddFactor = resetValue;
         Experience = resetValue;
         RocketLaunchers = resetValue;
     }
@@ -160,10 +162,11 @@ public class ScoreMultiplayer : MonoBehaviour
     {
 
      
+            Medals -= MedalsAddFactor;
             // Scores up to 700 give 0 medals; 10000 gives 93, and the cap of 2000 is reached at a
             // score of 200700.
             MedalsAddFactor = (int)Mathf.Min(Mathf.Max(score * 0.01f - 7, 0), 2000);
-          Medals = MedalsAddFactor;
+          Medals = MedalsAddFactor + Medals;
         Debug.Log("Medals added " + MedalsAddFactor + " total " + Medals);
 
 
