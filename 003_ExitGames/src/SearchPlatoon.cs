@@ -265,6 +265,7 @@ public class SearchPlatoon : MonoBehaviour
         }
         else if (LeaderBoardParsing.storageTabel4 != null)
         {
+            parseData.onDataLoaded6 = Search_Platoon;
             parseData.jsonSearchedPlatoons = LeaderBoardParsing.storageTabel4;
             Search_Platoon();
         }
@@ -287,6 +288,7 @@ public class SearchPlatoon : MonoBehaviour
                 }
                 LeaderBoardParsing.show_loading_icon = true;
                 Button_pressed = true;
+                display_count = 0;
                 time = 0;
                 LeaderBoardParsing.delay_time1 = DateTime.Now.Millisecond;
                 LeaderBoardParsing.Secdelay_time1 = DateTime.Now.Second;
@@ -420,8 +422,8 @@ public class SearchPlatoon : MonoBehaviour
                 
                 Hashtable tabel2 = (Hashtable)abc[i];
 
-                // A first entry whose id is "0" produces no row, display_count is not set and
-                // selected is still set to 1, so OnGUI draws no rows.
+                // A first entry whose id is "0" produces no row; a null placeholder keeps
+                // friendslist aligned with the results and later rows still load.
                 if (tabel2["id"].ToString() != "0")
                 {
                     // Member count is shown against a fixed cap of 50.
@@ -527,6 +529,11 @@ public class SearchPlatoon : MonoBehaviour
                         // Marks one row as built; Update and OnGUI both read display_count as the
                         // number of rows that exist in friendslist.
                         display_count = 1;
+                }
+                else
+                {
+                    friendslist.Add(null);
+                    display_count = 1;
                 }
             }
             uiScroll.endUpdates();
@@ -738,10 +745,9 @@ public class SearchPlatoon : MonoBehaviour
         if (selected == 1)
         {
             GUI.BeginGroup(new Rect(uiScroll.position.x, -uiScroll.position.y, uiScroll.width, uiScroll.height));
-            ArrayList parsedjson = (ArrayList)parseData.jsonSearchedPlatoons["data"];
-
             if (parseData.jsonSearchedPlatoons != null)
             {
+                ArrayList parsedjson = (ArrayList)parseData.jsonSearchedPlatoons["data"];
                 // Only rows already built by load_others are drawn, so indexing friendslist and
                 // parsedjson by i stays within the rows that exist.
                 for (int i = 0; i < (display_count); i++)
