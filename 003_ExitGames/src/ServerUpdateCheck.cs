@@ -25,6 +25,20 @@ public class ServerUpdateCheck : MonoBehaviour
         instance = null;
     }
 
+    private static int CompareVersions(string a, string b)
+    {
+        string[] pa = a.Replace("v", string.Empty).Split('.');
+        string[] pb = b.Replace("v", string.Empty).Split('.');
+        int count = Mathf.Max(pa.Length, pb.Length);
+        for (int i = 0; i < count; i++)
+        {
+            int x = i < pa.Length ? int.Parse(pa[i]) : 0;
+            int y = i < pb.Length ? int.Parse(pb[i]) : 0;
+            if (x != y) return x.CompareTo(y);
+        }
+        return 0;
+    }
+
     private IEnumerator checkForUpdate()
     {
         Debug.Log(">> VERSION CHECK 3<<");
@@ -63,7 +77,7 @@ public class ServerUpdateCheck : MonoBehaviour
             Game_Version = GlobalScript.GameVersion;
             Debug.Log(">> VERSION From Server: " + json["version"].ToString());
 
-            if (int.Parse(json["version"].ToString().Replace(".", string.Empty)) > int.Parse(Game_Version.Replace(".", string.Empty).Replace("v",string.Empty)))
+            if (CompareVersions(json["version"].ToString(), Game_Version) > 0)
             {
                 int forcedUpdate = 0;
                 if (json.Contains("forced"))
