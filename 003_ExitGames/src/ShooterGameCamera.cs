@@ -427,6 +427,8 @@ public class ShooterGameCamera : MonoBehaviour
 	
 	void OnEnable()
 	{
+		if(PlayGameType.singlePlayWeapon == SinglePlayWeapon.Catapult)
+			catapult_state = true;
 		// Players and pools are spawned for multiPlayType 0 or when no player is assigned. The
 		// player is looked up by its "Player" tag right after, so the prefab has to carry that
 		// tag.
@@ -867,7 +869,7 @@ public class ShooterGameCamera : MonoBehaviour
 
 		if(FirstAnimatorEnemy.respawnEnemy &&FirstAnimatorEnemy.died && GlobalScript.ismultiplayerEnemy)
 		{
-			GameObject e = GameObject.Find("hide idle2Enemy");
+			GameObject e = hideidleEnemy != null ? hideidleEnemy.gameObject : GameObject.Find("hide idle2Enemy");
 			e.SetActive(true);
 			playerEnemy = GameObject.Find("hide idle2Enemy/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck").transform;
 			hideidleEnemy = GameObject.Find("hide idle2Enemy").transform;
