@@ -42,6 +42,7 @@ public class SoldierGenerator : MonoBehaviour {
     public static bool isWalkTrue;
 
     float waitTime;
+    private bool horseSpawnPending;
     public GameObject[][] soldier;
 
     GameObject[] horse;
@@ -776,8 +777,9 @@ public class SoldierGenerator : MonoBehaviour {
                 // For Type 8 level 1 only, a horse is started 10 seconds after the first start or
                 // after a horse dies. isHorseDead is cleared right away so one death schedules a
                 // single spawn.
-                if (VHorseWalk.isHorseGenerated == false || VHorseWalk.isHorseDead == true)
+                if (!horseSpawnPending && (VHorseWalk.isHorseGenerated == false || VHorseWalk.isHorseDead == true))
                 {
+                    horseSpawnPending = true;
                     VHorseWalk.isHorseDead = false;
                     waitTime = 10.0f;
                     StartCoroutine("GenerationDelay");
@@ -1103,6 +1105,7 @@ public class SoldierGenerator : MonoBehaviour {
     {
         yield return new WaitForSeconds(waitTime);
         InstantiateHorse();
+        horseSpawnPending = false;
         StopCoroutine("GenerationDelay");
     }
 
