@@ -70,7 +70,7 @@ public class SoundController : MonoBehaviour {
 					
 					asource.mute=true;
 				}
-				BackGroundMusic.mute=false;
+				if(BackGroundMusic != null) BackGroundMusic.mute=!SettingsLanlerio.isMusic;
 			}
 		}
 	}
