@@ -609,8 +609,8 @@ public class StoreItemProperties : MonoBehaviour {
 				, currentSelection);
 		// Reloads from the equipped row, so a value that saveGunInfo did not apply is dropped from
 		// the local arrays.
-		itemUpgradeLevels[currentSelection] = GlobalScript.equippedWeaponValues[currentItem, currentSelection];
-		itemUpgradeLevelsSelected[currentSelection] = GlobalScript.equippedWeaponValues[currentItem, currentSelection];
+		itemUpgradeLevels[currentSelection] = GlobalScript.equippedWeaponValues[currentItem == 4 ? 3 : currentItem, currentSelection];
+		itemUpgradeLevelsSelected[currentSelection] = GlobalScript.equippedWeaponValues[currentItem == 4 ? 3 : currentItem, currentSelection];
 	}
 	
 	/// <summary>
@@ -671,10 +671,9 @@ public class StoreItemProperties : MonoBehaviour {
 	/// Value.
 	/// </param>
 	protected void saveUpgradeId(int currentItem, int currentSelection, int currentLevel, int value){
-		saveGunInfo(filenames[currentItem] + string.Empty + (StoreItemsReferences.instance.itemShowCases[currentItem].currentItem + 1)
-				,getShortName(statsSjson[currentSelection]) + "LU" + currentLevel
-				, value
-				, currentSelection);
+		AppPrefsNew.SetInt(GlobalScript.playerId + filenames[currentItem] + string.Empty + (StoreItemsReferences.instance.itemShowCases[currentItem].currentItem + 1)
+				+ getShortName(statsSjson[currentSelection]) + "LU" + currentLevel
+				, value);
 	}
 	
 	/// <summary>
