@@ -100,7 +100,7 @@ public class StoreItemShowCase : MonoBehaviour {
 				if(GlobalScript.weaponPType == currentItem) {
 					Debug.Log("> O4 <");
 					GlobalScript.forEq = false;
-					if(this.gameObject.activeInHierarchy)
+					if(this.gameObject.activeInHierarchy && value >= 0 && value < totalItems)
 						StartCoroutine(moveObject(items[value].transform, items[GlobalScript.weaponForEq].transform, value > _currentItem? rightpoint:leftpoint, value > _currentItem? leftpoint:rightpoint, isAnimate?duration:0));
 				}
 			}
