@@ -227,17 +227,21 @@ public class TimerManager : MonoBehaviour
             }
             returnInt = timersCompleted[0];
             // A completed index whose timer is still counting means the slot was already reused.
-            // When that happens the second completed entry is tried. If that one is running too,
-            // the new timer is not stored, but the index is still returned.
+            // When that happens the second completed entry is tried, or a new slot is appended if
+            // there is none. If that one is running too, the new timer is not stored, but the
+            // index is still returned.
             if (timers[returnInt].counter <= 0) {
                 timers[returnInt] = info;
                 timersCompleted.RemoveAt(0);
-            } else {
+            } else if (timersCompleted.Count > 1) {
                 returnInt = timersCompleted[1];
                 if (timers[returnInt].counter <= 0) {
                     timers[returnInt] = info;
                     timersCompleted.RemoveAt(1);
                 }
+            } else {
+                timers.Add(info);
+                returnInt = timers.Count - 1;
             }
             Debug.Log("IF,NEW TIMER with Index: " + returnInt);
         } else {
