@@ -29,8 +29,7 @@ public class TimerUnity : MonoBehaviour
     /// </summary>
     float maxTime = 2f; // 2 seconds
     /// <summary>
-    /// This total is never reset, so once it passes maxTime every later request times out on its
-    /// first frame.
+    /// Elapsed time of the current server request.
     /// </summary>
     float timeTaken;
     string serverUrl = "http://game.example/BIO/GetServerTime"; // url for server
@@ -91,6 +90,7 @@ public class TimerUnity : MonoBehaviour
     IEnumerator ServerTime()
     {
         WWW www = new WWW(serverUrl); // variable to hold our website info
+        timeTaken = 0f;
 
         while (!www.isDone) // while doenload is not yet complete
         {
@@ -164,6 +164,7 @@ public class TimerUnity : MonoBehaviour
     void GetServerTime()
     {
         timeSinceReboot = AppPrefsNew.GetFloat("RT"); // get time when the device was restarted last time
+        currentTimeSinceReboot = Environment.TickCount / 1000.0;
 
         // Moves the saved server time forward by the uptime since it was stored, estimating the
         // current server time.
@@ -190,6 +191,7 @@ public class TimerUnity : MonoBehaviour
 
     void SaveUptime()
     {
+        currentTimeSinceReboot = Environment.TickCount / 1000.0;
         timeSinceReboot = currentTimeSinceReboot; // save the time when the device was started
         AppPrefsNew.SetFloat("RT", (float)timeSinceReboot);
         AppPrefsNew.Save();
