@@ -60,7 +60,7 @@ public class TutorialHUD : MonoBehaviour
         // TutorialPopUps.instance must already exist.
         if (firePop)
         {
-            if (!HUD.fire.hidden)
+            if (!HUD.fire.hidden && HUD.fire.scale != Vector3.zero)
                 TutorialPopUps.instance.transform.localScale = Vector3.one;
             else
                 TutorialPopUps.instance.transform.localScale = Vector3.zero;
