@@ -181,6 +181,17 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheDivineEyeHintShowsWhenNoTutorialPopUpIsUpYet()
+		{
+			Make("Tutorial", typeof(TutorialSteps));
+			Host.Run(1);
+			TutorialPopUps.CreateHintPopForDivine("Press here to activate Divine Eye and aim for lungs.");
+			Host.Run(2);
+			Assert.Equal(Vector3.one, TutorialPopUps.instance.transform.localScale);
+			Assert.Equal(0, Host.exceptionCount);
+		}
+
+		[Fact]
 		public void ADeathInADuelShowsTheDeathScreenThenTheResultScreen()
 		{
 			SettingsLanlerio.isMusic = false;

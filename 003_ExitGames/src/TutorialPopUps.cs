@@ -30,6 +30,10 @@ public class TutorialPopUps : MonoBehaviour
 	/// not immediately.
 	/// </summary>
 	public bool _isPointing = false;
+	/// <summary>
+	/// Advanced each time a pulse loop starts, so only the latest startPointing loop keeps running.
+	/// </summary>
+	private int pointingId;
 	private float arrowW;
 	private float arrowH;
 	private UISprite arrow;
@@ -208,6 +212,15 @@ public class TutorialPopUps : MonoBehaviour
 		{
 			GameObject tutPop = Instantiate(Resources.Load("TutorialPopUp")) as GameObject;
 		}
+	}
+
+	/// <summary>
+	/// Runs the action one frame later, after Start has built the reusable pieces.
+	/// </summary>
+	private IEnumerator runNextFrame(System.Action action)
+	{
+		yield return null;
+		action();
 	}
 
 	/// <summary>
@@ -554,15 +567,16 @@ public class TutorialPopUps : MonoBehaviour
 	}
 
 	/// <summary>
-	/// No coroutine here: the method is called directly, even on a freshly instantiated prefab
-	/// whose Start has not run yet. bgList and textOpti may still be null on that first call.
+	/// A freshly instantiated prefab gets the popup one frame later, after its Start has run.
+	/// An existing instance gets it directly.
 	/// </summary>
 	public static void CreateHintPopForDivine(string message)
 	{
 		if(instance == null)
 		{
 			GameObject tutPop = Instantiate(Resources.Load("TutorialPopUp")) as GameObject;
-			tutPop.GetComponent<TutorialPopUps>().CreateHintPopForDivine_Android(message);
+			TutorialPopUps pop = tutPop.GetComponent<TutorialPopUps>();
+			pop.StartCoroutine(pop.runNextFrame(() => pop.CreateHintPopForDivine_Android(message)));
 		}
 		else
 		{
@@ -1132,6 +1146,7 @@ public class TutorialPopUps : MonoBehaviour
 		// Set just before the coroutine starts, because startPointing loops only while the flag is
 		// true.
 		_isPointing = true;
+		pointingId++;
 		StartCoroutine(startPointing(arrow, 1)); 
 
 
@@ -1262,8 +1277,8 @@ public class TutorialPopUps : MonoBehaviour
 			upgradebutton[i].positionFromRight(0.04f + (upgradebutton[i].width + 5) * i/(bgList[3] as UISprite).width);
 		}
 		_fullScreenButton.hidden = false;
-		// The handler is added with += and never removed. Each button popup adds another
-		// subscription, so one tap runs nextButtonPressed once per popup shown so far.
+		// The handler is added with += on each button popup and removed again by
+		// nextButtonPressed, so one tap dismisses the popup once.
 		_fullScreenButton.onTouchUpInside += nextButtonPressed;
 
 		// Without a HUD instance the tap prompt stays hidden, but the full-screen button still
@@ -1710,11 +1725,17 @@ public class TutorialPopUps : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Also skips hiding the previous bubble and resetting the root scale, so an earlier bubble
-	/// stays visible underneath.
+	/// Hides the previous bubble and resets the root scale before laying out bgList[6].
 	/// </summary>
 	public void CreateHintpopUpWithButton_Seven(string message, System.Action buttonAction)
 	{
+		this.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+
+		if(bgParent != null)
+		{
+			bgParent.localScale = new Vector3(0,0,0);
+			bgParent.hidden = true;
+		}
 
 		if(SceneLoader.DEVICEFACTOR == "_iphone4" || SceneLoader.DEVICEFACTOR == "_iphone5" || SceneLoader.DEVICEFACTOR == "_iphone6p" || SceneLoader.DEVICEFACTOR == "_iphone6")
 		{
@@ -1813,8 +1834,8 @@ public class TutorialPopUps : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Called directly without the one-frame delay, so on a fresh prefab it runs before Start has
-	/// built bgList.
+	/// A fresh prefab gets the popup one frame later, after Start has built bgList. An existing
+	/// instance gets it directly.
 	/// </summary>
 	public static void CreateHintpopUpInStarting(string message,  System.Action buttonAction = null)
 	{
@@ -1822,7 +1843,8 @@ public class TutorialPopUps : MonoBehaviour
 		if(instance == null)
 		{
 			GameObject tutPop = Instantiate(Resources.Load("TutorialPopUp")) as GameObject;
-			tutPop.GetComponent<TutorialPopUps>().CreateHintpopUpInStartingAndroid(message,buttonAction);
+			TutorialPopUps pop = tutPop.GetComponent<TutorialPopUps>();
+			pop.StartCoroutine(pop.runNextFrame(() => pop.CreateHintpopUpInStartingAndroid(message,buttonAction)));
 		}
 		else
 		{
@@ -2507,7 +2529,8 @@ public class TutorialPopUps : MonoBehaviour
 		if(instance == null)
 		{
 			GameObject tutPop = Instantiate(Resources.Load("TutorialPopUp")) as GameObject;
-			tutPop.GetComponent<TutorialPopUps>().CreateHintpopForLungLoss_Android(message);
+			TutorialPopUps pop = tutPop.GetComponent<TutorialPopUps>();
+			pop.StartCoroutine(pop.runNextFrame(() => pop.CreateHintpopForLungLoss_Android(message)));
 		}
 		else
 		{
@@ -2719,6 +2742,11 @@ public class TutorialPopUps : MonoBehaviour
 	/// </summary>
 	void nextButtonPressed(UIButton sender)
 	{
+		_fullScreenButton.onTouchUpInside -= nextButtonPressed;
+		if(_fullScreenButton.hidden)
+		{
+			return;
+		}
 		for(int i=0;i<upgradebutton.Length;i++)
 		{
 			upgradebutton[i].setSpriteImage("right arrow button pressed.png");
@@ -2802,9 +2830,10 @@ public class TutorialPopUps : MonoBehaviour
 	/// duck, fire and zoom wins. With no flag set the arrow stays at its default position.
 	/// </summary>
 	public void showArrowAnimation(bool leftanim = false, bool duck = false, bool fire = false, bool zoom = false) {		
-		// Cleared first so the old startPointing loop ends. The old loop may still run one more
-		// tween on the destroyed arrow before it notices.
+		// Cleared first, and the loop counter advanced, so the old startPointing loop ends. The old
+		// loop may still run one more tween on the destroyed arrow before it notices.
 		_isPointing = false;
+		pointingId++;
 		if(scaleUp != null){
 			scaleUp.running = false;
 		}
@@ -2885,8 +2914,9 @@ public class TutorialPopUps : MonoBehaviour
 		/// </summary>
 		IEnumerator startPointing(UISprite arrow, int dir) 
 		{
+			int id = pointingId;
 			yield return null;
-			while(_isPointing)
+			while(_isPointing && id == pointingId)
 			{
 				// Cleared before the tween is made, so RemovePopUp never stops a tween from an
 				// earlier pass.
