@@ -1339,7 +1339,8 @@ public class UpperHeader : MonoBehaviour
 				}
 				else
 				{
-					a = 0;
+					if(!bo1)
+						a = 0;
 				}
 			}
 		}
@@ -1411,7 +1412,8 @@ public class UpperHeader : MonoBehaviour
 				}
 				else
 				{
-					b = 0;
+					if(!ca1)
+						b = 0;
 				}
 			}
 		}
