@@ -50,6 +50,7 @@ public class VkSoldierAnimController : MonoBehaviour {
 	
 	public int gid;
 	VkHorseGeneratorLatest generator;
+	bool attackDelayRunning;
 	
 	
 
@@ -59,6 +60,11 @@ public class VkSoldierAnimController : MonoBehaviour {
 	public void changeValueOfIsShoot(bool value)
 	{
 		knightAnimatorController.SetBool(h_shoot, value);
+	}
+		
+	void OnDisable()
+	{
+		attackDelayRunning = false;
 	}
 		
 	void Start () {
@@ -87,6 +93,7 @@ public class VkSoldierAnimController : MonoBehaviour {
 	IEnumerator AttackDelay()
 	{
 		Debug.Log("attack delay entered");
+		attackDelayRunning = true;
 		yield return new WaitForSeconds(1.5f);
 		if(!ShooterGameCamera.duck_state  && VkHorseGeneratorLatest.isFighting)
 		{
@@ -95,6 +102,7 @@ public class VkSoldierAnimController : MonoBehaviour {
 				isAttack = true;
 			}
 		}
+		attackDelayRunning = false;
 		Debug.Log("attack delay exit");
 	}
 	void Update () {
@@ -212,7 +220,8 @@ public class VkSoldierAnimController : MonoBehaviour {
 				    // group's spine and attacks at once.
 				    if(VkHorseGeneratorLatest.is_active[gid] == false)
 					{					
-						StartCoroutine("AttackDelay");
+						if(!attackDelayRunning)
+							StartCoroutine("AttackDelay");
 					}
 					else
 					{
