@@ -20,7 +20,7 @@ public class WaterSplashDetector : MonoBehaviour {
 		Debug.Log("i am in on collision enter");
 		// Layer 4 is Unity's built-in Water layer. The splash appears where the body is, and then
 		// this object is destroyed.
-		if (coll.gameObject.layer == 4)
+		if (enabled && coll.gameObject.layer == 4)
 		{
 			waterSplashInstance = Instantiate(waterSplash, rigidBody.position, Quaternion.identity) as GameObject;
 			waterSplashInstance.GetComponent<AudioSource>().Play();
