@@ -295,9 +295,9 @@ public class WeaponUnlockScript : MonoBehaviour
 		}
 
 
-		// Only five dots are allocated, so a totalnum above 5 would overrun this array in the loop
-		// below.
-		dots = new UISprite[5];
+		// At least five dots are allocated, and one per item when there are more, so the loop
+		// below stays within this array.
+		dots = new UISprite[Mathf.Max(5, totalnum)];
 		dots[0] = (Toolkit2.addSprite("Dot.png", 0 ,0 , -1));
 		dots[0].parentUIObject = continueyellow;
 
@@ -465,6 +465,10 @@ public class WeaponUnlockScript : MonoBehaviour
 				UpdateWeaponDetails(2,UpperHeader.instance.indexspear2,""+UpperHeader.instance.gunpropsspear2["name"]);
 				
 			}
+			else if(UpperHeader.instance.a ==0 && UpperHeader.instance.b ==1 && UpperHeader.instance.c ==1)
+			{
+				UpdateWeaponDetails(2,UpperHeader.instance.indexspear1,""+UpperHeader.instance.gunpropsspear["name"]);
+			}
 			
 			leftbutton.hidden = false;
 
@@ -530,7 +534,7 @@ public class WeaponUnlockScript : MonoBehaviour
 		}
 		
 		// The grey dot is parented to dots[count], so count must stay below totalnum and below the
-		// five dots allocated in Start.
+		// number of dots allocated in Start.
 		refreshGreyDot();
 		gunNameText.hidden = true;
 		
