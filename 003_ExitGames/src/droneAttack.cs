@@ -142,12 +142,12 @@ public class droneAttack : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Overwrites the slot's group id with id+1.
+	/// Resets the slot's group id to 1.
 	/// </summary>
 	public void setValues(int id,Vector3 pos)
 	{
 		info[id].loc = pos;
-		info[id].myId = id+1;
+		info[id].myId = 1;
 	}
 	
 	public bool checkForDamage(int playerId,int droneId)
