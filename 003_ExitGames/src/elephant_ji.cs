@@ -98,7 +98,7 @@ public class elephant_ji : MonoBehaviour {
 		// even when no elephant is left.
 		if(time > p && j1 < enemy_count && screen == false)
 		{
-			if(elephant != 0){instantiation_assault(); elephant --;}
+			if(elephant != 0){instantiation_assault();}
 			j1++;
 			p = UnityEngine.Random.Range(1f, 3f);
 			time = 0;
