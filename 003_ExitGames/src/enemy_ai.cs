@@ -364,6 +364,8 @@ public class enemy_ai : MonoBehaviour
 					{
                     do
                     {
+                        if (y >= (status_int.Length - 1))
+                            y = 0;
                         // Partial Fisher-Yates shuffle over ab: each pick moves a random unused
                         // index to the tail and y grows, so a wave does not reuse a position until
                         // y is reset; the outer loop also skips spots still marked in count.
@@ -372,8 +374,8 @@ public class enemy_ai : MonoBehaviour
                         int swap = ab[status_int.Length - 1 - y];
                         ab[status_int.Length - 1 - y] = ab[f];
                         ab[f] = swap;
-                        // y stops at Length-1, so once all spots are drawn the last slot is reused
-                        // and the loops can spin forever if no spot fits the stage.
+                        // y stops at Length-1, so once that many spots are drawn the next pick starts
+                        // a new shuffle from y = 0; the loops still spin if no free spot fits the stage.
                         if (y < (status_int.Length - 1))
                         {
                             y = y + 1;
@@ -385,6 +387,8 @@ public class enemy_ai : MonoBehaviour
 					{
                     do
                     {
+                        if (y >= (status_int.Length - 1))
+                            y = 0;
                         f = Random.Range(0, (status_int.Length - y));
 
                         int swap = ab[status_int.Length - 1 - y];
@@ -401,6 +405,8 @@ public class enemy_ai : MonoBehaviour
 					{
                     do
                     {
+                        if (y >= (status_int.Length - 1))
+                            y = 0;
                         f = Random.Range(0, (status_int.Length - y));
 
                         int swap = ab[status_int.Length - 1 - y];
@@ -417,6 +423,8 @@ public class enemy_ai : MonoBehaviour
 					{
                     do
                     {
+                        if (y >= (status_int.Length - 1))
+                            y = 0;
                         f = Random.Range(0, (status_int.Length - y));
 
                         int swap = ab[status_int.Length - 1 - y];
@@ -433,6 +441,8 @@ public class enemy_ai : MonoBehaviour
 					{
                     do
                     {
+                        if (y >= (status_int.Length - 1))
+                            y = 0;
                         f = Random.Range(0, (status_int.Length - y));
 
                         int swap = ab[status_int.Length - 1 - y];
