@@ -451,7 +451,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 // Aim delay builds only while standing idle and stops at aimtime, so it cannot
                 // overshoot into a huge value.
@@ -526,7 +526,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 if (is_hit)
                 {
@@ -540,7 +540,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 // The arrow model is shown again only 0.7 s into the shoot state. This keeps it
                 // hidden while the release plays; the timer resets whenever the enemy leaves that
@@ -599,7 +599,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 gunner.Fire = false;
                 
@@ -657,7 +657,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                     if (!lower)
                     { transform.LookAt(player); }
                     else
-                    { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                    { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
                 }
 
                 isidle = false;
@@ -739,7 +739,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 gunner.Fire = false;
 
@@ -837,7 +837,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 if (is_hit)
                 {
@@ -852,7 +852,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 if (currentBaseState.nameHash == fire_stand_state_shoot)
                 {
@@ -901,7 +901,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 if (is_hit)
                 {
@@ -965,7 +965,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                     if (!lower)
                     { transform.LookAt(player); }
                     else
-                    { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                    { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
                 }
 
                 isidle = false;
@@ -1046,7 +1046,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 gunner.Fire = false;
 
@@ -1079,7 +1079,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 if (is_hit)
                 {
@@ -1134,7 +1134,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                     if (!lower)
                     { transform.LookAt(player); }
                     else
-                    { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                    { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
                 }
 
                 isidle = false;
@@ -1208,7 +1208,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 gunner.Fire = false;
                 if (timer <= toggle_time)
@@ -1268,7 +1268,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 if (is_hit)
                 {
@@ -1283,7 +1283,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 if (currentBaseState.nameHash == fire_stand_state_shoot)
                 {
@@ -1372,7 +1372,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                     if (!lower)
                     { transform.LookAt(player); }
                     else
-                    { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                    { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
                 }
 
                 isidle = false;
@@ -1450,7 +1450,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 gunner.Fire = false;
                 if (timer <= toggle_time)
@@ -1512,7 +1512,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 if (currentBaseState.nameHash == fire_stand_state_shoot)
                 {
@@ -1560,7 +1560,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 if (is_hit)
                 {
@@ -1616,7 +1616,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                     if (!lower)
                     { transform.LookAt(player); }
                     else
-                    { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                    { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
                 }
 
                 isidle = false;
@@ -1672,7 +1672,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 gunner.Fire = false;
 
@@ -1767,7 +1767,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 if (is_hit)
                 {
@@ -1782,7 +1782,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
 
                 if (currentBaseState.nameHash == Spear_reloading)
@@ -1831,7 +1831,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 if (is_hit)
                 {
@@ -1891,7 +1891,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                     if (!lower)
                     { transform.LookAt(player); }
                     else
-                    { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                    { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
                 }
 
                 isidle = false;
@@ -1944,7 +1944,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 gunner.Fire = false;
                 if (timer <= toggle_time)
@@ -2004,7 +2004,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
 
                 if (currentBaseState.nameHash == Spear_reloading)
@@ -2053,7 +2053,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                 if (!lower)
                 { transform.LookAt(player); }
                 else
-                { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
 
                 if (is_hit)
                 {
@@ -2109,7 +2109,7 @@ public class enemy_aitimingEnemy : MonoBehaviour
                     if (!lower)
                     { transform.LookAt(player); }
                     else
-                    { if (Time.frameCount % 9 == ID) { transform.LookAt(player); } }
+                    { if (Time.frameCount % 9 == ID % 9) { transform.LookAt(player); } }
                 }
 
                 isidle = false;
