@@ -306,6 +306,7 @@ public class facebookShare : MonoBehaviour
 		{
 			if ((bool)MultiArenaSelectionScript.instance && MultiArenaSelectionScript.instance.isActiveAndEnabled)
 			{
+				chatClone = GameObject.Find("ShowChat(Clone)");
 				backPressed();
 			}
 			else
@@ -430,34 +431,32 @@ public class facebookShare : MonoBehaviour
 		WWW url = null;
 		url = new WWW(stringToDownload);
 		yield return url;
-		// An 8x8 texture is treated as a failed download and retried without limit.
-		if (url.texture.width == 8 && url.texture.height == 8)
+		Texture2D downloaded = url.texture;
+		// An 8x8 texture is treated as a missing picture and is not stored.
+		if (!(downloaded.width == 8 && downloaded.height == 8))
 		{
-			StartCoroutine(getProfilePicture(friendUserID, count));
-		}
-		else
-		{
-			Texture2D textFb2 = new Texture2D(url.texture.width, url.texture.height, TextureFormat.ARGB32, false);
+			Texture2D textFb2 = new Texture2D(downloaded.width, downloaded.height, TextureFormat.ARGB32, false);
 			url.LoadImageIntoTexture(textFb2);
 			if (!profilePicture.ContainsKey(friendUserID))
 			{
 				profilePicture.Add(friendUserID, textFb2);
 			}
 			Debug.Log("Profile pictiure obtained!!!" + count);
-			buttonToolkit.useOutsideTouchControl = false;
-			// Completion is detected by the last index finishing, not by all downloads finishing.
-			// Because they run concurrently, the loader can hide early, or never hide if that one
-			// keeps retrying.
-			if (count + 1 == fbFriends.Count)
+		}
+		UnityEngine.Object.Destroy(downloaded);
+		url.Dispose();
+		buttonToolkit.useOutsideTouchControl = false;
+		// Completion is detected by the last index finishing, not by all downloads finishing.
+		// Because they run concurrently, the loader can hide early.
+		if (count + 1 == fbFriends.Count)
+		{
+			showLoader = false;
+			Debug.Log("2_Profile pictiure obtained!!!" + showLoader + " & " + LoaderIndicator.instance);
+			if (!showLoader && (bool)LoaderIndicator.instance)
 			{
-				showLoader = false;
-				Debug.Log("2_Profile pictiure obtained!!!" + showLoader + " & " + LoaderIndicator.instance);
-				if (!showLoader && (bool)LoaderIndicator.instance)
-				{
-					LoaderIndicator.HideLoader();
-				}
-				instance.buttonToolkit.useOutsideTouchControl = false;
+				LoaderIndicator.HideLoader();
 			}
+			instance.buttonToolkit.useOutsideTouchControl = false;
 		}
 	}
 
