@@ -228,5 +228,22 @@ namespace Tests
 			a.DestroyProperly();
 			b.DestroyProperly();
 		}
+
+		[Fact]
+		public void ABotSeesItsNearestFoeAmongMoreThanTwelve()
+		{
+			list_distance_angle__ eyes = Make("Bot", typeof(list_distance_angle__)).GetComponent<list_distance_angle__>();
+			for (int n = 0; n < 13; n++)
+			{
+				GameObject foe = Make("Foe" + n, typeof(AIVision), typeof(BoxCollider));
+				foe.layer = 8;
+				foe.tag = "t1";
+				foe.transform.position = new Vector3(0, 0, 10 + n);
+			}
+			eyes.RefreshVision();
+			Host.Run(2);
+			Assert.Equal("Foe0", eyes.player_to_be_passed.name);
+			Assert.Equal(0, Host.exceptionCount);
+		}
 	}
 }

@@ -13,7 +13,7 @@ public class list_distance_angle__ : MonoBehaviour {
 	public float max_dis = 50f;
 	public float max_view_angle = 120f;
 	/// <summary>
-	/// Indexed by goList position, so more than 12 candidates would run past these arrays.
+	/// Indexed by goList position, and grown when more than 12 candidates are present.
 	/// </summary>
 	private float[] dis_player = new float[12];
 	private float[] angle_player = new float[12];
@@ -188,6 +188,10 @@ public class list_distance_angle__ : MonoBehaviour {
 /// </summary>
 void check_distance()
 {
+	if (dis_player.Length < goList.Count) {
+		Array.Resize (ref dis_player, goList.Count);
+		Array.Resize (ref angle_player, goList.Count);
+	}
 	dis_player [i] = UnityEngine.Vector3.Distance (transform.position, goList [i].transform.position);
 
 
