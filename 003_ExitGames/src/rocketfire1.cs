@@ -63,6 +63,7 @@ public class rocketfire1 : MonoBehaviour
         {
             col = true;
             col1 = false;
+            pos = transform.position;
             GameObject ex = Instantiate(Resources.Load("explosion"), transform.position, transform.rotation) as GameObject;
             // These delays scale with frame time. At 60 fps they are about 0.33 s for the rocket
             // and 1.67 s for the explosion.
@@ -106,7 +107,10 @@ public class rocketfire1 : MonoBehaviour
 
             }
             col = false;
-            DestroyBarricade();
+            // A collision blast has already damaged barricades and walls; only an arrival blast
+            // applies that damage here.
+            if (!col1)
+                DestroyBarricade();
         }
 
         // Speed is 30 units per second. MoveTowards never overshoots, so the 0.2 arrival check is
