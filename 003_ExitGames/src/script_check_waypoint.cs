@@ -64,6 +64,11 @@ public class script_check_waypoint : MonoBehaviour {
 
     list_distance_angle__ vision;
 	public int count;
+    bool waitasec_running;
+    void OnDisable()
+    {
+        waitasec_running = false;
+    }
     void Awake()
     {
         nav = GetComponent<UnityEngine.AI.NavMeshAgent>();
@@ -193,7 +198,7 @@ public class script_check_waypoint : MonoBehaviour {
                     vision_sight		 = vision.final_bool;
                 }
             }
-            else if (vision.player_to_be_passed == null || vision.vision_collider_bool_parameter == true)
+            else if (vision.player_to_be_passed == null || vision.vision_collider_bool_parameter == false)
             {
 				vision_prsn_rcvd_go  = null;
 				vision_prsn_rcvd     = null;
@@ -241,10 +246,11 @@ public class script_check_waypoint : MonoBehaviour {
             Patrolling();
         }
 
-        // Waiting restarts the coroutine every frame while wait_patrol stays set, so several can
-        // run at once.
-        if (wait_patrol == true)
+        // Waiting starts the coroutine once while wait_patrol stays set; another starts only after
+        // it ends.
+        if (wait_patrol == true && waitasec_running == false)
         {
+            waitasec_running = true;
             StartCoroutine("waitasec");
         }
 
@@ -265,6 +271,7 @@ public class script_check_waypoint : MonoBehaviour {
         starting_combat = false;
         LocalAI.keyState = Enums.KeyState.Still;
         yield return new WaitForSeconds(4f);
+        waitasec_running = false;
 
         // t only grows, so the patrol speed ramps from 0.5 to 2.0 and stays there after 100 steps.
         t += 0.01f;
