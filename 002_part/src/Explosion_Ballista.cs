@@ -54,7 +54,7 @@ using ExitGames.Client.Photon;
 			// Distance is measured on the x/z plane only. With a range of 3, the cutoff is 1.5
 			// units.
 			float distance = Vector2.Distance(  new Vector2( pos.x,pos.z),new Vector2(explosionCenter.x,explosionCenter.z) );
-			if(distance>range/2)
+			if(distance<=range/2)
 			damage = damage;
 			else
 			damage/=2;
