@@ -150,7 +150,7 @@ public class SpearLauncher : MonoBehaviour
             {
                 HUD.rfire = false;
                 this.timer = Time.time + this.fireRate;
-                this.firstAnimScript.hitObjectSpear = aimchangescript.hit.collider.gameObject;
+                this.firstAnimScript.hitObjectSpear = (aimchangescript.hit.collider != null) ? aimchangescript.hit.collider.gameObject : null;
                 this.objectInRange = aimchangescript.enemyposition;
                 this.firstAnimScript.targetSpear = this.objectInRange;
                 FirstAnimatorScript.fire = true;
