@@ -108,7 +108,7 @@ public class MortarFire : MonoBehaviour
         if (PlayGameType.singlePlayGameType == SinglePlayGameType.TypeFourteen || PlayGameType.singlePlayGameType == SinglePlayGameType.TypeEighteen)
         {
             // hitObjectInfo must be assigned before the hit is signalled.
-            if (hitObjectInfo.CompareTag("water"))
+            if (hitObjectInfo != null && hitObjectInfo.CompareTag("water"))
             {
                 go.SetActive(true);
                 go.transform.position = arrow.position;
