@@ -209,8 +209,8 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
 			rot = Quaternion.Euler(rx, ry, rz);
 
-			// Environment 1 picks the demo prefab by level number: 2 and 5 use DemoObject2, and 3
-			// uses DemoObject3.
+			// Environment 1 picks the demo prefab by level number: 2 and 5 use DemoObject2, 3
+			// uses DemoObject3 and any other level DemoObject1.
 			if(PlayGameType.singlePlayGameTypeLevel == 2 )
 			{
 			g = Object.Instantiate(Resources.Load("T11_Prefabs/DemoObject2"), pos, rot) as GameObject;
@@ -222,6 +222,10 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			else if(PlayGameType.singlePlayGameTypeLevel == 5 )
 			{
 			g = Object.Instantiate(Resources.Load("T11_Prefabs/DemoObject2"), pos, rot) as GameObject;
+			}
+			else
+			{
+			g = Object.Instantiate(Resources.Load("T11_Prefabs/DemoObject1"), pos, rot) as GameObject;
 			}
 
 
@@ -404,8 +408,8 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 
-			// Environment 2 picks by level: 1 uses DemoObject1, 4 uses DemoObject4 and 6 uses
-			// DemoObject3.
+			// Environment 2 picks by level: 4 uses DemoObject4, 6 uses DemoObject3 and any other
+			// level DemoObject1.
 			if(PlayGameType.singlePlayGameTypeLevel == 1 )
 			{
 			g = Object.Instantiate(Resources.Load("T11_Prefabs/DemoObject1"), pos, rot) as GameObject;
@@ -417,6 +421,10 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			else if(PlayGameType.singlePlayGameTypeLevel == 6 )
 			{
 			g = Object.Instantiate(Resources.Load("T11_Prefabs/DemoObject3"), pos, rot) as GameObject;
+			}
+			else
+			{
+			g = Object.Instantiate(Resources.Load("T11_Prefabs/DemoObject1"), pos, rot) as GameObject;
 			}
 
 			
@@ -766,7 +774,8 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			rot = Quaternion.Euler(rx, ry, rz);
 
 
-			// Environment 5 picks by level: 8 and 9 use DemoObject2, and 10 uses DemoObject4.
+			// Environment 5 picks by level: 8 and 9 use DemoObject2, 10 uses DemoObject4 and any
+			// other level DemoObject1.
 			if(PlayGameType.singlePlayGameTypeLevel == 8 )
 			{
 			g = Object.Instantiate(Resources.Load("T11_Prefabs/DemoObject2"), pos, rot) as GameObject;
@@ -778,6 +787,10 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			else if(PlayGameType.singlePlayGameTypeLevel == 10 )
 			{
 			g = Object.Instantiate(Resources.Load("T11_Prefabs/DemoObject4"), pos, rot) as GameObject;
+			}
+			else
+			{
+			g = Object.Instantiate(Resources.Load("T11_Prefabs/DemoObject1"), pos, rot) as GameObject;
 			}
 
 			
