@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class EmptyObjectCreator_T10_T18 : MonoBehaviour
 {
@@ -75,17 +76,17 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
         // rotation.
         index += 2;
 
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos = new Vector3(px, py, pz);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot = Quaternion.Euler(rx, ry, rz);
 
         // Only levels 1 to 10 assign g; any other level leaves g from no earlier instantiate and
@@ -178,17 +179,17 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
         ///////////////////////////////////////////DemoCam///////////////////////////////
 
 
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos = new Vector3(px, py, pz);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot = Quaternion.Euler(rx, ry, rz);
 
         g = Instantiate(Resources.Load("T6L2_prefabs/DemoCam"), pos, rot) as GameObject;
@@ -198,24 +199,24 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
         g.transform.rotation = rot;
         // For the demo camera the child column is reused to carry the field of view instead of a
         // child count.
-        g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child]);
+        g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child], CultureInfo.InvariantCulture);
         index++;
 
 
 
         /////////////////////////////////// zoom Camera/////////////////////////////////////////
 
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos = new Vector3(px, py, pz);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot = Quaternion.Euler(rx, ry, rz);
         g = Instantiate(Resources.Load("Common_Prefabs/zoom"), pos, rot) as GameObject;
         g.name = "zoom";
@@ -229,17 +230,17 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
 
         index++;
 
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos = new Vector3(px, py, pz);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot = Quaternion.Euler(rx, ry, rz);
 
         Debug.Log("rot: " + rot);
@@ -268,17 +269,17 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
 
             index++;
 
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px, py, pz);
-            rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot = Quaternion.Euler(rx, ry, rz);
 
 
@@ -294,17 +295,17 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
 
             index++;
 
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px, py, pz);
-            rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot = Quaternion.Euler(rx, ry, rz);
            
             g = Instantiate(Resources.Load("Common_Prefabs/Player_platform"), pos, rot) as GameObject;
@@ -319,17 +320,17 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
 
             index++;
 
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px, py, pz);
-            rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot = Quaternion.Euler(rx, ry, rz);
 
 
@@ -401,15 +402,15 @@ public class EmptyObjectCreator_T10_T18 : MonoBehaviour
             curr.transform.parent = prev.transform;
         }
 
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 
         // Local values are used here, unlike the boat and cameras below, which set world position
         // and rotation directly.
