@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 /// <summary>
 /// Builds one level's scene from the table "T17L&lt;level&gt;_positions". Row order is the
 /// contract: marker tree rows, an END row, one spare row, then one row per placed object in the
@@ -101,17 +102,17 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
         // the last tree row. With a tree ending at row 12, END is row 13 and the animal is read
         // from row 14.
         index = index + 2;
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos = new Vector3(px, py, pz);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot = Quaternion.Euler(rx, ry, rz);
 
 		// Position and rotation are passed to Instantiate and then set again on the transform;
@@ -127,17 +128,17 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
 		if ( demoCount == 2 ) {
 
 			index++;
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx, sy, sz);
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px, py, pz);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 
 			g = Instantiate(Resources.Load("T5_T6/" + horseType2), pos, rot) as GameObject;
@@ -149,17 +150,17 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
 		}
         //demo cam
         index++;
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos = new Vector3(px, py, pz);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot = Quaternion.Euler(rx, ry, rz);
 
         g = Instantiate(Resources.Load("T6L2_prefabs/DemoCam"), pos, rot) as GameObject;
@@ -170,17 +171,17 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
 
         //zoom
         index++;
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos = new Vector3(px, py, pz);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot = Quaternion.Euler(rx, ry, rz);
 
         g = Instantiate(Resources.Load("Common_Prefabs/zoom"), pos, rot) as GameObject;
@@ -191,17 +192,17 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
 
         //camm
         index++;
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos = new Vector3(px, py, pz);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot = Quaternion.Euler(rx, ry, rz);
 
         g = Instantiate(Resources.Load("Common_Prefabs/Camera"), pos, rot) as GameObject;
@@ -228,17 +229,17 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
         {
             //sacks
             index++;
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px, py, pz);
-            rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot = Quaternion.Euler(rx, ry, rz);
 
             g = Instantiate(Resources.Load("Common_Prefabs/Sacks"), pos, rot) as GameObject;
@@ -251,17 +252,17 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
         {
             //SackE2
             index++;
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px, py, pz);
-            rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot = Quaternion.Euler(rx, ry, rz);
 
             g = Instantiate(Resources.Load("T16_Prefabs/SackE2"), pos, rot) as GameObject;
@@ -272,17 +273,17 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
 
             //viwe block
             index++;
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px, py, pz);
-            rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot = Quaternion.Euler(rx, ry, rz);
 
             g = Instantiate(Resources.Load("Common_Prefabs/Env4_viewblock"), pos, rot) as GameObject;
@@ -295,17 +296,17 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
         {
             //Building_env6
             index++;
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px, py, pz);
-            rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot = Quaternion.Euler(rx, ry, rz);
 
             g = Instantiate(Resources.Load("Common_Prefabs/Building_env6"), pos, rot) as GameObject;
@@ -316,17 +317,17 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
 
             //Player_platform
             index++;
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px, py, pz);
-            rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot = Quaternion.Euler(rx, ry, rz);
 
             g = Instantiate(Resources.Load("T15_Prefabs/Player_platform"), pos, rot) as GameObject;
@@ -339,17 +340,17 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
         {
             //Player_platform
             index++;
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px, py, pz);
-            rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot = Quaternion.Euler(rx, ry, rz);
 
             g = Instantiate(Resources.Load("T15_Prefabs/Player_platform"), pos, rot) as GameObject;
@@ -431,17 +432,17 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
             g.transform.parent = prev.transform;
         }
 
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 
         // Values are local, so a child's position, rotation and scale are relative to its parent
         // row.
