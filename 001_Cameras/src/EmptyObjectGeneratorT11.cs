@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine.UI;
 
 /// <summary>
@@ -77,21 +78,21 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			// 3, END at 4. The loop ends with index 3, and player_pos is read from row 5.
 			index+=2;
 			
-			// float.Parse uses the current culture and throws on malformed text. Any bad cell
+			// float.Parse uses the invariant culture and throws on malformed text. Any bad cell
 			// stops the rest of Awake, so every object after that row is left unplaced.
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 
 			// Instantiate takes only position and rotation, which is why the scale is applied on a
@@ -105,19 +106,19 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("1env/Common_Prefabs/zoom"), pos, rot) as GameObject;
@@ -133,19 +134,19 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("Catapult/Camera"), pos, rot) as GameObject;
@@ -161,19 +162,19 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			Debug.Log("index" + index);
 
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"), pos, rot) as GameObject;
@@ -181,7 +182,7 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 
 			// Column 1 holds the child count in hierarchy rows. In the DemoCam row the same column
 			// carries the field of view in degrees, for example "60".
-			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]);  
+			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture);  
 			g.transform.localScale = v;// assign scale
 
 
@@ -193,20 +194,20 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			Debug.Log("index" + index);
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec" + pos);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 
 			// Environment 1 picks the demo prefab by level number: 2 and 5 use DemoObject2, 3
@@ -239,20 +240,20 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			Debug.Log("index" + index);
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec" + pos);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			// The catapult row is parsed like the others. Only its position and rotation reach the
@@ -281,19 +282,19 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			}
 			index+=2;
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("T12_Prefabs/player_pos"), pos, rot) as GameObject;
@@ -305,19 +306,19 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("1env/Common_Prefabs/zoom"), pos, rot) as GameObject;
@@ -333,19 +334,19 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("Catapult/Camera"), pos, rot) as GameObject;
@@ -359,26 +360,26 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			Debug.Log("index" + index);
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			// The field of view is read from column 1 of this row, as in environment 1.
 			g = Object.Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"), pos, rot) as GameObject;
 			g.name = "DemoCam";
 			//fieldOfView setting
-			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]);  
+			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture);  
 			g.transform.localScale = v;// assign scale
 
 
@@ -391,20 +392,20 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			Debug.Log("index" + index);
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec" + pos);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 
@@ -438,20 +439,20 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			Debug.Log("index" + index);
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec" + pos);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("Catapult/catapult_tower"), pos, rot) as GameObject;
@@ -476,19 +477,19 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			}
 			index+=2;
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("T12_Prefabs/player_pos"), pos, rot) as GameObject;
@@ -500,19 +501,19 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("1env/Common_Prefabs/zoom"), pos, rot) as GameObject;
@@ -528,19 +529,19 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("Catapult/Camera"), pos, rot) as GameObject;
@@ -556,25 +557,25 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			Debug.Log("index" + index);
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"), pos, rot) as GameObject;
 			g.name = "DemoCam";
 			//fieldOfView setting
-			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]);  
+			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture);  
 			g.transform.localScale = v;// assign scale
 			
 			///// Demo Object
@@ -582,20 +583,20 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			Debug.Log("index" + index);
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec" + pos);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("T11_Prefabs/DemoObject1"), pos, rot) as GameObject;
@@ -610,20 +611,20 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			Debug.Log("index" + index);
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec" + pos);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("Catapult/catapult_tower"), pos, rot) as GameObject;
@@ -651,19 +652,19 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			}
 			index+=2;
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("T12_Prefabs/player_pos"), pos, rot) as GameObject;
@@ -675,19 +676,19 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("1env/Common_Prefabs/zoom"), pos, rot) as GameObject;
@@ -703,19 +704,19 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("Catapult/Camera"), pos, rot) as GameObject;
@@ -729,25 +730,25 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			Debug.Log("index" + index);
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec" + pos);
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"), pos, rot) as GameObject;
 			g.name = "DemoCam";
 			//fieldOfView setting
-			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]);  
+			g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture);  
 			g.transform.localScale = v;// assign scale
 			
 			
@@ -757,20 +758,20 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			Debug.Log("index" + index);
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec" + pos);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 
 
@@ -804,20 +805,20 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			index++;
 			Debug.Log("index" + index);
 			
-			sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-			sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-			sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+			sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+			sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+			sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 			v = new Vector3(sx,sy,sz);
 			
-			px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-			py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-			pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+			px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+			py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+			pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 			pos = new Vector3(px,py,pz);
 			Debug.Log("vec" + pos);
 			
-			rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-			ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-			rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+			rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+			ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+			rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 			rot = Quaternion.Euler(rx, ry, rz);
 			
 			g = Object.Instantiate(Resources.Load("Catapult/catapult_tower"), pos, rot) as GameObject;
@@ -860,17 +861,17 @@ public class EmptyObjectGeneratorT11 : MonoBehaviour {
 			g.transform.parent = prev.transform;
 		}
 		
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		
 		g.transform.localScale = new Vector3(sx,sy,sz);
 		g.transform.localPosition  = new Vector3(px,py,pz);
