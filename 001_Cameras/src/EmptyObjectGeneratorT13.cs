@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -88,20 +89,20 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		index = index + 2;
 		//player_pos
 		Debug.Log("index"+index);
-		// float.Parse uses the current culture and throws on empty or malformed text. A bad cell
+		// float.Parse uses the invariant culture and throws on empty or malformed text. A bad cell
 		// stops the rest of the build.
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
 		Debug.Log("vec"+pos);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		
 		 
@@ -116,17 +117,17 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		index++;
 		//zoom
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		// zoom must be created before Camera, because the camera takes its two zoom targets from
 		// this object's children.
@@ -138,17 +139,17 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		index++;
 		//Camera
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		g = Instantiate(Resources.Load("Catapult/Camera"), pos, rot)as GameObject;
 		
@@ -162,18 +163,18 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		//DemoObject
 		Debug.Log("index"+index);
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
 		Debug.Log("vec"+pos);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		// Every branch here loads the same prefab. Only the level number decides which case runs.
 		switch(gameLevelType)
@@ -201,25 +202,25 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		//DemoObjectCam
 		Debug.Log("index"+index);
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
 		Debug.Log("vec"+pos);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		g = Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"), pos, rot)as GameObject;
 		
 		g.name = "DemoCam";
 		// Field of view is read from column 1 of the DemoCam row, not from a scale or rotation
 		// column.
-		g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]);
+		g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture);
 		g.transform.localScale = v;
 		
 		index++;
@@ -227,18 +228,18 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		//catapult_tower
 		Debug.Log("index"+index);
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
 		Debug.Log("vec"+pos);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		g = Instantiate(Resources.Load("Catapult/catapult_tower"), pos, rot)as GameObject;
 		
@@ -271,17 +272,17 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		// Skips the END row, as in the SNOW case.
 		index = index + 2;
 		//player_pos
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		g = Instantiate(Resources.Load("T12_Prefabs/player_pos"), pos, rot)as GameObject;
 		
@@ -292,17 +293,17 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		index++;
 		//zoom
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		// Must come before Camera for the child lookups below.
 		g = Instantiate(Resources.Load("1env/Common_Prefabs/zoom"), pos, rot)as GameObject;
@@ -313,17 +314,17 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		index++;
 		//Camera
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		g = Instantiate(Resources.Load("Catapult/Camera"), pos, rot)as GameObject;
 		
@@ -336,18 +337,18 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		//DemoObject
 		Debug.Log("index"+index);
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
 		Debug.Log("vec"+pos);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		switch(gameLevelType)
 					{
@@ -372,24 +373,24 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		//DemoObjectCam
 		Debug.Log("index"+index);
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
 		Debug.Log("vec"+pos);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		g = Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"), pos, rot)as GameObject;
 		
 		g.name = "DemoCam";
 		// Column 1 of this row is the field of view.
-		g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]);
+		g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture);
 		g.transform.localScale = v;
 		
 		index++;
@@ -397,18 +398,18 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		//catapult_tower
 		Debug.Log("index"+index);
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
 		Debug.Log("vec"+pos);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		g = Instantiate(Resources.Load("Catapult/catapult_tower"), pos, rot)as GameObject;
 		
@@ -438,17 +439,17 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		// Skips the END row, as in the other cases.
 		index = index + 2;
 		//player_pos
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		g = Instantiate(Resources.Load("T12_Prefabs/player_pos"), pos, rot)as GameObject;
 		
@@ -459,17 +460,17 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		index++;
 		//zoom
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		g = Instantiate(Resources.Load("1env/Common_Prefabs/zoom"), pos, rot)as GameObject;
 		
@@ -479,17 +480,17 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		index++;
 		//Camera
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		g = Instantiate(Resources.Load("Catapult/Camera"), pos, rot)as GameObject;
 		
@@ -502,18 +503,18 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		//DemoObject
 		Debug.Log("index"+index);
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
 		Debug.Log("vec"+pos);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		switch(gameLevelType)
 					{
@@ -541,24 +542,24 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		//DemoObjectCam
 		Debug.Log("index"+index);
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
 		Debug.Log("vec"+pos);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		g = Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"), pos, rot)as GameObject;
 		
 		g.name = "DemoCam";
 		// Column 1 of this row is the field of view.
-		g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]);
+		g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture);
 		g.transform.localScale = v;
 		
 		index++;
@@ -566,18 +567,18 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 		
 		//catapult_tower
 		Debug.Log("index"+index);
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 		v = new Vector3(sx, sy, sz);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 		pos = new Vector3(px, py, pz);
 		Debug.Log("vec"+pos);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 		rot = Quaternion.Euler(rx, ry, rz);
 		g = Instantiate(Resources.Load("Catapult/catapult_tower"), pos, rot)as GameObject;
 		
@@ -624,15 +625,15 @@ public class EmptyObjectGeneratorT13 : MonoBehaviour
 			g.transform.parent = prev.transform;
 		}
 		
-		sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-		sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-		sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
-		px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-		py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-		pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
-		rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-		ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-		rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+		sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
+		px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
+		rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 
 		// The transform is set before recursing, because the child calls overwrite the shared sx
 		// through rz fields.
