@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 /// <summary>
@@ -105,21 +106,21 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				Debug.Log("index"+index);
 				// A non-numeric cell makes float.Parse throw FormatException, which abandons all
 				// placement after it.
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				// Quaternion.Euler takes degrees and applies them z first, then x, then y.
 				rot = Quaternion.Euler (rx, ry, rz);
 				
@@ -136,20 +137,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				
 				
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("T15_Prefabs/Sackk"), pos, rot) as GameObject;
@@ -159,20 +160,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index++;
 				
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("T15_Prefabs/Sackk"), pos, rot) as GameObject;
@@ -182,20 +183,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index++;
 				
 				//----------------------------------------------------------------------------------------
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				
 				pos = new Vector3 (px, py, pz);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				// zoom has to exist before Camera, which takes its children below.
@@ -211,20 +212,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index++;
 				
 				//----------------------------------------------------------------------------------------------
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				
 				pos = new Vector3 (px, py, pz);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("T15_Prefabs/Camera"), pos, rot) as GameObject;
@@ -244,20 +245,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index++;
 				
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("1env/Common_Prefabs/DemoCam"), pos, rot) as GameObject;
@@ -267,7 +268,7 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				
 				// For this row the child column is read as the field of view in degrees, not as a
 				// child count.
-				g.GetComponent<Camera> ().fieldOfView = float.Parse (csvFile [index] [0] [(int)co.child]);
+				g.GetComponent<Camera> ().fieldOfView = float.Parse (csvFile [index] [0] [(int)co.child], CultureInfo.InvariantCulture);
 				g.transform.localScale = v;
 				
 				
@@ -276,20 +277,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				
 				
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				switch (gameLevelType) 
@@ -332,21 +333,21 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index = index + 2;
 
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("T15_Prefabs/player_pos"), pos, rot) as GameObject;
@@ -355,13 +356,13 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				
 				index++;
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				g = Instantiate (Resources.Load ("T15_Prefabs/Sackk"), pos, rot) as GameObject;
 				g.name = "Sackk";
@@ -369,20 +370,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				
 				
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("T15_Prefabs/Sackk"), pos, rot) as GameObject;
@@ -392,20 +393,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index++;
 				
 				//----------------------------------------------------------------------------------------
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				
 				pos = new Vector3 (px, py, pz);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("1env/Common_Prefabs/zoom"), pos, rot) as GameObject;
@@ -419,20 +420,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index++;
 				
 				//----------------------------------------------------------------------------------------------
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				
 				pos = new Vector3 (px, py, pz);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("T15_Prefabs/Camera"), pos, rot) as GameObject;
@@ -450,26 +451,26 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index++;
 				
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("1env/Common_Prefabs/DemoCam"), pos, rot) as GameObject;
 				g.name = "DemoCam";
 				
-				g.GetComponent<Camera> ().fieldOfView = float.Parse (csvFile [index] [0] [(int)co.child]);
+				g.GetComponent<Camera> ().fieldOfView = float.Parse (csvFile [index] [0] [(int)co.child], CultureInfo.InvariantCulture);
 				g.transform.localScale = v;
 				
 				
@@ -478,20 +479,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				
 				
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				switch (gameLevelType) 
@@ -537,21 +538,21 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index = index + 2;
 
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("T15_Prefabs/player_pos"), pos, rot) as GameObject;
@@ -561,20 +562,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index++;
 				
 				//----------------------------------------------------------------------------------------
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				
 				pos = new Vector3 (px, py, pz);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("1env/Common_Prefabs/zoom"), pos, rot) as GameObject;
@@ -588,20 +589,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index++;
 				
 				//----------------------------------------------------------------------------------------------
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				
 				pos = new Vector3 (px, py, pz);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("T15_Prefabs/Camera"), pos, rot) as GameObject;
@@ -619,26 +620,26 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index++;
 				
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("1env/Common_Prefabs/DemoCam"), pos, rot) as GameObject;
 				g.name = "DemoCam";
 				
-				g.GetComponent<Camera> ().fieldOfView = float.Parse (csvFile [index] [0] [(int)co.child]);
+				g.GetComponent<Camera> ().fieldOfView = float.Parse (csvFile [index] [0] [(int)co.child], CultureInfo.InvariantCulture);
 				g.transform.localScale = v;
 				
 				
@@ -647,20 +648,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				
 				
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				switch (gameLevelType) 
@@ -708,21 +709,21 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index = index + 2;
 
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("T15_Prefabs/player_pos"), pos, rot) as GameObject;
@@ -731,13 +732,13 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				
 				index++;
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				g = Instantiate (Resources.Load ("T15_Prefabs/Sackk"), pos, rot) as GameObject;
 				g.name = "Sackk";
@@ -745,20 +746,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				
 				
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("T15_Prefabs/Sackk"), pos, rot) as GameObject;
@@ -768,20 +769,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index++;
 				
 				//----------------------------------------------------------------------------------------
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				
 				pos = new Vector3 (px, py, pz);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("1env/Common_Prefabs/zoom"), pos, rot) as GameObject;
@@ -795,20 +796,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index++;
 				
 				//----------------------------------------------------------------------------------------------
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				
 				pos = new Vector3 (px, py, pz);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("T15_Prefabs/Camera"), pos, rot) as GameObject;
@@ -826,26 +827,26 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				index++;
 				
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 				
 				g = Instantiate (Resources.Load ("1env/Common_Prefabs/DemoCam"), pos, rot) as GameObject;
 				g.name = "DemoCam";
 				
-				g.GetComponent<Camera> ().fieldOfView = float.Parse (csvFile [index] [0] [(int)co.child]);
+				g.GetComponent<Camera> ().fieldOfView = float.Parse (csvFile [index] [0] [(int)co.child], CultureInfo.InvariantCulture);
 				g.transform.localScale = v;
 				
 				
@@ -854,20 +855,20 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 				
 				
 				Debug.Log("index"+index);
-				sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-				sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-				sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+				sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+				sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+				sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 				v = new Vector3 (sx, sy, sz);
 				
-				px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-				py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-				pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+				px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+				py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+				pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 				pos = new Vector3 (px, py, pz);
 				Debug.Log("vec" + pos);
 				
-				rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-				ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-				rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+				rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+				ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+				rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 				rot = Quaternion.Euler (rx, ry, rz);
 			
 				if (gameLevelType == 4) {
@@ -917,17 +918,17 @@ public class EmptyObjectGeneratorT15 : MonoBehaviour {
 			currentGO.transform.parent = prev.transform;	
 		}
 
-	sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-	sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-	sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+	sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+	sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+	sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 
-	px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-	py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-	pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+	px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+	py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+	pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 
-	rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-	ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-	rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+	rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+	ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+	rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 
 	// For a root these local values equal world values. For a child they are relative to the
 	// placeholder whose row began this subtree.
