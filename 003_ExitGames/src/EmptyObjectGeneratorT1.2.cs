@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Builds one level from its layout table in a fixed row order. Marker trees come first, then an
@@ -74,17 +75,17 @@ public class EmptyObjectGeneratorT1E1 : MonoBehaviour
 		// END is 21 and zoom is 22, followed by the main camera at 23, the demo camera at 24 and
 		// the demo props from 25.
 		index=index+2;
-	      sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-	      sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-	      sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+	      sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+	      sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+	      sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 	      v = new Vector3(sx,sy,sz);
-	      px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-	      py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-	      pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+	      px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+	      py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+	      pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 	      pos = new Vector3(px,py,pz);
-	      rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-	      ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-	      rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+	      rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+	      ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+	      rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 	      rot=Quaternion.Euler (rx,ry,rz);
 	      // The zoom object is kept because the camera set up below takes its first two children.
 	      // The zoom prefab must therefore have at least two children.
@@ -93,17 +94,17 @@ public class EmptyObjectGeneratorT1E1 : MonoBehaviour
           zoom=g;
 	      g.transform.localScale = v;
 	      index++;
-	      sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-	      sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-	      sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+	      sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+	      sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+	      sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 	      v = new Vector3(sx,sy,sz);
-	      px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-	      py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-	      pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+	      px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+	      py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+	      pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 	      pos = new Vector3(px,py,pz);
-	      rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-	      ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-	      rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+	      rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+	      ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+	      rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 	      rot=Quaternion.Euler (rx,ry,rz);
 	   
 
@@ -120,25 +121,25 @@ public class EmptyObjectGeneratorT1E1 : MonoBehaviour
             script.sniperzoom = zoom.transform.GetChild(1);
 			index++;
          Debug.Log("index"+ index);
-            sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx,sy,sz);
-            px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px,py,pz);
             Debug.Log("vec"+pos);
-            rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot=Quaternion.Euler (rx,ry,rz);
 
     	    g=(GameObject)Instantiate (Resources.Load("1env/Common_Prefabs/DemoCam"),pos,rot);
     	    g.name ="DemoCam";
     	    // On the demo camera row, the child column holds the field of view and not a child
     	    // count.
-    	    g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child]);
+    	    g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child], CultureInfo.InvariantCulture);
             g.transform.localScale = v;
 
     	    // Demo props are parented under a scene object named "DemoObject", which must already
@@ -149,17 +150,17 @@ public class EmptyObjectGeneratorT1E1 : MonoBehaviour
 			{
                 index++;
                 string n = csvFile[index][0][(int)co.name];
-                sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+                sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+                sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
                 v = new Vector3(sx,sy,sz);
-                px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+                py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+                pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
                 pos = new Vector3(px,py,pz);
-                rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+                ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+                rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
                 rot=Quaternion.Euler (rx,ry,rz);
 
 				// The name column is used as the prefab name under T1_Prefabs/DemoObjects, so it
@@ -233,17 +234,17 @@ public class EmptyObjectGeneratorT1E1 : MonoBehaviour
    	 	}
 
 
-      // float.Parse uses the current culture, so the numbers must be written in a form that
-      // culture accepts.
-      sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-      sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-      sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
-      px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-      py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-      pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
-      rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-      ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-      rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+      // float.Parse uses the invariant culture, so the numbers must be written with a dot as the
+      // decimal separator.
+      sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+      sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+      sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
+      px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+      py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+      pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
+      rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+      ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+      rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
       // The values are local, so a child row is relative to its parent's transform. Top-level
       // rows, which have no parent, are effectively in world space.
       go.transform.localScale = new Vector3(sx,sy,sz);
@@ -307,34 +308,34 @@ public class EmptyObjectGeneratorT1E2 : MonoBehaviour
 		}
 		// Skips END and lands on the zoom row.
 		index=index+2;
-	      sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-	      sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-	      sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+	      sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+	      sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+	      sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 	      v = new Vector3(sx,sy,sz);
-	      px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-	      py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-	      pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+	      px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+	      py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+	      pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 	      pos = new Vector3(px,py,pz);
-	      rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-	      ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-	      rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+	      rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+	      ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+	      rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 	      rot=Quaternion.Euler (rx,ry,rz);
 	      g = Instantiate(Resources.Load("1env/Common_Prefabs/zoom"),pos,rot)as GameObject;
 	      g.name="zoom";
           zoom=g;
 	      g.transform.localScale = v;
 	      index++;
-	      sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-	      sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-	      sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+	      sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+	      sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+	      sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 	      v = new Vector3(sx,sy,sz);
-	      px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-	      py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-	      pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+	      px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+	      py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+	      pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 	      pos = new Vector3(px,py,pz);
-	      rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-	      ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-	      rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+	      rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+	      ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+	      rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 	      rot=Quaternion.Euler (rx,ry,rz);
 	   
 
@@ -349,24 +350,24 @@ public class EmptyObjectGeneratorT1E2 : MonoBehaviour
             script.sniperzoom = zoom.transform.GetChild(1);
 			index++;
          Debug.Log("index"+ index);
-            sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx,sy,sz);
-            px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px,py,pz);
             Debug.Log("vec"+pos);
-            rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot=Quaternion.Euler (rx,ry,rz);
 
     	    g=(GameObject)Instantiate (Resources.Load("1env/Common_Prefabs/DemoCam"),pos,rot);
     	    g.name ="DemoCam";
     	    // The child column carries the field of view on this row.
-    	    g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child]);
+    	    g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child], CultureInfo.InvariantCulture);
             g.transform.localScale = v;
 
     	    g=GameObject.Find("DemoObject");
@@ -375,17 +376,17 @@ public class EmptyObjectGeneratorT1E2 : MonoBehaviour
 			{
                 index++;
                 string n = csvFile[index][0][(int)co.name];
-                sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+                sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+                sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
                 v = new Vector3(sx,sy,sz);
-                px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+                py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+                pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
                 pos = new Vector3(px,py,pz);
-                rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+                ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+                rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
                 rot=Quaternion.Euler (rx,ry,rz);
 
 				g1 = (GameObject)Instantiate(Resources.Load("T1_Prefabs/DemoObjects/"+n));
@@ -404,18 +405,18 @@ public class EmptyObjectGeneratorT1E2 : MonoBehaviour
              // The village row is always required here, straight after the four demo rows.
              index++;
          Debug.Log("index"+ index);
-            sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx,sy,sz);
-            px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px,py,pz);
             Debug.Log("vec"+pos);
-            rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot=Quaternion.Euler (rx,ry,rz);
             // The village props always come from the env2 folder, whatever the level type.
             g=(GameObject)Instantiate (Resources.Load("T1_Prefabs/env2/VillageLocalObjects"),pos,rot);
@@ -473,15 +474,15 @@ public class EmptyObjectGeneratorT1E2 : MonoBehaviour
    	 	}
 
 
-      sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-      sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-      sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
-      px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-      py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-      pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
-      rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-      ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-      rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+      sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+      sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+      sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
+      px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+      py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+      pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
+      rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+      ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+      rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
       go.transform.localScale = new Vector3(sx,sy,sz);
       go.transform.localPosition = new Vector3(px,py,pz);
       go.transform.localRotation = Quaternion.Euler (rx,ry,rz);
@@ -540,34 +541,34 @@ public class EmptyObjectGeneratorT1E3 : MonoBehaviour
 		
 		}
 		index=index+2;
-	      sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-	      sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-	      sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+	      sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+	      sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+	      sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 	      v = new Vector3(sx,sy,sz);
-	      px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-	      py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-	      pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+	      px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+	      py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+	      pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 	      pos = new Vector3(px,py,pz);
-	      rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-	      ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-	      rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+	      rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+	      ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+	      rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 	      rot=Quaternion.Euler (rx,ry,rz);
 	      g = Instantiate(Resources.Load("1env/Common_Prefabs/zoom"),pos,rot)as GameObject;
 	      g.name="zoom";
           zoom=g;
 	      g.transform.localScale = v;
 	      index++;
-	      sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-	      sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-	      sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+	      sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+	      sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+	      sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
 	      v = new Vector3(sx,sy,sz);
-	      px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-	      py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-	      pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+	      px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+	      py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+	      pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 	      pos = new Vector3(px,py,pz);
-	      rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-	      ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-	      rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+	      rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+	      ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+	      rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
 	      rot=Quaternion.Euler (rx,ry,rz);
 	   
 
@@ -581,24 +582,24 @@ public class EmptyObjectGeneratorT1E3 : MonoBehaviour
             script.sniperzoom = zoom.transform.GetChild(1);
 			index++;
          Debug.Log("index"+ index);
-            sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx,sy,sz);
-            px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px,py,pz);
             Debug.Log("vec"+pos);
-            rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot=Quaternion.Euler (rx,ry,rz);
 
     	    g=(GameObject)Instantiate (Resources.Load("1env/Common_Prefabs/DemoCam"),pos,rot);
     	    g.name ="DemoCam";
     	    // The child column carries the field of view on this row.
-    	    g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child]);
+    	    g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child], CultureInfo.InvariantCulture);
             g.transform.localScale = v;
 
     	    g=GameObject.Find("DemoObject");
@@ -607,17 +608,17 @@ public class EmptyObjectGeneratorT1E3 : MonoBehaviour
 			{
                 index++;
                 string n = csvFile[index][0][(int)co.name];
-                sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+                sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+                sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
                 v = new Vector3(sx,sy,sz);
-                px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+                py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+                pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
                 pos = new Vector3(px,py,pz);
-                rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+                ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+                rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
                 rot=Quaternion.Euler (rx,ry,rz);
 
 				g1 = (GameObject)Instantiate(Resources.Load("T1_Prefabs/DemoObjects/"+n));
@@ -634,18 +635,18 @@ public class EmptyObjectGeneratorT1E3 : MonoBehaviour
 			if ((gameLevelType == 8) || (gameLevelType == 23)) {
 	               index++;
          Debug.Log("index"+ index);
-            sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-            sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-            sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+            sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+            sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx,sy,sz);
-            px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-            py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-            pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+            py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+            pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px,py,pz);
             Debug.Log("vec"+pos);
-            rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-            ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-            rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+            ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+            rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot=Quaternion.Euler (rx,ry,rz);
             // These props come from the env3 folder.
             g=(GameObject)Instantiate (Resources.Load("T1_Prefabs/env3/VillageLocalObjects"),pos,rot);
@@ -704,15 +705,15 @@ public class EmptyObjectGeneratorT1E3 : MonoBehaviour
    	 	}
 
 
-      sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-      sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-      sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
-      px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-      py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-      pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
-      rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-      ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-      rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+      sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+      sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+      sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
+      px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+      py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+      pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
+      rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+      ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+      rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
       go.transform.localScale = new Vector3(sx,sy,sz);
       go.transform.localPosition = new Vector3(px,py,pz);
       go.transform.localRotation = Quaternion.Euler (rx,ry,rz);
