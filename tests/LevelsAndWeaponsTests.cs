@@ -54,6 +54,23 @@ namespace Tests
 			Assert.Equal(3, GameObject.Find("player_pos").GetComponent<playertype>().position_features[1].positiontype);
 		}
 
+		[Fact]
+		public void LevelTableReadsItsDotDecimalsOnACommaDecimalDevice()
+		{
+			System.Globalization.CultureInfo saved = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				ChooseLevel(2);
+				Make("Level", typeof(EmptyObjectGeneratorT1));
+				Assert.Equal(new Vector3(5.2f, 2, 16), GameObject.Find("sp1").transform.position);
+			}
+			finally
+			{
+				System.Globalization.CultureInfo.CurrentCulture = saved;
+			}
+		}
+
 		// Tables 2 and 5 have three demo targets, the rest four; tables of folder 3 (3, 18) no scenery row.
 		// The type-one levels only: the others have builders of their own.
 		[Fact]

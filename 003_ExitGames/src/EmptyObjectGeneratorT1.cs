@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -79,20 +80,20 @@ public class EmptyObjectGeneratorT1 : MonoBehaviour {
         }
         // Skips the "END" row; the next row holds the zoom transform.
         index = index + 2; 
-        sx = float.Parse(csvFile[index][0][8]);
-        sy = float.Parse(csvFile[index][0][9]);
-        sz = float.Parse(csvFile[index][0][10]);
+        sx = float.Parse(csvFile[index][0][8], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][9], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][10], CultureInfo.InvariantCulture);
 
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][2]);
-        py = float.Parse(csvFile[index][0][3]);
-        pz = float.Parse(csvFile[index][0][4]);
+        px = float.Parse(csvFile[index][0][2], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][3], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][4], CultureInfo.InvariantCulture);
 
         pos= new Vector3(px, py, pz);
 
-        rx = float.Parse(csvFile[index][0][5]);
-        ry = float.Parse(csvFile[index][0][6]);
-        rz = float.Parse(csvFile[index][0][7]);
+        rx = float.Parse(csvFile[index][0][5], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][6], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][7], CultureInfo.InvariantCulture);
 
         rot = Quaternion.Euler(rx,ry,rz);
 
@@ -105,19 +106,19 @@ public class EmptyObjectGeneratorT1 : MonoBehaviour {
      	// Scale is set after Instantiate because Instantiate takes only position and rotation.
      	g.transform.localScale = v;
      	index++;
-        sx = float.Parse(csvFile[index][0][8]);
-        sy = float.Parse(csvFile[index][0][9]);
-        sz = float.Parse(csvFile[index][0][10]);
+        sx = float.Parse(csvFile[index][0][8], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][9], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][10], CultureInfo.InvariantCulture);
 
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][2]);
-        py = float.Parse(csvFile[index][0][3]);
-        pz = float.Parse(csvFile[index][0][4]);
+        px = float.Parse(csvFile[index][0][2], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][3], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][4], CultureInfo.InvariantCulture);
 
         pos= new Vector3(px, py, pz);
-        rx = float.Parse(csvFile[index][0][5]);
-        ry = float.Parse(csvFile[index][0][6]);
-        rz = float.Parse(csvFile[index][0][7]);
+        rx = float.Parse(csvFile[index][0][5], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][6], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][7], CultureInfo.InvariantCulture);
 
         rot = Quaternion.Euler(rx,ry,rz);
 
@@ -135,20 +136,20 @@ public class EmptyObjectGeneratorT1 : MonoBehaviour {
 
             Debug.Log("index" + index);
 
-            sx = float.Parse(csvFile[index][0][8]);
-            sy = float.Parse(csvFile[index][0][9]);
-            sz = float.Parse(csvFile[index][0][10]);
+            sx = float.Parse(csvFile[index][0][8], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][9], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][10], CultureInfo.InvariantCulture);
 
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][2]);
-            py = float.Parse(csvFile[index][0][3]);
-            pz = float.Parse(csvFile[index][0][4]);
+            px = float.Parse(csvFile[index][0][2], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][3], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][4], CultureInfo.InvariantCulture);
 
             pos = new Vector3(px, py, pz);
             Debug.Log("vec" + pos);
-            rx = float.Parse(csvFile[index][0][5]);
-            ry = float.Parse(csvFile[index][0][6]);
-            rz = float.Parse(csvFile[index][0][7]);
+            rx = float.Parse(csvFile[index][0][5], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][6], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][7], CultureInfo.InvariantCulture);
 
             rot = Quaternion.Euler(rx, ry, rz);
 
@@ -156,7 +157,7 @@ public class EmptyObjectGeneratorT1 : MonoBehaviour {
             g.name = "DemoCam";
 
             // On this row the child-count column carries the demo camera's field of view instead.
-            g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]);//demo camera fov
+            g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture);//demo camera fov
             g.transform.localScale = v;
             //enemydemoobj
             g = GameObject.Find("DemoObject");
@@ -165,19 +166,19 @@ public class EmptyObjectGeneratorT1 : MonoBehaviour {
                 index++;
 
                 string nn = csvFile[index][0][0];
-                sx = float.Parse(csvFile[index][0][8]);
-                sy = float.Parse(csvFile[index][0][9]);
-                sz = float.Parse(csvFile[index][0][10]);
+                sx = float.Parse(csvFile[index][0][8], CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][9], CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][10], CultureInfo.InvariantCulture);
 
                 v = new Vector3(sx, sy, sz);
-                px = float.Parse(csvFile[index][0][2]);
-                py = float.Parse(csvFile[index][0][3]);
-                pz = float.Parse(csvFile[index][0][4]);
+                px = float.Parse(csvFile[index][0][2], CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][3], CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][4], CultureInfo.InvariantCulture);
 
                 pos = new Vector3(px, py, pz);
-                rx = float.Parse(csvFile[index][0][5]);
-                ry = float.Parse(csvFile[index][0][6]);
-                rz = float.Parse(csvFile[index][0][7]);
+                rx = float.Parse(csvFile[index][0][5], CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][6], CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][7], CultureInfo.InvariantCulture);
 
                 rot = Quaternion.Euler(rx, ry, rz);
 
@@ -332,20 +333,20 @@ public class EmptyObjectGeneratorT1 : MonoBehaviour {
 
             Debug.Log("index" + index);
 
-            sx = float.Parse(csvFile[index][0][8]);
-            sy = float.Parse(csvFile[index][0][9]);
-            sz = float.Parse(csvFile[index][0][10]);
+            sx = float.Parse(csvFile[index][0][8], CultureInfo.InvariantCulture);
+            sy = float.Parse(csvFile[index][0][9], CultureInfo.InvariantCulture);
+            sz = float.Parse(csvFile[index][0][10], CultureInfo.InvariantCulture);
 
             v = new Vector3(sx, sy, sz);
-            px = float.Parse(csvFile[index][0][2]);
-            py = float.Parse(csvFile[index][0][3]);
-            pz = float.Parse(csvFile[index][0][4]);
+            px = float.Parse(csvFile[index][0][2], CultureInfo.InvariantCulture);
+            py = float.Parse(csvFile[index][0][3], CultureInfo.InvariantCulture);
+            pz = float.Parse(csvFile[index][0][4], CultureInfo.InvariantCulture);
 
             pos = new Vector3(px, py, pz);
             Debug.Log("vec" + pos);
-            rx = float.Parse(csvFile[index][0][5]);
-            ry = float.Parse(csvFile[index][0][6]);
-            rz = float.Parse(csvFile[index][0][7]);
+            rx = float.Parse(csvFile[index][0][5], CultureInfo.InvariantCulture);
+            ry = float.Parse(csvFile[index][0][6], CultureInfo.InvariantCulture);
+            rz = float.Parse(csvFile[index][0][7], CultureInfo.InvariantCulture);
 
             rot = Quaternion.Euler(rx, ry, rz);
 
@@ -405,19 +406,19 @@ public class EmptyObjectGeneratorT1 : MonoBehaviour {
 		{
 			g.transform.parent = prev.transform;
 		}
-		sx = float.Parse(csvFile[index][0][8]);
-		sy = float.Parse(csvFile[index][0][9]);
-		sz = float.Parse(csvFile[index][0][10]);
+		sx = float.Parse(csvFile[index][0][8], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][9], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][10], CultureInfo.InvariantCulture);
 
 		
-		px = float.Parse(csvFile[index][0][2]);
-		py = float.Parse(csvFile[index][0][3]);
-		pz = float.Parse(csvFile[index][0][4]);
+		px = float.Parse(csvFile[index][0][2], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][3], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][4], CultureInfo.InvariantCulture);
 
 		
-		rx = float.Parse(csvFile[index][0][5]);
-		ry = float.Parse(csvFile[index][0][6]);
-		rz = float.Parse(csvFile[index][0][7]);
+		rx = float.Parse(csvFile[index][0][5], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][6], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][7], CultureInfo.InvariantCulture);
 		
 		g.transform.localScale = new Vector3(sx,sy,sz);
 		g.transform.localPosition = new Vector3(px, py, pz);
