@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -45,20 +46,20 @@ public class EmptyObjectGeneratorT11E2 : MonoBehaviour {
 		}
 		index = index+2;
         //Player_pos
-        sx = float.Parse(csvFile[index][0][8]);
-        sy = float.Parse(csvFile[index][0][9]);
-        sz = float.Parse(csvFile[index][0][10]);
+        sx = float.Parse(csvFile[index][0][8], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][9], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][10], CultureInfo.InvariantCulture);
 
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][2]);
-        py = float.Parse(csvFile[index][0][3]);
-        pz = float.Parse(csvFile[index][0][4]);
+        px = float.Parse(csvFile[index][0][2], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][3], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][4], CultureInfo.InvariantCulture);
 
         pos= new Vector3(px, py, pz);
 
-        rx = float.Parse(csvFile[index][0][5]);
-        ry = float.Parse(csvFile[index][0][6]);
-        rz = float.Parse(csvFile[index][0][7]);
+        rx = float.Parse(csvFile[index][0][5], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][6], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][7], CultureInfo.InvariantCulture);
 
         rot = Quaternion.Euler(rx,ry,rz);
 
@@ -68,19 +69,19 @@ public class EmptyObjectGeneratorT11E2 : MonoBehaviour {
      	g.transform.localScale = v;
      //zoom
      	index++;
-        sx = float.Parse(csvFile[index][0][8]);
-        sy = float.Parse(csvFile[index][0][9]);
-        sz = float.Parse(csvFile[index][0][10]);
+        sx = float.Parse(csvFile[index][0][8], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][9], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][10], CultureInfo.InvariantCulture);
 
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][2]);
-        py = float.Parse(csvFile[index][0][3]);
-        pz = float.Parse(csvFile[index][0][4]);
+        px = float.Parse(csvFile[index][0][2], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][3], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][4], CultureInfo.InvariantCulture);
 
         pos= new Vector3(px, py, pz);
-        rx = float.Parse(csvFile[index][0][5]);
-        ry = float.Parse(csvFile[index][0][6]);
-        rz = float.Parse(csvFile[index][0][7]);
+        rx = float.Parse(csvFile[index][0][5], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][6], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][7], CultureInfo.InvariantCulture);
 
         rot = Quaternion.Euler(rx,ry,rz);
 
@@ -92,19 +93,19 @@ public class EmptyObjectGeneratorT11E2 : MonoBehaviour {
      
      //camera
      	index++;
-        sx = float.Parse(csvFile[index][0][8]);
-        sy = float.Parse(csvFile[index][0][9]);
-        sz = float.Parse(csvFile[index][0][10]);
+        sx = float.Parse(csvFile[index][0][8], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][9], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][10], CultureInfo.InvariantCulture);
 
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][2]);
-        py = float.Parse(csvFile[index][0][3]);
-        pz = float.Parse(csvFile[index][0][4]);
+        px = float.Parse(csvFile[index][0][2], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][3], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][4], CultureInfo.InvariantCulture);
 
         pos= new Vector3(px, py, pz);
-        rx = float.Parse(csvFile[index][0][5]);
-        ry = float.Parse(csvFile[index][0][6]);
-        rz = float.Parse(csvFile[index][0][7]);
+        rx = float.Parse(csvFile[index][0][5], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][6], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][7], CultureInfo.InvariantCulture);
 
         rot = Quaternion.Euler(rx,ry,rz);
 
@@ -121,20 +122,20 @@ public class EmptyObjectGeneratorT11E2 : MonoBehaviour {
 
         Debug.Log("index" + index);
 
-        sx = float.Parse(csvFile[index][0][8]);
-        sy = float.Parse(csvFile[index][0][9]);
-        sz = float.Parse(csvFile[index][0][10]);
+        sx = float.Parse(csvFile[index][0][8], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][9], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][10], CultureInfo.InvariantCulture);
 
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][2]);
-        py = float.Parse(csvFile[index][0][3]);
-        pz = float.Parse(csvFile[index][0][4]);
+        px = float.Parse(csvFile[index][0][2], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][3], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][4], CultureInfo.InvariantCulture);
 
         pos = new Vector3(px, py, pz);
         Debug.Log("vec" + pos);
-        rx = float.Parse(csvFile[index][0][5]);
-        ry = float.Parse(csvFile[index][0][6]);
-        rz = float.Parse(csvFile[index][0][7]);
+        rx = float.Parse(csvFile[index][0][5], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][6], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][7], CultureInfo.InvariantCulture);
 
         rot = Quaternion.Euler(rx, ry, rz);
 
@@ -142,27 +143,27 @@ public class EmptyObjectGeneratorT11E2 : MonoBehaviour {
         g.name = "DemoCam";
 
         // Column 1 of the demo camera row holds its field of view, not a child count.
-        g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]);//demo camera fov
+        g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture);//demo camera fov
         g.transform.localScale = v;
 		//DemoObject
 		index++;
 
         Debug.Log("index" + index);
 
-        sx = float.Parse(csvFile[index][0][8]);
-        sy = float.Parse(csvFile[index][0][9]);
-        sz = float.Parse(csvFile[index][0][10]);
+        sx = float.Parse(csvFile[index][0][8], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][9], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][10], CultureInfo.InvariantCulture);
 
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][2]);
-        py = float.Parse(csvFile[index][0][3]);
-        pz = float.Parse(csvFile[index][0][4]);
+        px = float.Parse(csvFile[index][0][2], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][3], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][4], CultureInfo.InvariantCulture);
 
         pos = new Vector3(px, py, pz);
         Debug.Log("vec" + pos);
-        rx = float.Parse(csvFile[index][0][5]);
-        ry = float.Parse(csvFile[index][0][6]);
-        rz = float.Parse(csvFile[index][0][7]);
+        rx = float.Parse(csvFile[index][0][5], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][6], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][7], CultureInfo.InvariantCulture);
 
         rot = Quaternion.Euler(rx,ry,rz);
         // Only levels 1, 4 and 6 have a demo object prefab of their own. Any other level uses
@@ -184,20 +185,20 @@ public class EmptyObjectGeneratorT11E2 : MonoBehaviour {
 
         Debug.Log("index" + index);
 
-        sx = float.Parse(csvFile[index][0][8]);
-        sy = float.Parse(csvFile[index][0][9]);
-        sz = float.Parse(csvFile[index][0][10]);
+        sx = float.Parse(csvFile[index][0][8], CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][9], CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][10], CultureInfo.InvariantCulture);
 
         v = new Vector3(sx, sy, sz);
-        px = float.Parse(csvFile[index][0][2]);
-        py = float.Parse(csvFile[index][0][3]);
-        pz = float.Parse(csvFile[index][0][4]);
+        px = float.Parse(csvFile[index][0][2], CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][3], CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][4], CultureInfo.InvariantCulture);
 
         pos = new Vector3(px, py, pz);
         Debug.Log("vec" + pos);
-        rx = float.Parse(csvFile[index][0][5]);
-        ry = float.Parse(csvFile[index][0][6]);
-        rz = float.Parse(csvFile[index][0][7]);
+        rx = float.Parse(csvFile[index][0][5], CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][6], CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][7], CultureInfo.InvariantCulture);
 
         rot = Quaternion.Euler(rx, ry, rz);
 
@@ -221,19 +222,19 @@ public class EmptyObjectGeneratorT11E2 : MonoBehaviour {
 		{
 			g.transform.parent = prev.transform;
 		}
-		sx = float.Parse(csvFile[index][0][8]);
-		sy = float.Parse(csvFile[index][0][9]);
-		sz = float.Parse(csvFile[index][0][10]);
+		sx = float.Parse(csvFile[index][0][8], CultureInfo.InvariantCulture);
+		sy = float.Parse(csvFile[index][0][9], CultureInfo.InvariantCulture);
+		sz = float.Parse(csvFile[index][0][10], CultureInfo.InvariantCulture);
 
 		
-		px = float.Parse(csvFile[index][0][2]);
-		py = float.Parse(csvFile[index][0][3]);
-		pz = float.Parse(csvFile[index][0][4]);
+		px = float.Parse(csvFile[index][0][2], CultureInfo.InvariantCulture);
+		py = float.Parse(csvFile[index][0][3], CultureInfo.InvariantCulture);
+		pz = float.Parse(csvFile[index][0][4], CultureInfo.InvariantCulture);
 
 		
-		rx = float.Parse(csvFile[index][0][5]);
-		ry = float.Parse(csvFile[index][0][6]);
-		rz = float.Parse(csvFile[index][0][7]);
+		rx = float.Parse(csvFile[index][0][5], CultureInfo.InvariantCulture);
+		ry = float.Parse(csvFile[index][0][6], CultureInfo.InvariantCulture);
+		rz = float.Parse(csvFile[index][0][7], CultureInfo.InvariantCulture);
 		
 		g.transform.localScale = new Vector3(sx,sy,sz);
 		g.transform.localPosition = new Vector3(px, py, pz);
