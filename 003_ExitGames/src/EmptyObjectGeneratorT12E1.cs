@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class EmptyObjectGeneratorT12E1 : MonoBehaviour
@@ -45,21 +46,21 @@ public class EmptyObjectGeneratorT12E1 : MonoBehaviour
                 
         //read zoom
         index=index+2;
-        // float.Parse uses the current culture and throws on empty or malformed cells, which stops
+        // float.Parse uses the invariant culture and throws on empty or malformed cells, which stops
         // Awake partway with the scene half built.
-        sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v=new Vector3(sx,sy,sz);
         
-        px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos=new Vector3(px,py,pz);
 
-        rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot=Quaternion.Euler(rx,ry,rz);
         
         g=Instantiate(Resources.Load("1env/Common_Prefabs/zoom"),pos,rot)as GameObject;
@@ -69,19 +70,19 @@ public class EmptyObjectGeneratorT12E1 : MonoBehaviour
 
         //read camera
         index++;
-        sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v=new Vector3(sx,sy,sz);
         
-        px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos=new Vector3(px,py,pz);
         
-        rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot=Quaternion.Euler(rx,ry,rz);
          
         g=Instantiate(Resources.Load("Catapult/Camera"),pos,rot)as GameObject;
@@ -96,27 +97,27 @@ public class EmptyObjectGeneratorT12E1 : MonoBehaviour
         index++;
         Debug.Log("index"+index);
 
-        sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v=new Vector3(sx,sy,sz);
         
-        px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos=new Vector3(px,py,pz);
         Debug.Log("vec"+pos);
 
-        rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot=Quaternion.Euler(rx,ry,rz);
         
         g=Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam"),pos,rot)as GameObject;
         g.name="DemoCam";
        // For the demo camera row the child column is reused to hold the field of view in degrees
        // instead of a child count.
-       g.GetComponent<Camera>().fieldOfView=float.Parse(csvFile[index][0][(int)co.child]);
+       g.GetComponent<Camera>().fieldOfView=float.Parse(csvFile[index][0][(int)co.child], CultureInfo.InvariantCulture);
         g.transform.localScale=v;
 
 
@@ -124,20 +125,20 @@ public class EmptyObjectGeneratorT12E1 : MonoBehaviour
         index++;
         Debug.Log("index"+index);
         
-        sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v=new Vector3(sx,sy,sz);
         
-        px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos=new Vector3(px,py,pz);
         Debug.Log("vec"+pos);
 
-        rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot=Quaternion.Euler(rx,ry,rz);
         // Every level type, including unknown ones, currently loads the same demo object prefab.
         switch(gameLevelType){
@@ -173,20 +174,20 @@ public class EmptyObjectGeneratorT12E1 : MonoBehaviour
         index++;
         Debug.Log("index"+index);
         
-        sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v=new Vector3(sx,sy,sz);
         
-        px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos=new Vector3(px,py,pz);
         Debug.Log("vec"+pos);
 
-        rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot=Quaternion.Euler(rx,ry,rz);
          
         g=Instantiate(Resources.Load("Catapult/catapult_tower"),pos,rot)as GameObject;
@@ -210,17 +211,17 @@ public class EmptyObjectGeneratorT12E1 : MonoBehaviour
 	// relative to their parent.
 	if (prev != null)
 		current.transform.parent=prev.transform;
-	sx=float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy=float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz=float.Parse(csvFile[index][0][(int)co.sc_z]);
+	sx=float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture);
+        sy=float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture);
+        sz=float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         
-        px=float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py=float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz=float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px=float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture);
+        py=float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture);
+        pz=float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         
-        rx=float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry=float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz=float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx=float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture);
+        ry=float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture);
+        rz=float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         
 	current.transform.localScale=new Vector3(sx,sy,sz);
         current.transform.localPosition=new Vector3(px,py,pz);
