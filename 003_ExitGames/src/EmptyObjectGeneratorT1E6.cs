@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -26,7 +27,7 @@ public class EmptyObjectGeneratorT1E6 : MonoBehaviour {
     GameObject[] g2;
     int demo;
 	/// <summary>
-	/// Column layout of the position rows; floats follow the current culture's number format.
+	/// Column layout of the position rows; floats follow the invariant culture's number format.
 	/// </summary>
 	enum co {name = 0, child = 1, pos_x = 2, pos_y = 3, pos_z = 4, rot_x = 5, rot_y = 6, rot_z = 7, sc_x = 8, sc_y = 9, sc_z = 10};
     void Awake() {         
@@ -45,17 +46,17 @@ public class EmptyObjectGeneratorT1E6 : MonoBehaviour {
         // Steps over "END" to the zoom rig row.
         index = index + 2;
 
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]); 
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]); 
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture); 
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture); 
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v = new Vector3(sx,sy,sz);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]); 
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]); 
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture); 
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture); 
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos = new Vector3(px,py,pz);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]); 
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]); 
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture); 
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture); 
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot = Quaternion.Euler(rx, ry, rz);
         g = Instantiate(Resources.Load("1env/Common_Prefabs/zoom") , pos , rot) as GameObject;
         g.name = "zoom";
@@ -64,17 +65,17 @@ public class EmptyObjectGeneratorT1E6 : MonoBehaviour {
         g.transform.localScale = v;
 
         index++;
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]); 
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]); 
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture); 
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture); 
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v = new Vector3(sx,sy,sz);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]); 
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]); 
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture); 
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture); 
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos = new Vector3(px,py,pz);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]); 
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]); 
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture); 
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture); 
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot = Quaternion.Euler(rx, ry, rz);
         g = Instantiate(Resources.Load("1env/Common_Prefabs/Camera") , pos , rot) as GameObject;
         g.name = "Camera";
@@ -85,23 +86,23 @@ public class EmptyObjectGeneratorT1E6 : MonoBehaviour {
 
         index++;
         Debug.Log("index" + index);
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]); 
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]); 
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture); 
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture); 
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v = new Vector3(sx,sy,sz);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]); 
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]); 
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture); 
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture); 
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos = new Vector3(px,py,pz);
         Debug.Log("vec" + pos);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]); 
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]); 
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture); 
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture); 
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot = Quaternion.Euler(rx, ry, rz);
         g = Instantiate(Resources.Load("1env/Common_Prefabs/DemoCam") , pos , rot) as GameObject;
         g.name = "DemoCam";
         // On this row column 1 is the field of view, not a child count.
-        g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1]); 
+        g.GetComponent<Camera>().fieldOfView = float.Parse(csvFile[index][0][1], CultureInfo.InvariantCulture); 
         g.transform.localScale = v;
         // "DemoObject" must exist before the props are parented to it.
         g = GameObject.Find("DemoObject");
@@ -111,17 +112,17 @@ public class EmptyObjectGeneratorT1E6 : MonoBehaviour {
             index++;
             string name = csvFile[index][0][(int)co.name];
             
-            sx = float.Parse(csvFile[index][0][(int)co.sc_x]); 
-            sy = float.Parse(csvFile[index][0][(int)co.sc_y]); 
-            sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+            sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture); 
+            sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture); 
+            sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
             v = new Vector3(sx,sy,sz);
-            px = float.Parse(csvFile[index][0][(int)co.pos_x]); 
-            py = float.Parse(csvFile[index][0][(int)co.pos_y]); 
-            pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+            px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture); 
+            py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture); 
+            pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
             pos = new Vector3(px,py,pz);
-            rx = float.Parse(csvFile[index][0][(int)co.rot_x]); 
-            ry = float.Parse(csvFile[index][0][(int)co.rot_y]); 
-            rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+            rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture); 
+            ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture); 
+            rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
             rot = Quaternion.Euler(rx, ry, rz);
 
             g1 = Instantiate(Resources.Load("T1_Prefabs/DemoObjects/" + name)) as GameObject;
@@ -152,18 +153,18 @@ public class EmptyObjectGeneratorT1E6 : MonoBehaviour {
         // The last row read places the village.
         index++;
 
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]); 
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]); 
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture); 
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture); 
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         v = new Vector3(sx,sy,sz);
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]); 
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]); 
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture); 
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture); 
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
         pos = new Vector3(px,py,pz);
         Debug.Log("vec" + pos);
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]); 
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]); 
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture); 
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture); 
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         rot = Quaternion.Euler(rx, ry, rz);
         g = Instantiate(Resources.Load(localobj) , pos , rot) as GameObject;
         
@@ -221,17 +222,17 @@ public class EmptyObjectGeneratorT1E6 : MonoBehaviour {
         if(prev != null) {
             g.transform.parent = prev.transform;    
         }
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]); 
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]); 
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], CultureInfo.InvariantCulture); 
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], CultureInfo.InvariantCulture); 
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], CultureInfo.InvariantCulture);
         
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]); 
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]); 
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], CultureInfo.InvariantCulture); 
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], CultureInfo.InvariantCulture); 
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], CultureInfo.InvariantCulture);
 
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]); 
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]); 
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], CultureInfo.InvariantCulture); 
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], CultureInfo.InvariantCulture); 
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], CultureInfo.InvariantCulture);
         
         g.transform.localScale = new Vector3(sx,sy,sz);
         g.transform.localPosition = new Vector3(px,py,pz);
