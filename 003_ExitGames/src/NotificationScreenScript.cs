@@ -2283,7 +2283,7 @@ public class NotificationScreenScript: MonoBehaviour
 		// Shows the energy refill countdown each frame. When it reaches zero, the stored timer id
 		// is re-read after a short delay and the dialog switches to the full-energy state if there
 		// is none.
-		if (notificationType==NotificationScreenTypes.EnergyScreen && currentItemUpgradeID>-1)
+		if (notificationType==NotificationScreenTypes.EnergyScreen && currentItemUpgradeID>-1 && TimerManager.instance.getTimer(currentItemUpgradeID)!=null)
 		{
 			settimer(TimerManager.instance.getTimer(currentItemUpgradeID).counter, timer);
 			if (TimerManager.instance.getTimer(currentItemUpgradeID).counter<=0)
