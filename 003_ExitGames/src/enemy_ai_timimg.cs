@@ -373,11 +373,10 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 				}
 
 				// On low-end devices the enemy turns toward the player only on frames where
-				// frameCount % 9 equals ID. That happens once every 9 frames, and only for IDs 0
-				// to 8.
+				// frameCount % 9 equals ID % 9, once every 9 frames.
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 
@@ -431,7 +430,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 			} else if (currentBaseState.nameHash == timepass_idle) {
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (is_hit) {
@@ -444,7 +443,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 			} else if (currentBaseState.nameHash == fire_stand_state || currentBaseState.nameHash == fire_stand_state_shoot) {
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				// The arrow object is shown again 0.7 s after entering the shoot state. For
@@ -491,7 +490,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 			} else if (currentBaseState.nameHash == idling) {
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				gunner.Fire = false;
@@ -526,7 +525,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 					bowScriptEnemyref.changeTakePosVariable (true);
 					if (!lower) {
 						transform.LookAt (player);	
-					} else if (Time.frameCount % 9 == ID) {
+					} else if (Time.frameCount % 9 == ID % 9) {
 						transform.LookAt (player);	
 					}
 				}
@@ -586,7 +585,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 
@@ -657,7 +656,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 			} else if (currentBaseState.nameHash == timepass_idle) {
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (is_hit) {
@@ -669,7 +668,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 			} else if (currentBaseState.nameHash == fire_stand_state || currentBaseState.nameHash == fire_stand_state_shoot) {
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (currentBaseState.nameHash == fire_stand_state_shoot ) {
@@ -708,7 +707,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 				gunner.Fire = false;
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (is_hit) {
@@ -748,7 +747,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 						anim.SetBool (h_run, false);
 						if (!lower) {
 							transform.LookAt (player);	
-						} else if (Time.frameCount % 9 == ID) {
+						} else if (Time.frameCount % 9 == ID % 9) {
 							transform.LookAt (player);	
 						}
 					}
@@ -808,7 +807,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 
@@ -831,7 +830,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 				gunner.Fire = false;
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (is_hit) {
@@ -865,7 +864,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 						anim.SetBool (h_run, false);
 						if (!lower) {
 							transform.LookAt (player);	
-						} else if (Time.frameCount % 9 == ID) {
+						} else if (Time.frameCount % 9 == ID % 9) {
 							transform.LookAt (player);	
 						}
 					}
@@ -923,7 +922,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				gunner.Fire = false;
@@ -965,7 +964,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 				gunner.Fire = false;
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (is_hit) {
@@ -975,7 +974,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 			} else if (currentBaseState.nameHash == fire_stand_state || currentBaseState.nameHash == fire_stand_state_shoot) {
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (currentBaseState.nameHash == fire_stand_state_shoot ) {
@@ -1041,7 +1040,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 						anim.SetBool (h_run, false);
 						if (!lower) {
 							transform.LookAt (player);	
-						} else if (Time.frameCount % 9 == ID) {
+						} else if (Time.frameCount % 9 == ID % 9) {
 							transform.LookAt (player);	
 						}
 					}
@@ -1098,7 +1097,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 				}
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				gunner.Fire = false;
@@ -1141,7 +1140,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 			} else if (currentBaseState.nameHash == fire_stand_state || currentBaseState.nameHash == fire_stand_state_shoot) {
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (currentBaseState.nameHash == fire_stand_state_shoot ) {
@@ -1179,7 +1178,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 				gunner.Fire = false;
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (is_hit) {
@@ -1211,7 +1210,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 						anim.SetBool (h_run, false);
 						if (!lower) {
 							transform.LookAt (player);	
-						} else if (Time.frameCount % 9 == ID) {
+						} else if (Time.frameCount % 9 == ID % 9) {
 							transform.LookAt (player);	
 						}
 					}
@@ -1254,7 +1253,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 				}
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				gunner.Fire = false;
@@ -1319,7 +1318,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 			} else if (currentBaseState.nameHash == timepass_idle) {
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (is_hit) {
@@ -1331,7 +1330,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 			} else if (currentBaseState.nameHash == fire_stand_state || currentBaseState.nameHash == fire_stand_state_shoot || currentBaseState.nameHash == Spear_reloading) {
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (currentBaseState.nameHash == Spear_reloading ) {
@@ -1374,7 +1373,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 				gunner.Fire = false;
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (is_hit) {
@@ -1412,7 +1411,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 						anim.SetBool (h_run, false);
 						if (!lower) {
 							transform.LookAt (player);	
-						} else if (Time.frameCount % 9 == ID) {
+						} else if (Time.frameCount % 9 == ID % 9) {
 							transform.LookAt (player);	
 						}
 					}
@@ -1456,7 +1455,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 
@@ -1498,7 +1497,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 			} else if (currentBaseState.nameHash == fire_stand_state || currentBaseState.nameHash == fire_stand_state_shoot || currentBaseState.nameHash == Spear_reloading) {
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (currentBaseState.nameHash == Spear_reloading ) {
@@ -1537,7 +1536,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 				gunner.Fire = false;
 				if (!lower) {
 					transform.LookAt (player);	
-				} else if (Time.frameCount % 9 == ID) {
+				} else if (Time.frameCount % 9 == ID % 9) {
 					transform.LookAt (player);	
 				}
 				if (is_hit) {
@@ -1569,7 +1568,7 @@ public class enemy_ai_timimg : UnityEngine.MonoBehaviour
 						anim.SetBool (h_run, false);
 						if (!lower) {
 							transform.LookAt (player);	
-						} else if (Time.frameCount % 9 == ID) {
+						} else if (Time.frameCount % 9 == ID % 9) {
 							transform.LookAt (player);	
 						}
 					}
