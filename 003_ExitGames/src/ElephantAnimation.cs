@@ -153,7 +153,7 @@ public class ElephantAnimation : MonoBehaviour
             // The walking sound only starts after the first waypoint is passed, with no splash
             // screen up and time running. The isPlaying check keeps it from restarting every
             // frame.
-            if (SettingsLanlerio.isSound && !elephantAudioSource.isPlaying && elephantcntrl.wayPointCount > 0 && SceneLoader.Instance.splash == null && Time.timeScale != 0)
+            if (SettingsLanlerio.isSound && !elephantAudioSource.isPlaying && !FirstAnimatorScript.Game_Pause && elephantcntrl.wayPointCount > 0 && SceneLoader.Instance.splash == null && Time.timeScale != 0)
             {
                 elephantAudioSource.loop = false;
                 elephantAudioSource.clip = elephantSounds[0];
