@@ -392,6 +392,7 @@ public class RemoteAiControl : MonoBehaviour
         anim = GetComponent<Animator>();
      
         TreeAnimation[] terrainlist = FindObjectsOfType(typeof(TreeAnimation)) as TreeAnimation[];
+        if (way != null && t >= 0 && t < way.Length && way[t] != null)
         for (int i = 0; i < terrainlist.Length; i++)
         {
             terrainlist[i].billboard(way[t].transform.position + new Vector3(0, 1f, 0));
