@@ -512,7 +512,8 @@ public class GlobalScript : MonoBehaviour
 		yield return url;			
 		// An 8x8 texture is treated as a failed download and clears the cached picture, so callers
 		// must check for null before using it.
-		if((url.texture).width == 8 && (url.texture).height == 8)
+		Texture2D downloaded = url.texture;
+		if(downloaded.width == 8 && downloaded.height == 8)
 		{
 			Debug.Log("INCORRECT IMAGE");
 			GlobalScript.textureFbOwn = null;
@@ -521,9 +522,11 @@ public class GlobalScript : MonoBehaviour
 		{
 			// The picture is copied into a new ARGB32 texture without mipmaps, and that copy
 			// replaces the shared static texture.
-			GlobalScript.textureFbOwn 	= new Texture2D(url.texture.width,url.texture.height, TextureFormat.ARGB32, false);
+			GlobalScript.textureFbOwn 	= new Texture2D(downloaded.width,downloaded.height, TextureFormat.ARGB32, false);
 			url.LoadImageIntoTexture(GlobalScript.textureFbOwn);
 		}
+		Destroy(downloaded);
+		url.Dispose();
 	}
 	
 	public void enemyFbPic()
