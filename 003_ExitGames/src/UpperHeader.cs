@@ -1492,7 +1492,8 @@ public class UpperHeader : MonoBehaviour
 				}
 				else
 				{
-					c = 0;
+					if(!sp1)
+						c = 0;
 				}
 			}
 		}
@@ -1570,7 +1571,8 @@ public class UpperHeader : MonoBehaviour
 				}
 				else
 				{
-					e = 0;
+					if(!sq1)
+						e = 0;
 				}
 			}
 		}
