@@ -132,7 +132,8 @@ public class DoctorLanlerio : MonoBehaviour {
 				sc=FindObjectOfType(typeof(SoundController)) as SoundController;
 			
 			// Sound is stopped before the coin check, so it stops even when the player cannot pay.
-			sc.Stop(0);
+			if(sc!=null)
+				sc.Stop(0);
 			// With fewer than 10 coins nothing is charged, no one is revived, and the screen stays
 			// open behind the purchase prompt.
 			if(GlobalScript.Coin<10)
