@@ -448,10 +448,10 @@ public class myNewLeaderBoard : MonoBehaviour {
 		load_infoPlatoon();
 		// The four callbacks must be set before load_data, which starts the download and calls one
 		// of them when the data arrives.
-		parseData.onDataLoaded = load_Tournament;
-		parseData.onDataLoaded2 = load_Global;
-		parseData.onDataLoaded3 = load_Tournament2;
-		parseData.onDataLoaded4 = load_Global2;
+		parseData.onDataLoaded = load_TournamentLegions;
+		parseData.onDataLoaded2 = load_TournamentPlayers;
+		parseData.onDataLoaded3 = load_AllTimeLegions;
+		parseData.onDataLoaded4 = load_AllTimePlayers;
 
 		parseData.load_data();
 
@@ -584,8 +584,8 @@ public class myNewLeaderBoard : MonoBehaviour {
 	
 	/// <summary>
 	/// Rebuilds the own-standing bar (tab2) for the legion tabs. On the first call, from Start, it
-	/// only creates the empty bar and sets scroll_distance. Later calls, from load_Tournament and
-	/// load_Tournament2, fill in the user's legion rank, name area, score, symbol and members.
+	/// only creates the empty bar and sets scroll_distance. Later calls, from load_TournamentLegions and
+	/// load_AllTimeLegions, fill in the user's legion rank, name area, score, symbol and members.
 	/// </summary>
 	public void load_infoPlatoon()
 	{
@@ -945,7 +945,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 			removeChilds(uiScroll3);
 			removeChilds(uiScroll4);
 			if(parseData.jsonTournamentPlatoon != null){
-				load_Tournament();
+				load_TournamentLegions();
 			}else{			
 				// Setting load_detail_number tells load_data which tab to fetch. Its callback, set
 				// in Start, builds the list when the data arrives.
@@ -975,10 +975,9 @@ public class myNewLeaderBoard : MonoBehaviour {
 			removeChilds(uiScroll4);
 			if(parseData.jsonTournamentPersonal != null)
 			{
-				// load_Global builds the tournament player list despite its name. The callbacks
-				// pair 0 with load_Tournament, 1 with load_Global, 2 with load_Tournament2 and 3
-				// with load_Global2.
-				load_Global();
+				// The callbacks pair 0 with load_TournamentLegions, 1 with load_TournamentPlayers,
+				// 2 with load_AllTimeLegions and 3 with load_AllTimePlayers.
+				load_TournamentPlayers();
 			}else{			
 				parseData.jsonTournamentPersonal = null;
 				parseData.load_detail_number = 1;
@@ -1014,7 +1013,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 			
 			if(parseData.jsonAllTimePlatoon != null)
 			{
-				load_Tournament2();
+				load_AllTimeLegions();
 			}else{				
 				parseData.jsonAllTimePlatoon = null;
 				parseData.load_detail_number = 2;
@@ -1049,7 +1048,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 			removeChilds(uiScroll3);
 			removeChilds(uiScroll4);
 			if(parseData.jsonAllTimePersonal != null){
-				load_Global2();
+				load_AllTimePlayers();
 			}else{				
 				parseData.jsonAllTimePersonal = null;
 				parseData.load_detail_number = 3;
@@ -1648,7 +1647,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 	/// bar, builds the five prize boxes and adds only the first row. Update adds the rest one at a
 	/// time.
 	/// </summary>
-	public void load_Tournament()
+	public void load_TournamentLegions()
 	{
 		if( parseData.jsonTournamentPlatoon != null )		
 			userRank = parseData.jsonTournamentPlatoon["rank"].ToString();
@@ -2025,7 +2024,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 	/// <summary>
 	/// Adds the next tournament legion row at index tournament_count, numbered from 1.
 	/// </summary>
-	private void load_otherTournament()
+	private void load_otherTournamentLegions()
 	{
 		// The id check reads the entry from the previous row, before tourPlatoon is moved to the
 		// new entry.
@@ -2122,10 +2121,10 @@ public class myNewLeaderBoard : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Callback for tab 2, all-time legions. It works like load_Tournament but has no prize boxes
+	/// Callback for tab 2, all-time legions. It works like load_TournamentLegions but has no prize boxes
 	/// or countdown, uses a taller list, and caches the user's legion in platoon_my_all.
 	/// </summary>
-	public void load_Tournament2()
+	public void load_AllTimeLegions()
 	{	
 		if( parseData.jsonAllTimePlatoon != null )
 			userRank = parseData.jsonAllTimePlatoon["rank"].ToString();
@@ -2283,7 +2282,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 	/// <summary>
 	/// Adds the next all-time legion row at index tournament2_count.
 	/// </summary>
-	private void load_otherTournament2()
+	private void load_otherAllTimeLegions()
 	{
 		allPlatoon = (Hashtable) aPlatoon[tournament2_count];
 		UISprite file_button;
@@ -2369,7 +2368,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 	/// Callback for tab 1, tournament players. It shows three prize boxes (1st to 3rd) and builds
 	/// only the first player row, which is added regardless of id.
 	/// </summary>
-	public void load_Global()
+	public void load_TournamentPlayers()
 	{
 		if( parseData.jsonTournamentPersonal != null )		
 			userRank = parseData.jsonTournamentPersonal["rank"].ToString();
@@ -2657,7 +2656,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 	/// <summary>
 	/// Adds the next tournament player row at index global_count.
 	/// </summary>
-	public void load_otherGlobal()
+	public void load_otherTournamentPlayers()
 	{
 		
 		tourPlayer = (Hashtable) tPlayer[global_count];
@@ -2753,7 +2752,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 	/// Callback for tab 3, all-time players. It has no prize boxes and uses a taller list placed
 	/// slightly lower (0.13) when created here.
 	/// </summary>
-	public void load_Global2()
+	public void load_AllTimePlayers()
 	{
 		if( parseData.jsonAllTimePersonal != null )
 		userRank = parseData.jsonAllTimePersonal["rank"].ToString();
@@ -2914,7 +2913,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 	/// <summary>
 	/// Adds the next all-time player row at index global2_count.
 	/// </summary>
-	private void load_otherGlobal2()
+	private void load_otherAllTimePlayers()
 	{
 		allPlayer = (Hashtable) aPlayer[global2_count];
 		
@@ -3136,25 +3135,25 @@ public class myNewLeaderBoard : MonoBehaviour {
 			// tournament players, all-time players.
 			if(tournament_count >= 1 && tournament_count < tPlatoon.Count)
 			{
-				load_otherTournament();
+				load_otherTournamentLegions();
 			}
 			else
 			{
 				if(tournament2_count >= 1 && tournament2_count < aPlatoon.Count)
 				{
-					load_otherTournament2();
+					load_otherAllTimeLegions();
 				}
 				else
 				{
 					if(global_count >= 1 && global_count < tPlayer.Count)
 					{
-						load_otherGlobal();
+						load_otherTournamentPlayers();
 					}
 					else
 					{
 						if(global2_count >= 1 && global2_count < aPlayer.Count)
 						{
-							load_otherGlobal2();
+							load_otherAllTimePlayers();
 						}
 					}
 				}
@@ -3181,7 +3180,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 			removeChilds(uiScroll3);
 			removeChilds(uiScroll4);
 			if(parseData.jsonTournamentPlatoon != null){
-				load_Tournament();
+				load_TournamentLegions();
 			}else{			
 				parseData.jsonTournamentPlatoon = null;
 				parseData.load_detail_number = 0;
@@ -3215,7 +3214,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 			// requested for this tab.
 			if(parseData.jsonTournamentPersonal != null)
 			{
-				load_Global();
+				load_TournamentPlayers();
 			}
 
 			global_Tab = 1;
@@ -3246,7 +3245,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 			removeChilds(uiScroll4);
 			if(parseData.jsonAllTimePlatoon != null)
 			{
-				load_Tournament2();
+				load_AllTimeLegions();
 			}else{				
 				parseData.jsonAllTimePlatoon = null;
 				parseData.load_detail_number = 2;
@@ -3280,7 +3279,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 			removeChilds(uiScroll2);
 			removeChilds(uiScroll3);
 			if(parseData.jsonAllTimePersonal != null){
-				load_Global2();
+				load_AllTimePlayers();
 			}else{				
 				parseData.jsonAllTimePersonal = null;
 				parseData.load_detail_number = 3;
