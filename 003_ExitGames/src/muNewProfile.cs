@@ -22,7 +22,7 @@ public class muNewProfile : MonoBehaviour
     public static GameObject personal;
     public static GameObject searchPlatoon;
 
-    GameObject xx;
+    GameObject upperHeader;
     public AudioClip buttonSound;
     public int selected = 0;
     private UIButton selectedButton;
@@ -92,9 +92,9 @@ public class muNewProfile : MonoBehaviour
             UpperHeader.menuFlowScreen = MenuFlowScreens.SquadSelector;
             SquadSelectionScript.instance.hideGameObject(false);
         }
-        // Brings back the header that Start found and hid; if the header was never found, xx is
+        // Brings back the header that Start found and hid; if the header was never found, upperHeader is
         // null and this throws.
-        xx.SetActive(true);
+        upperHeader.SetActive(true);
         if (createPlatoon != null)
         {
             Destroy(createPlatoon);
@@ -120,8 +120,8 @@ public class muNewProfile : MonoBehaviour
     {
         instance = this;
         Debug.Log("Profile is ONN!!!");
-        xx = GameObject.Find("UpperHeader(Clone)");
-        xx.SetActive(false);
+        upperHeader = GameObject.Find("UpperHeader(Clone)");
+        upperHeader.SetActive(false);
         // Start needs EquippedGuns.instance to already exist; backPressed creates it only when
         // returning to LoadPrefab.
         EquippedGuns.instance.gameObject.SetActive(false);

@@ -48,7 +48,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 	bool Button_pressed = true;
 	
 	public AudioClip buttonSound;
-	GameObject xx;
+	GameObject upperHeader;
 	public int myHrs,mymin,mysec;
 	
 	int depth;
@@ -175,7 +175,7 @@ public class myNewLeaderBoard : MonoBehaviour {
 		
 		// The header was hidden in Start, and this object holds the only reference to it, so it is
 		// re-enabled before this object is destroyed.
-		xx.SetActive(true);
+		upperHeader.SetActive(true);
 		GameObject bj = GameObject.Find("ShowChat(Clone)");
 		// The chat button object was destroyed in Start. It is recreated only if no other copy
 		// exists, so it is never duplicated.
@@ -252,9 +252,9 @@ public class myNewLeaderBoard : MonoBehaviour {
 		Destroy(vr);
 		
 		// The header is looked up by its clone name and hidden while the leaderboard covers the
-		// screen. backPressed shows it again through xx.
-		xx = GameObject.Find ("UpperHeader(Clone)");
-		xx.SetActive(false);
+		// screen. backPressed shows it again through upperHeader.
+		upperHeader = GameObject.Find ("UpperHeader(Clone)");
+		upperHeader.SetActive(false);
 
 		UpperHeader.menuFlowScreen = MenuFlowScreens.LeaderBoard;
 
