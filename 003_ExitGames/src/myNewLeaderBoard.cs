@@ -3048,12 +3048,12 @@ public class myNewLeaderBoard : MonoBehaviour {
 		
 		connection_ok.positionFromBottom(0.05f);
 		
-		UITextInstance xx;
+		UITextInstance okLabel;
 		
-		xx = text3.addTextInstance("OK",0,0,1.5f,-1);
-		xx.parentUIObject = connection_ok;
-		xx.positionCenter();
-		xx.color = new Color(0,0,0,255);
+		okLabel = text3.addTextInstance("OK",0,0,1.5f,-1);
+		okLabel.parentUIObject = connection_ok;
+		okLabel.positionCenter();
+		okLabel.color = new Color(0,0,0,255);
 	}
 	
 	/// <summary>
