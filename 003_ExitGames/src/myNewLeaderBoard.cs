@@ -1183,12 +1183,12 @@ public class myNewLeaderBoard : MonoBehaviour {
 								
 								Debug.Log ("PlatoonProfile from here_1");
 								
-								GameObject mm = Instantiate(Resources.Load("PlatoonProfile")) as GameObject;
+								GameObject profileScreen = Instantiate(Resources.Load("PlatoonProfile")) as GameObject;
 								// The profile gets the whole tournament legion JSON plus the row
 								// index, and picks the entry itself.
-								mm.SendMessage("Platoon_info",parseData.jsonTournamentPlatoon,SendMessageOptions.DontRequireReceiver);
-								mm.SendMessage("Platoon_no",i,SendMessageOptions.DontRequireReceiver);
-								mm.transform.parent = gameObject.transform;
+								profileScreen.SendMessage("Platoon_info",parseData.jsonTournamentPlatoon,SendMessageOptions.DontRequireReceiver);
+								profileScreen.SendMessage("Platoon_no",i,SendMessageOptions.DontRequireReceiver);
+								profileScreen.transform.parent = gameObject.transform;
 								// The list, prize boxes and own bar are removed while the profile
 								// is open. The load_leaderboard request later rebuilds them.
 								removeChilds(uiScroll);
@@ -1284,14 +1284,14 @@ public class myNewLeaderBoard : MonoBehaviour {
 							
 							personal_loaded = 2;
 							Debug.Log ("PersonalProfile from here_1");
-							GameObject mm = Instantiate(Resources.Load("PersonalProfile")) as GameObject;
-							mm.SendMessage("Load_personal_data",parseData.jsonTournamentPersonal,SendMessageOptions.DontRequireReceiver);
-							mm.SendMessage("Load_personal_no",i,SendMessageOptions.DontRequireReceiver);
+							GameObject profileScreen = Instantiate(Resources.Load("PersonalProfile")) as GameObject;
+							profileScreen.SendMessage("Load_personal_data",parseData.jsonTournamentPersonal,SendMessageOptions.DontRequireReceiver);
+							profileScreen.SendMessage("Load_personal_no",i,SendMessageOptions.DontRequireReceiver);
 							// The player's legion entry is passed separately so the personal
 							// profile can show it without another lookup.
 							Hashtable platprfHash = (Hashtable)tourPlayer["legion"];
-							mm.SendMessage("Load_Platoon_arraylist",platprfHash,SendMessageOptions.DontRequireReceiver);
-							mm.transform.parent = gameObject.transform;
+							profileScreen.SendMessage("Load_Platoon_arraylist",platprfHash,SendMessageOptions.DontRequireReceiver);
+							profileScreen.transform.parent = gameObject.transform;
 							global_Tab = 7;
 							
 							removeChilds(uiScroll2);
@@ -1366,11 +1366,11 @@ public class myNewLeaderBoard : MonoBehaviour {
 							
 							Platoon_loaded = 3;
 							Debug.Log ("PlatoonProfile from here_2");
-							GameObject mm = Instantiate(Resources.Load("PlatoonProfile")) as GameObject;
-							mm.SendMessage("Platoon_info",parseData.jsonAllTimePlatoon,SendMessageOptions.DontRequireReceiver);
-							mm.SendMessage("Platoon_no",i,SendMessageOptions.DontRequireReceiver);
+							GameObject profileScreen = Instantiate(Resources.Load("PlatoonProfile")) as GameObject;
+							profileScreen.SendMessage("Platoon_info",parseData.jsonAllTimePlatoon,SendMessageOptions.DontRequireReceiver);
+							profileScreen.SendMessage("Platoon_no",i,SendMessageOptions.DontRequireReceiver);
 
-							mm.transform.parent = gameObject.transform;
+							profileScreen.transform.parent = gameObject.transform;
 							global_Tab = 5;
 							removeChilds(uiScroll3);
 							removeChild(tab2);
@@ -1422,12 +1422,12 @@ public class myNewLeaderBoard : MonoBehaviour {
 							
 							personal_loaded = 4;
 							Debug.Log ("PersonalProfile from here_2");
-							GameObject mm = Instantiate(Resources.Load("PersonalProfile")) as GameObject;
-							mm.SendMessage("Load_personal_data",parseData.jsonAllTimePersonal,SendMessageOptions.DontRequireReceiver);
-							mm.SendMessage("Load_personal_no",i,SendMessageOptions.DontRequireReceiver);
+							GameObject profileScreen = Instantiate(Resources.Load("PersonalProfile")) as GameObject;
+							profileScreen.SendMessage("Load_personal_data",parseData.jsonAllTimePersonal,SendMessageOptions.DontRequireReceiver);
+							profileScreen.SendMessage("Load_personal_no",i,SendMessageOptions.DontRequireReceiver);
 							Hashtable platprfHash = (Hashtable)allPlayer["legion"];
-							mm.SendMessage("Load_Platoon_arraylist",platprfHash,SendMessageOptions.DontRequireReceiver);
-							mm.transform.parent = gameObject.transform;
+							profileScreen.SendMessage("Load_Platoon_arraylist",platprfHash,SendMessageOptions.DontRequireReceiver);
+							profileScreen.transform.parent = gameObject.transform;
 							global_Tab = 6;
 							removeChilds(uiScroll4);
 							
@@ -1510,9 +1510,9 @@ public class myNewLeaderBoard : MonoBehaviour {
 						
 						Debug.Log ("PlatoonProfile from here_3");
 						
-						GameObject mm = Instantiate(Resources.Load("PlatoonProfile")) as GameObject;
-						mm.transform.parent = gameObject.transform;
-						mm.SendMessage("myPlatoon",SendMessageOptions.DontRequireReceiver);
+						GameObject profileScreen = Instantiate(Resources.Load("PlatoonProfile")) as GameObject;
+						profileScreen.transform.parent = gameObject.transform;
+						profileScreen.SendMessage("myPlatoon",SendMessageOptions.DontRequireReceiver);
 						
 					}
 				}if(global_Tab == 1 || global_Tab == 3)
@@ -1545,10 +1545,10 @@ public class myNewLeaderBoard : MonoBehaviour {
 				
 						Debug.Log ("PersonalProfile from here_3");
 						
-						GameObject mm = Instantiate(Resources.Load("PersonalProfile")) as GameObject;
-						mm.SendMessage("load_Mypersonal_data",SendMessageOptions.DontRequireReceiver);
-						mm.SendMessage("Load_personal_Platoon",parseData.myPersonalPlatoon,SendMessageOptions.DontRequireReceiver);
-						mm.transform.parent = gameObject.transform;
+						GameObject profileScreen = Instantiate(Resources.Load("PersonalProfile")) as GameObject;
+						profileScreen.SendMessage("load_Mypersonal_data",SendMessageOptions.DontRequireReceiver);
+						profileScreen.SendMessage("Load_personal_Platoon",parseData.myPersonalPlatoon,SendMessageOptions.DontRequireReceiver);
+						profileScreen.transform.parent = gameObject.transform;
 					}
 				}
 			}
