@@ -103,8 +103,8 @@ public class Controller : MonoBehaviour
     LinkedList<Material[]> aa;
     Material[] m;
 
-    Dictionary<Renderer, Material[]> matsListSkin = new Dictionary<Renderer, Material[]>();
-    Dictionary<Renderer, Material[]> matsListParts = new Dictionary<Renderer, Material[]>();
+    Dictionary<Renderer, Material[]> savedSkinMaterials = new Dictionary<Renderer, Material[]>();
+    Dictionary<Renderer, Material[]> savedPartMaterials = new Dictionary<Renderer, Material[]>();
     KnightHorseGenerator KHGenerator;
     EnemyTriggering enemyTriggering;
 
@@ -358,7 +358,7 @@ public class Controller : MonoBehaviour
                         for (int l = 0; l < soldierSkin.Length; l++)
                         {
                             Material[] e = soldierSkin[l].materials;
-                            if (!matsListSkin.ContainsKey(soldierSkin[l])) { matsListSkin.Add(soldierSkin[l], e); }
+                            if (!savedSkinMaterials.ContainsKey(soldierSkin[l])) { savedSkinMaterials.Add(soldierSkin[l], e); }
                             for (int k = 0; k < e.Length; k++)
                             {
 
@@ -369,7 +369,7 @@ public class Controller : MonoBehaviour
                         for (int l = 0; l < soldierParts.Length; l++)
                         {
                             Material[] f = soldierParts[l].materials;
-                            if (!matsListParts.ContainsKey(soldierParts[l])) { matsListParts.Add(soldierParts[l], f); }
+                            if (!savedPartMaterials.ContainsKey(soldierParts[l])) { savedPartMaterials.Add(soldierParts[l], f); }
                             for (int k = 0; k < f.Length; k++)
                             {
 
@@ -420,8 +420,8 @@ public class Controller : MonoBehaviour
 
                                 for (int k = 0; k < c.Length; k++)
                                 {
-                                    if (matsListSkin.ContainsKey(soldierSkin[l]))
-                                        soldierSkin[l].materials = matsListSkin[soldierSkin[l]];
+                                    if (savedSkinMaterials.ContainsKey(soldierSkin[l]))
+                                        soldierSkin[l].materials = savedSkinMaterials[soldierSkin[l]];
 
                                 }
                             }
@@ -431,8 +431,8 @@ public class Controller : MonoBehaviour
 
                                 for (int k = 0; k < d.Length; k++)
                                 {
-                                    if (matsListParts.ContainsKey(soldierParts[l]))
-                                        soldierParts[l].materials = matsListParts[soldierParts[l]];
+                                    if (savedPartMaterials.ContainsKey(soldierParts[l]))
+                                        soldierParts[l].materials = savedPartMaterials[soldierParts[l]];
 
                                 }
                             }

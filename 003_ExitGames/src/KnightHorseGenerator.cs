@@ -82,8 +82,8 @@ public class KnightHorseGenerator : MonoBehaviour {
 	private MeshRenderer[] soldierParts;
 	private System.Collections.Generic.LinkedList<Material[]> aa;
 	private Material[] m;
-	private System.Collections.Generic.Dictionary<Renderer, Material[]> matsListSkin = new System.Collections.Generic.Dictionary<Renderer, Material[]>();
-	private System.Collections.Generic.Dictionary<Renderer, Material[]> matsListParts = new System.Collections.Generic.Dictionary<Renderer, Material[]>();
+	private System.Collections.Generic.Dictionary<Renderer, Material[]> savedSkinMaterials = new System.Collections.Generic.Dictionary<Renderer, Material[]>();
+	private System.Collections.Generic.Dictionary<Renderer, Material[]> savedPartMaterials = new System.Collections.Generic.Dictionary<Renderer, Material[]>();
 	private float destroyTime;
 	private Transform divineAim;
 	public bool nextWaveEven = false, nextWaveOdd = false;
@@ -503,8 +503,8 @@ public class KnightHorseGenerator : MonoBehaviour {
 								for(int k = 0; k < soldierSkin.Length; k++)
 								{
 									Material[] m = soldierSkin[k].materials;
-									if(!matsListSkin.ContainsKey(soldierSkin[k]))
-										matsListSkin.Add(soldierSkin[k], m);
+									if(!savedSkinMaterials.ContainsKey(soldierSkin[k]))
+										savedSkinMaterials.Add(soldierSkin[k], m);
 									for(int l = 0; l < m.Length; l++)
 										soldierSkin[k].materials = ss;
 								}
@@ -512,8 +512,8 @@ public class KnightHorseGenerator : MonoBehaviour {
 								for(int k = 0; k < soldierParts.Length; k++)
 								{
 									Material[] m = soldierParts[k].materials;
-									if(!matsListParts.ContainsKey(soldierParts[k]))
-										matsListParts.Add(soldierParts[k], m);
+									if(!savedPartMaterials.ContainsKey(soldierParts[k]))
+										savedPartMaterials.Add(soldierParts[k], m);
 									for(int l = 0; l < m.Length; l++)
 										soldierParts[k].materials = ss;
 								}
@@ -548,15 +548,15 @@ public class KnightHorseGenerator : MonoBehaviour {
 									{
 										Material[] m = soldierSkin[k].materials;
 										for(int l = 0; l < m.Length; l++)
-											if(matsListSkin.ContainsKey(soldierSkin[k]))
-												soldierSkin[k].materials = matsListSkin[soldierSkin[k]];
+											if(savedSkinMaterials.ContainsKey(soldierSkin[k]))
+												soldierSkin[k].materials = savedSkinMaterials[soldierSkin[k]];
 									}
 									for(int k = 0; k < soldierParts.Length; k++)
 									{
 										Material[] m = soldierParts[k].materials;
 										for(int l = 0; l < m.Length; l++)
-											if(matsListParts.ContainsKey(soldierParts[k]))
-												soldierParts[k].materials = matsListParts[soldierParts[k]];
+											if(savedPartMaterials.ContainsKey(soldierParts[k]))
+												soldierParts[k].materials = savedPartMaterials[soldierParts[k]];
 									}
 								}
 							}
