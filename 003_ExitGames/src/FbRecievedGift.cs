@@ -373,13 +373,13 @@ public class FbRecievedGift : MonoBehaviour
 	{
 		string deviceid = AppPrefsNew.GetString ("UID");
 		// On Collect the donor is the sender stored on the gift itself.
-		string receiverIDs = FacebookClientData.getInstance().fbGifts[index].senderId;
+		string donorId = FacebookClientData.getInstance().fbGifts[index].senderId;
 		string myFacebookID = FacebookClientData.getInstance().myFacebookID;
 		string friendname = FacebookClientData.getInstance().recName;
 		string myFacebookname = FacebookClientData.getInstance().myFacebookName;
 		WWWForm fbForm = new WWWForm();
 		fbForm.AddField("deviceId",deviceid);  
-		fbForm.AddField("donor",receiverIDs);
+		fbForm.AddField("donor",donorId);
 		fbForm.AddField("sno",FacebookClientData.getInstance().fbGifts[index].serialNo);
 		fbForm.AddField("donorFbName",myFacebookname);
 		fbForm.AddField("amount",giftResourceAmount);
