@@ -53,7 +53,7 @@ public class SearchPlatoon : MonoBehaviour
     float blink_count;
     string blink_coursr = "l";
 
-    ArrayList abc;
+    ArrayList searchResults;
 
     public static bool searchplatoon;
 
@@ -403,12 +403,12 @@ public class SearchPlatoon : MonoBehaviour
         uiScroll.beginUpdates();
         if (parseData.jsonSearchedPlatoons != null)
         {
-            // abc keeps the last result array if the new response has no table, so stale results
+            // searchResults keeps the last result array if the new response has no table, so stale results
             // can be rebuilt.
-            abc = (ArrayList)parseData.jsonSearchedPlatoons["data"];
+            searchResults = (ArrayList)parseData.jsonSearchedPlatoons["data"];
         }
 
-        if (abc != null && abc.Count > 0)
+        if (searchResults != null && searchResults.Count > 0)
         {
             // Only index 0 is built here; the remaining rows are appended later by load_others
             // from Update, which keeps a long result list from stalling a single frame.
@@ -420,7 +420,7 @@ public class SearchPlatoon : MonoBehaviour
                     friendListItem.scale = new Vector3(1.15f, 1f, 1f);
                 }
                 
-                Hashtable tabel2 = (Hashtable)abc[i];
+                Hashtable tabel2 = (Hashtable)searchResults[i];
 
                 // A first entry whose id is "0" produces no row; a null placeholder keeps
                 // friendslist aligned with the results and later rows still load.
@@ -506,9 +506,9 @@ public class SearchPlatoon : MonoBehaviour
                         // count, each row taking 1.2 row heights; for 3 results of height 60 that
                         // gives 216. Otherwise it takes a fixed share of the background and, on
                         // phone layouts, is moved down to 0.35.
-                        if (abc.Count < 6)
+                        if (searchResults.Count < 6)
                         {
-                            uiScroll.setSize(leaderBoardBackground.width, (abc.Count) * friendListItem.height * 1.2f);
+                            uiScroll.setSize(leaderBoardBackground.width, (searchResults.Count) * friendListItem.height * 1.2f);
                         }
                         else
                         {
@@ -546,7 +546,7 @@ public class SearchPlatoon : MonoBehaviour
     }
 
     /// <summary>
-    /// Builds the row for abc[display_count] with the same layout as Search_Platoon, then advances
+    /// Builds the row for searchResults[display_count] with the same layout as Search_Platoon, then advances
     /// display_count. userData holds the result index, matching the position in friendslist.
     /// </summary>
     void load_others()
@@ -559,7 +559,7 @@ public class SearchPlatoon : MonoBehaviour
 
         // Unlike Search_Platoon, this path has no check for an id of "0", so every later entry
         // gets a row.
-        Hashtable tabel2 = (Hashtable)abc[display_count];
+        Hashtable tabel2 = (Hashtable)searchResults[display_count];
 
         UITextInstance Firstoption = text1.addTextInstance(tabel2["members"].ToString() + "/50", 0, 0, 1, 0);
         Firstoption.color = GlobalScript.creamColor;
@@ -826,7 +826,7 @@ public class SearchPlatoon : MonoBehaviour
         // Rows after the first are added one every sixth frame, so a list of N results is complete
         // after about 6 * (N - 1) frames; with 10 results that is 54 frames. The display_count >=
         // 1 check keeps this idle until Search_Platoon has placed the first row.
-        if (counter % 6 == 0 && display_count >= 1 && display_count < abc.Count)
+        if (counter % 6 == 0 && display_count >= 1 && display_count < searchResults.Count)
         {
             load_others();
         }
