@@ -182,38 +182,38 @@ public class DamageReceiver_Refactor : MonoBehaviour
                 temp.RefreshVision();
             }
 			// Spawn blockers are layers 8, 9 and 24.
-			bool collide = true; int value = 0;int a =  (1 << 24)| (1 << 9) | (1 << 8);LayerMask mask = 0;			mask.value = a;
-            List<int> random1 = new List<int>(usePhoton.instance.GameInstance.area1.RandomPoints.Length);
+			bool collide = true; int spawnIndex = 0;int blockerLayers =  (1 << 24)| (1 << 9) | (1 << 8);LayerMask mask = 0;			mask.value = blockerLayers;
+            List<int> candidateIndices = new List<int>(usePhoton.instance.GameInstance.area1.RandomPoints.Length);
 			// Keeps picking random spawn points until one has no layer 8 or 9 collider within 15
 			// units. If every point stays blocked, the last point tried is used. Indices are drawn
 			// without repetition.
 			while(collide)
 			{
-			    if (random1.Count == 0)
+			    if (candidateIndices.Count == 0)
 			    {
 			        for (int i = 0; i < usePhoton.instance.GameInstance.area1.RandomPoints.Length; i++)
 			        {
-			            random1.Add(i);
+			            candidateIndices.Add(i);
 			        }
 			    }
-                int rand = UnityEngine.Random.Range(0,random1.Count);
-			    int index = random1[rand];
-			    random1.RemoveAt(rand);
-                Collider[] make = Physics.OverlapSphere(usePhoton.instance.GameInstance.area1.RandomPoints[index].transform.position,15,mask);
+                int rand = UnityEngine.Random.Range(0,candidateIndices.Count);
+			    int index = candidateIndices[rand];
+			    candidateIndices.RemoveAt(rand);
+                Collider[] nearby = Physics.OverlapSphere(usePhoton.instance.GameInstance.area1.RandomPoints[index].transform.position,15,mask);
 				// The foreach below overrides this result, so only the layer of the last collider
 				// it checks counts, unless a layer 8 or 9 collider breaks out first.
-				if(make.Length>0)
+				if(nearby.Length>0)
 				{
 					collide = true ;
 				}
 				else
 				{
 					collide = false;
-					value = index;
+					spawnIndex = index;
 				}
-				foreach(Collider gg in make)
+				foreach(Collider hitCollider in nearby)
 				{
-					if(gg.gameObject.layer==9||gg.gameObject.layer==8)
+					if(hitCollider.gameObject.layer==9||hitCollider.gameObject.layer==8)
 					{
 						collide = true;
 						break;
@@ -221,17 +221,17 @@ public class DamageReceiver_Refactor : MonoBehaviour
 					else 
 					{
 						collide = false;
-						value = index;
+						spawnIndex = index;
 					}
 				}
-				if(collide && random1.Count == 0)
+				if(collide && candidateIndices.Count == 0)
 				{
-					value = index;
+					spawnIndex = index;
 					break;
 				}
 			}
-			transform.position = usePhoton.instance.GameInstance.area1.RandomPoints[value].transform.position;
-			transform.localRotation = usePhoton.instance.GameInstance.area1.RandomPoints[value].transform.rotation;
+			transform.position = usePhoton.instance.GameInstance.area1.RandomPoints[spawnIndex].transform.position;
+			transform.localRotation = usePhoton.instance.GameInstance.area1.RandomPoints[spawnIndex].transform.rotation;
 			
 		}
         else
