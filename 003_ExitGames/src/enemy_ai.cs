@@ -87,8 +87,8 @@ public class enemy_ai : MonoBehaviour
 	private int e;
 	private int th_time;
 	private int good;
-	private int y;
-	private int f;
+	private int spotsDrawn;
+	private int pick;
 	public static Vector3[] waypoint_container;
 	public static int[] number_of_waypoints;
 	public static int[] starting_waypoints;
@@ -99,7 +99,7 @@ public class enemy_ai : MonoBehaviour
 	public float p;
 	public float time2;
 	public float speed;
-	private int[] ab;
+	private int[] shuffledSpots;
 	private bool already;
 	private bool already1;
 	public static float endingprob;
@@ -136,10 +136,10 @@ public class enemy_ai : MonoBehaviour
 		 move_status = new bool[(childTransforms.Length-1)];
 		number_of_waypoints = new int[(childTransforms.Length-1)];
 		starting_waypoints = new int[(childTransforms.Length-1)];
-		  ab = new int[(childTransforms.Length-1)];
+		  shuffledSpots = new int[(childTransforms.Length-1)];
 		for (int h = 0; h < (childTransforms.Length-1); h++)
 		{
-			ab[h] = h;
+			shuffledSpots[h] = h;
 		}
       
         for (int k = 0; k < (childTransforms.Length-1); k++)
@@ -286,12 +286,12 @@ public class enemy_ai : MonoBehaviour
 			}
 		}
 		
-        // A wave is over when its kill count equals its size; check must run before j is reset
+        // A wave is over when its kill count equals its size; freeWavePositions must run before j is reset
         // because it walks the spots saved in t for this wave.
         if (killed_no == wavenumber[i] && !(screen))
         {
-            check();
-		     y = 0;
+            freeWavePositions();
+		     spotsDrawn = 0;
 			 // The last entry of wavenumber is reused instead of running past the array; over then
 			 // ends the level.
 			 if(i < wavenumber.Length - 1)
@@ -364,103 +364,103 @@ public class enemy_ai : MonoBehaviour
 					{
                     do
                     {
-                        if (y >= (status_int.Length - 1))
-                            y = 0;
-                        // Partial Fisher-Yates shuffle over ab: each pick moves a random unused
-                        // index to the tail and y grows, so a wave does not reuse a position until
-                        // y is reset; the outer loop also skips spots still marked in count.
-                        f = Random.Range(0, (status_int.Length - y));
+                        if (spotsDrawn >= (status_int.Length - 1))
+                            spotsDrawn = 0;
+                        // Partial Fisher-Yates shuffle over shuffledSpots: each pick moves a random unused
+                        // index to the tail and spotsDrawn grows, so a wave does not reuse a position until
+                        // spotsDrawn is reset; the outer loop also skips spots still marked in count.
+                        pick = Random.Range(0, (status_int.Length - spotsDrawn));
 
-                        int swap = ab[status_int.Length - 1 - y];
-                        ab[status_int.Length - 1 - y] = ab[f];
-                        ab[f] = swap;
-                        // y stops at Length-1, so once that many spots are drawn the next pick starts
-                        // a new shuffle from y = 0; the loops still spin if no free spot fits the stage.
-                        if (y < (status_int.Length - 1))
+                        int swap = shuffledSpots[status_int.Length - 1 - spotsDrawn];
+                        shuffledSpots[status_int.Length - 1 - spotsDrawn] = shuffledSpots[pick];
+                        shuffledSpots[pick] = swap;
+                        // spotsDrawn stops at Length-1, so once that many spots are drawn the next pick starts
+                        // a new shuffle from spotsDrawn = 0; the loops still spin if no free spot fits the stage.
+                        if (spotsDrawn < (status_int.Length - 1))
                         {
-                            y = y + 1;
+                            spotsDrawn = spotsDrawn + 1;
                         }
-                    } while (status_int[ab[status_int.Length - 1 - (y - 1)]] != 0 &&  status_int[ab[status_int.Length - 1 - (y - 1)]] != 5 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 13 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 17);
-					} while (count[ab[status_int.Length - 1 - (y-1)]] != 0);
+                    } while (status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 0 &&  status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 5 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 13 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 17);
+					} while (count[shuffledSpots[status_int.Length - 1 - (spotsDrawn-1)]] != 0);
                     break;
             case 1 : do
 					{
                     do
                     {
-                        if (y >= (status_int.Length - 1))
-                            y = 0;
-                        f = Random.Range(0, (status_int.Length - y));
+                        if (spotsDrawn >= (status_int.Length - 1))
+                            spotsDrawn = 0;
+                        pick = Random.Range(0, (status_int.Length - spotsDrawn));
 
-                        int swap = ab[status_int.Length - 1 - y];
-                        ab[status_int.Length - 1 - y] = ab[f];
-                        ab[f] = swap;
-                        if (y < (status_int.Length - 1))
+                        int swap = shuffledSpots[status_int.Length - 1 - spotsDrawn];
+                        shuffledSpots[status_int.Length - 1 - spotsDrawn] = shuffledSpots[pick];
+                        shuffledSpots[pick] = swap;
+                        if (spotsDrawn < (status_int.Length - 1))
                         {
-                            y = y + 1;
+                            spotsDrawn = spotsDrawn + 1;
                         }
-                    } while (status_int[ab[status_int.Length - 1 - (y - 1)]] != 1 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 5 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 6 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 9 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 13 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 14 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 15 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 16);
-					} while (count[ab[status_int.Length - 1 - (y-1)]] != 0);
+                    } while (status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 1 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 5 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 6 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 9 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 13 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 14 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 15 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 16);
+					} while (count[shuffledSpots[status_int.Length - 1 - (spotsDrawn-1)]] != 0);
                     break;
             case 2 :  do
 					{
                     do
                     {
-                        if (y >= (status_int.Length - 1))
-                            y = 0;
-                        f = Random.Range(0, (status_int.Length - y));
+                        if (spotsDrawn >= (status_int.Length - 1))
+                            spotsDrawn = 0;
+                        pick = Random.Range(0, (status_int.Length - spotsDrawn));
 
-                        int swap = ab[status_int.Length - 1 - y];
-                        ab[status_int.Length - 1 - y] = ab[f];
-                        ab[f] = swap;
-                        if (y < (status_int.Length - 1))
+                        int swap = shuffledSpots[status_int.Length - 1 - spotsDrawn];
+                        shuffledSpots[status_int.Length - 1 - spotsDrawn] = shuffledSpots[pick];
+                        shuffledSpots[pick] = swap;
+                        if (spotsDrawn < (status_int.Length - 1))
                         {
-                            y = y + 1;
+                            spotsDrawn = spotsDrawn + 1;
                         }
-                    } while (status_int[ab[status_int.Length - 1 - (y - 1)]] != 2 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 6 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 7 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 9 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 13 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 16 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 17);
-					} while (count[ab[status_int.Length - 1 - (y-1)]] != 0);
+                    } while (status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 2 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 6 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 7 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 9 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 13 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 16 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 17);
+					} while (count[shuffledSpots[status_int.Length - 1 - (spotsDrawn-1)]] != 0);
                     break;
             case 3 :  do
 					{
                     do
                     {
-                        if (y >= (status_int.Length - 1))
-                            y = 0;
-                        f = Random.Range(0, (status_int.Length - y));
+                        if (spotsDrawn >= (status_int.Length - 1))
+                            spotsDrawn = 0;
+                        pick = Random.Range(0, (status_int.Length - spotsDrawn));
 
-                        int swap = ab[status_int.Length - 1 - y];
-                        ab[status_int.Length - 1 - y] = ab[f];
-                        ab[f] = swap;
-                        if (y < (status_int.Length - 1))
+                        int swap = shuffledSpots[status_int.Length - 1 - spotsDrawn];
+                        shuffledSpots[status_int.Length - 1 - spotsDrawn] = shuffledSpots[pick];
+                        shuffledSpots[pick] = swap;
+                        if (spotsDrawn < (status_int.Length - 1))
                         {
-                            y = y + 1;
+                            spotsDrawn = spotsDrawn + 1;
                         }
-                    } while (status_int[ab[status_int.Length - 1 - (y - 1)]] != 3 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 8 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 7 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 9 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 14 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 15 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 16);
-					} while (count[ab[status_int.Length - 1 - (y-1)]] != 0);
+                    } while (status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 3 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 8 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 7 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 9 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 14 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 15 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 16);
+					} while (count[shuffledSpots[status_int.Length - 1 - (spotsDrawn-1)]] != 0);
                     break;
             case 4 :  do
 					{
                     do
                     {
-                        if (y >= (status_int.Length - 1))
-                            y = 0;
-                        f = Random.Range(0, (status_int.Length - y));
+                        if (spotsDrawn >= (status_int.Length - 1))
+                            spotsDrawn = 0;
+                        pick = Random.Range(0, (status_int.Length - spotsDrawn));
 
-                        int swap = ab[status_int.Length - 1 - y];
-                        ab[status_int.Length - 1 - y] = ab[f];
-                        ab[f] = swap;
-                        if (y < (status_int.Length - 1))
+                        int swap = shuffledSpots[status_int.Length - 1 - spotsDrawn];
+                        shuffledSpots[status_int.Length - 1 - spotsDrawn] = shuffledSpots[pick];
+                        shuffledSpots[pick] = swap;
+                        if (spotsDrawn < (status_int.Length - 1))
                         {
-                            y = y + 1;
+                            spotsDrawn = spotsDrawn + 1;
                         }
-                    } while (status_int[ab[status_int.Length - 1 - (y - 1)]] != 4 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 8 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 9 && status_int[ab[status_int.Length - 1 - (y - 1)]] != 15);
-					} while (count[ab[status_int.Length - 1 - (y-1)]] != 0);
+                    } while (status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 4 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 8 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 9 && status_int[shuffledSpots[status_int.Length - 1 - (spotsDrawn - 1)]] != 15);
+					} while (count[shuffledSpots[status_int.Length - 1 - (spotsDrawn-1)]] != 0);
                     break;
             default :  break;
 			
 			
 		}
 					
-					a = ab[status_int.Length - 1 - (y-1)];
+					a = shuffledSpots[status_int.Length - 1 - (spotsDrawn-1)];
 					count[a] = 1;
 					if (!status_bool[a] && !status_boolrock[a])
 					{
@@ -691,7 +691,7 @@ public class enemy_ai : MonoBehaviour
    	/// <summary>
    	/// Frees the positions used in the wave just cleared so the next wave can use them.
    	/// </summary>
-   	private void check()
+   	private void freeWavePositions()
 	{
 		for(int k = 0; k < wavenumber[i]; k = k+1)
 		{
