@@ -1824,11 +1824,11 @@ public class Load_chat : MonoBehaviour
 							// Spaces become dots only for measuring, so trailing spaces count in
 							// the width. When the text is wider than 67.5% of the box, it is
 							// right-aligned to keep the end and caret visible.
-							string gg = display_text;
-							if(gg.Contains(" ")) {
-								gg = gg.Replace(" ","."); 
+							string measuredText = display_text;
+							if(measuredText.Contains(" ")) {
+								measuredText = measuredText.Replace(" ","."); 
 							}
-							if(guiSkin.customStyles[15].CalcSize(new GUIContent(gg)).x > (int)(chatBox.width*0.675f)) {
+							if(guiSkin.customStyles[15].CalcSize(new GUIContent(measuredText)).x > (int)(chatBox.width*0.675f)) {
 								guiSkin.customStyles[15].alignment = TextAnchor.MiddleRight;
 							} else {
 								guiSkin.customStyles[15].alignment = TextAnchor.MiddleLeft;
