@@ -650,8 +650,8 @@ public class FirstAnimatorEnemy : MonoBehaviour
         is_hit = false;
         enemyhit.PlaySound();
         // Random.Range with ints excludes the top value, so this picks 0 or 1.
-        int ab = UnityEngine.Random.Range(0, 2);
-        switch (ab)
+        int reaction = UnityEngine.Random.Range(0, 2);
+        switch (reaction)
         {
             case 0:
                 anim.SetBool(h_hit_duck, true);
@@ -674,8 +674,8 @@ public class FirstAnimatorEnemy : MonoBehaviour
         {
             return;
         }
-        int ab = UnityEngine.Random.Range(0, 4);
-        switch (ab)
+        int reaction = UnityEngine.Random.Range(0, 4);
+        switch (reaction)
         {
             case 0:
                 anim.SetBool(h_hit_stand, true);
