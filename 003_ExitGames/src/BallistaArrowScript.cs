@@ -233,17 +233,17 @@ public class BallistaArrowScript : MonoBehaviour
 
                         if (hit.collider.gameObject.layer == 8 || hit.collider.gameObject.layer == 9)
                         {
-                            GameObject temp = hit.collider.gameObject;
+                            GameObject hitObject = hit.collider.gameObject;
 
                             raycast = true;
                             // A hit on an Exploder-tagged barricade spawns dust and returns early.
                             // That early return skips moving the transform this frame and skips
                             // damaging the player.
-                            if (Exploder && temp.tag == "Exploder")
+                            if (Exploder && hitObject.tag == "Exploder")
                             {
                                 GameObject floorCrack = Instantiate(dirtanddust, hit.point, Quaternion.identity);
                                 floorCrack.transform.LookAt(finalPos);
-                                barricadehealth barricade = temp.GetComponent<barricadehealth>();
+                                barricadehealth barricade = hitObject.GetComponent<barricadehealth>();
                                 if (barricade)
                                 {
                                     barricade.decreasehealth();
