@@ -336,8 +336,8 @@ public class HorseCartSoldierAITiming : MonoBehaviour
 			}
 
 			bowScriptEnemyref.changeTakePosVariable(true);
-			Vector3 dd=player.position-transform.position;
-			Quaternion rotation = Quaternion.FromToRotation(transform.forward, dd);
+			Vector3 toPlayer=player.position-transform.position;
+			Quaternion rotation = Quaternion.FromToRotation(transform.forward, toPlayer);
 			// t grows by 0.5 per second and caps at 1; it is the Slerp factor toward facing the
 			// player. After 1 s t is 0.5, so each frame covers half the remaining angle. Nothing
 			// here resets t after Start, so once it reaches 1 the soldier snaps to the player
@@ -346,11 +346,11 @@ public class HorseCartSoldierAITiming : MonoBehaviour
 			if(t>1)
 			{
 				t=1;
-				this.transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(dd), t);			
+				this.transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(toPlayer), t);			
 			}
 			else
 			{
-				this.transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(dd), t);		
+				this.transform.rotation=Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(toPlayer), t);		
 				
 			}
 
