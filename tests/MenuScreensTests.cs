@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-	// Jobs of the menu screens, timers and services of 003_ExitGames, through the game's own code.
+	// Jobs of the menu screens, timers and services, through the game's own code.
 	public class MenuScreensTests : Frames
 	{
 		static List<string> Logged(Action run)

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-	// Jobs of the profile, name, legion, leaderboard, chat and Facebook screens of 003_ExitGames: each
+	// Jobs of the profile, name, legion, leaderboard, chat and Facebook screens: each
 	// screen loaded from its prefab as the game loads it, the game's server answered by the stand-in;
 	// those that sit on the menu (leaderboard, Facebook) reached through the Player's start and taps.
 	public class SocialScreensTests : Frames
