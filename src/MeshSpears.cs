@@ -9,8 +9,6 @@ public class MeshSpears : MonoBehaviour
     {
         // Spear resources use the same scheme: index 0 loads spear_1.
         bowIndex = GlobalScript.selectionGridSpearInt + 1;
-        Mesh startingMesh = GetComponent<MeshFilter>().sharedMesh;
-        GameObject objectOne = Resources.Load("spear_" + bowIndex) as GameObject;
         // Only the mesh is swapped; the filter keeps its current renderer material.
         Mesh desiredMesh = (Mesh)Resources.Load("spear_" + bowIndex, typeof(Mesh));
         GetComponent<MeshFilter>().sharedMesh = desiredMesh;
