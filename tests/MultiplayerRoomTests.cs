@@ -157,19 +157,32 @@ namespace Tests
 			b.DestroyProperly();
 		}
 
-		[Fact]
-		public void ARewardDroppedInTheArenaIsCollectedByThePlayerWalkingOnIt()
+		// an arena with one reward dropped at (0, 0, 5), as a soldier of the player's drops it where he falls
+		static usePhoton ArenaWithAReward()
 		{
 			usePhoton a = Arena();
 			Make("rewards", typeof(RewardsInitiator), typeof(RandomRewardsInitiator), typeof(CollectionUI));
 			Host.Run(1);
-			// as a soldier of the player's does where he falls
 			RewardsInitiator.instance.LocalInitiateRewards(new Vector3(0, 0, 5));
+			return a;
+		}
+
+		// a player's avatar as the arena holds it: a kinematic body on layer 8
+		static GameObject Avatar(string name, params System.Type[] scripts)
+		{
+			GameObject avatar = Make(name, new[] { typeof(Rigidbody), typeof(SphereCollider) }.Concat(scripts).ToArray());
+			avatar.layer = 8;
+			avatar.GetComponent<Rigidbody>().isKinematic = true;
+			return avatar;
+		}
+
+		[Fact]
+		public void ARewardDroppedInTheArenaIsCollectedByThePlayerWalkingOnIt()
+		{
+			usePhoton a = ArenaWithAReward();
 			GameObject reward = RewardsInitiator.instance.RewardsObject[0];
 			Assert.Equal(1, (int)a.GameInstance.CurrentRoom.CustomProperties["7"]);
-			GameObject walker = Make("Walker", typeof(Rigidbody), typeof(SphereCollider), typeof(PlayerLocal));
-			walker.layer = 8;
-			walker.GetComponent<Rigidbody>().isKinematic = true;
+			GameObject walker = Avatar("Walker", typeof(PlayerLocal));
 			int medals = ScoreMultiplayer.Medals, coins = ScoreMultiplayer.Coins;
 			walker.transform.position = new Vector3(0, 0, 5);
 			Host.Run(2);
@@ -182,14 +195,9 @@ namespace Tests
 		[Fact]
 		public void ARewardAnotherPlayerWalksOnIsNotCreditedHere()
 		{
-			usePhoton a = Arena();
-			Make("rewards", typeof(RewardsInitiator), typeof(RandomRewardsInitiator), typeof(CollectionUI));
-			Host.Run(1);
-			RewardsInitiator.instance.LocalInitiateRewards(new Vector3(0, 0, 5));
+			usePhoton a = ArenaWithAReward();
 			// his avatar, as this client shows it, holds no PlayerLocal
-			GameObject other = Make("Other", typeof(Rigidbody), typeof(SphereCollider));
-			other.layer = 8;
-			other.GetComponent<Rigidbody>().isKinematic = true;
+			GameObject other = Avatar("Other");
 			int medals = ScoreMultiplayer.Medals, coins = ScoreMultiplayer.Coins;
 			other.transform.position = new Vector3(0, 0, 5);
 			Host.Run(2);
