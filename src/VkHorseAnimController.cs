@@ -18,11 +18,7 @@ public class VkHorseAnimController : MonoBehaviour {
 	private int horse_idle_2 =  Animator.StringToHash("Base Layer.horse_idle_2");
 	private int horse_idle_3 =  Animator.StringToHash("Base Layer.horse_idle_3");
 	private int horse_trot =  Animator.StringToHash("Base Layer.horse_trot");
-	/// <summary>
-	/// This hash is built from the same state name as horse_trot, so the trot branch always matches
-	/// first and the idle_after_death branch below is never reached.
-	/// </summary>
-	private int horse_idle_after_death = Animator.StringToHash("Base Layer.horse_trot");
+	private int horse_idle_after_death = Animator.StringToHash("Base Layer.horse_idle_after_death");
 	private int dead = Animator.StringToHash("dead");
 	private int walk = Animator.StringToHash("walk");
 	private int idle = Animator.StringToHash("idle");

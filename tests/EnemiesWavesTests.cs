@@ -219,5 +219,18 @@ namespace Tests
 			Host.Run(1);
 			Assert.False(anim.GetBool("hit"));
 		}
+
+		[Fact]
+		public void HorseIdlingAfterItsRidersDeathWalksOnWhenTheSoldiersWalk()
+		{
+			SettingsLanlerio.isSound = false;
+			VkHorseAnimController horse = Make("Horse", typeof(Animator), typeof(VkHorseAnimController)).GetComponent<VkHorseAnimController>();
+			Animator anim = horse.GetComponent<Animator>();
+			Host.Run(1);
+			anim.Play("Base Layer.horse_idle_after_death");
+			horse.s_walk = true;
+			Host.Run(1);
+			Assert.True(anim.GetBool("walk"));
+		}
 	}
 }
