@@ -92,13 +92,13 @@ public class DamageReceiverElephant : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Subtracts the damage field worked out in Update, not damage1; hit points can go below zero.
+	/// Subtracts damage1; hit points can go below zero.
 	/// </summary>
 	public virtual void ApplyDamage(float damage1, Vector3 dir, int factor)
 	{
 		if (hitPoints > 0)
 		{
-			hitPoints = (int)(((float)hitPoints - damage));
+			hitPoints = (int)(((float)hitPoints - damage1));
 		}
 	}
 

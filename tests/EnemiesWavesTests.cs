@@ -232,5 +232,16 @@ namespace Tests
 			Host.Run(1);
 			Assert.True(anim.GetBool("walk"));
 		}
+
+		[Fact]
+		public void ElephantHitBySpearsLosesEachSpearsDamage()
+		{
+			new GameObject("hide idle2");
+			DamageReceiverElephant elephant = Make("Elephant", typeof(BoxCollider), typeof(DamageReceiverElephant)).GetComponent<DamageReceiverElephant>();
+			Host.Run(1);
+			elephant.SendMessageUpwards("ApplyDamage", new damagePar(30, Vector3.forward, 1));
+			elephant.SendMessageUpwards("ApplyDamage", new damagePar(25, Vector3.forward, 1));
+			Assert.Equal(45, elephant.hitPoints);
+		}
 	}
 }
