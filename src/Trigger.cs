@@ -7,8 +7,9 @@ public class Trigger : MonoBehaviour {
     public virtual void OnTriggerStay(Collider other) {
         if (activated && other.name == "Player" && Input.GetKey(KeyCode.E)) {
             other.gameObject.BroadcastMessage("PickUpArrow");
-            // Destroys the whole root hierarchy, so the pickup is gone once taken.
-            Destroy(this.transform.root.gameObject);
+            // Destroys this spear (not the root: a spear stuck in an enemy hangs under it), so the
+            // pickup is gone once taken.
+            Destroy(this.gameObject);
         }
     }
 

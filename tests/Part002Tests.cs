@@ -244,15 +244,14 @@ namespace Tests
 
 		GameObject Pickup(out SpearScript player)
 		{
-			GameObject root = Make("Quiver");
-			GameObject zone = Make("Zone", typeof(BoxCollider), typeof(Trigger));
-			zone.transform.parent = root.transform;
-			zone.GetComponent<BoxCollider>().isTrigger = true;
-			zone.GetComponent<Trigger>().activated = true;
+			// a spear lying loose: the trigger is on the spear itself, as SpearThrowScript holds it
+			GameObject spear = Make("Spear", typeof(BoxCollider), typeof(Trigger));
+			spear.GetComponent<BoxCollider>().isTrigger = true;
+			spear.GetComponent<Trigger>().activated = true;
 			GameObject body = Make("Player", typeof(Rigidbody), typeof(BoxCollider), typeof(AudioSource), typeof(SpearScript));
 			body.GetComponent<Rigidbody>().isKinematic = true;
 			player = body.GetComponent<SpearScript>();
-			return root;
+			return spear;
 		}
 
 		[Fact]

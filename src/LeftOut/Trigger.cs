@@ -10,14 +10,14 @@ public class Trigger : MonoBehaviour {
 	
     /// <summary>
     /// Fires every physics step while the colliders overlap, so holding E picks the arrow up and
-    /// then destroys the whole root object, not just this trigger.
+    /// then destroys it (not the root: an arrow stuck in an enemy hangs under it).
     /// </summary>
     void OnTriggerStay(Collider other)
     {
         if (activated && other.name == "Player" && Input.GetKey(KeyCode.E))
         {
             other.gameObject.BroadcastMessage("PickUpArrow");
-            Destroy(transform.root.gameObject);
+            Destroy(gameObject);
         }
     }
 	
