@@ -824,7 +824,8 @@ public class FirstAnimatorEnemy : MonoBehaviour
     public enemygunsconfigMainBot gunner;
     public bool dynamic, foronce;
     int cur_pl_pos;
-    int no_fire;
+    // No spot is barred from firing: the spots' playertype holds no cant_fire_at, and spot 0 is a spot.
+    int no_fire = -1;
     public AnimatorStateInfo currentBaseState, layer2CurrentState;
 
     Animator anim;

@@ -108,6 +108,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void MainBotAtItsFirstSpotFiresInItsFireStand()
+		{
+			GameObject rig = Make("Rig", typeof(enemy_time));
+			GameObject camera = new GameObject("Camera");
+			camera.tag = "MainCamera";
+			camera.AddComponent<Camera>();
+			camera.transform.parent = rig.transform;
+			GameObject player = new GameObject("Player");
+			player.tag = "Player";
+			Child(Child(Child(Child(Child(player, "Bip001", Vector3.zero), "Bip001 Pelvis", Vector3.zero), "Bip001 Spine", Vector3.zero), "Bip001 Spine1", Vector3.zero), "Bip001 Neck", new Vector3(0, 1, 0));
+			Points("player_posEnemy", ("w1", new Vector3(0, 0, 30)), ("w2", new Vector3(3, 0, 30))).AddComponent<playertype>();
+			GlobalScript.gameStartedMulti = true;
+			GameObject bot = Make("hide idle2Enemy", typeof(Animator), typeof(Rigidbody), typeof(FirstAnimatorEnemy));
+			bot.GetComponent<Rigidbody>().isKinematic = true;
+			FirstAnimatorEnemy archer = bot.GetComponent<FirstAnimatorEnemy>();
+			archer.archerRef = Inactive<EnemyBowAnim>("bow").gameObject;
+			archer.gunner = Inactive<enemygunsconfigMainBot>("gun");
+			Host.Run(1);
+			Assert.Equal(new Vector3(0, 0, 30), bot.transform.position);
+
+			bot.GetComponent<Animator>().Play("Base Layer 0.StandingFire");
+			Host.Run(1);
+			Assert.True(archer.gunner.Fire);
+		}
+
+		[Fact]
 		public void ArcherRunsItsWaypointsToItsCoverThenShootsAtThePlayerWithTheArmoursDamage()
 		{
 			BIOMenu.gameType = GameType.SinglePlayer;
