@@ -280,9 +280,8 @@ public class ProjectileShooter : MonoBehaviour
 		if (frontCannon != null) {
 			
 			
-			// This moves the caller's transform itself up by 0.2, and because it happens on every
-			// shot the offset keeps adding up.
-			startPosition.position = new Vector3 (startPosition.position.x, startPosition.position.y + 0.2f, startPosition.position.z);
+			// The start is set 0.2 above the front cannon, the same height on every shot.
+			startPosition.position = new Vector3 (startPosition.position.x, frontCannon.transform.position.y + 0.2f, startPosition.position.z);
 		}
 		mortarFires[index].damage=damage;
 		firing = mortarFires[index];
@@ -329,7 +328,7 @@ public class ProjectileShooter : MonoBehaviour
 		if (frontCannon != null) {
 			
 			
-			startPosition.position = new Vector3 (startPosition.position.x, startPosition.position.y + 0.2f, startPosition.position.z);
+			startPosition.position = new Vector3 (startPosition.position.x, frontCannon.transform.position.y + 0.2f, startPosition.position.z);
 		}
 		firing = mortarFires[index];
 

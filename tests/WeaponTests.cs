@@ -127,6 +127,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ShooterWithAFrontCannonKeepsItsStartAtOneHeightShotAfterShot()
+		{
+			PlayGameType.singlePlayWeapon = SinglePlayWeapon.Spear;
+			SettingsLanlerio.isSound = false;
+			GameObject cannon = Make("FrontCannon");
+			cannon.transform.position = new Vector3(0, 1, 0);
+			GameObject start = Make("Start", typeof(ProjectileShooter));
+			start.transform.position = new Vector3(0, 1.2f, 0);
+			ProjectileShooter shooter = start.GetComponent<ProjectileShooter>();
+			shooter.frontCannon = cannon;
+			Host.Run(1);
+			for (int shot = 0; shot < 3; shot++)
+			{
+				shooter.FireArrow(start.transform, new Vector3(0, 0, 20), 10);
+				shooter.FireArrow(start.transform, new Vector3(0, 0, 20));
+			}
+			Assert.Equal(1.2f, start.transform.position.y, 3);
+		}
+
+		[Fact]
 		public void RainsplashBoxTakesTheManagersMeshAndWaitsToBeSeen()
 		{
 			GameObject rain = Make("Rain", typeof(RainsplashManager));
