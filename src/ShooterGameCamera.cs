@@ -895,6 +895,7 @@ public class ShooterGameCamera : MonoBehaviour
 		if (Time.deltaTime == 0 || Time.timeScale == 0.0f || player == null)
 		    return;
 		deltaTime = Time.deltaTime;
+		curRecoil = Mathf.Max(0f, curRecoil - recoilAmount * recoveryModifier * Time.deltaTime);
 		
 		if (duck_state || run_state)
 		{
@@ -1039,8 +1040,8 @@ public class ShooterGameCamera : MonoBehaviour
 			recoilAmount = 5f;
 			recoveryModifier = 0.5f;
 		}
-		// Recoil adds up only until curRecoil reaches maxRecoil. Nothing shown here resets
-		// curRecoil, so once the cap is reached further shots add no kick.
+		// Recoil adds up only until curRecoil reaches maxRecoil; LateUpdate wears curRecoil down
+		// again, so shots kick once more after a pause in firing.
 		if (maxRecoil > curRecoil)
 		{
 			// The kick scales with frame time: zoomed, at 60 fps, it is 50/60 ≈ 0.83 degrees a

@@ -71,6 +71,24 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void LevelCameraKicksAgainOnceItsRecoilHasWornOff()
+		{
+			ChooseLevel(2);
+			Make("Level", typeof(EmptyObjectGeneratorT1));
+			Host.Run(3);
+			ShooterGameCamera camera = ShooterGameCamera._this;
+			for (int shot = 0; shot < 20; shot++)
+			{
+				camera.Fire();
+				Host.Run(1);
+			}
+			Host.RunSeconds(1f);
+			float before = camera.angleV;
+			camera.Fire();
+			Assert.True(camera.angleV < before);
+		}
+
 		// Tables 2 and 5 have three demo targets, the rest four; tables of folder 3 (3, 18) no scenery row.
 		// The type-one levels only: the others have builders of their own.
 		[Fact]
