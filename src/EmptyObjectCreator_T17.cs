@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using System.Globalization;
 /// <summary>
 /// Builds one level's scene from the table "T17L&lt;level&gt;_positions". Row order is the
-/// contract: marker tree rows, an END row, one spare row, then one row per placed object in the
-/// exact order Awake reads them.
+/// contract: marker tree rows, an END row, then one row per placed object in the exact order
+/// Awake reads them.
 /// </summary>
 public class EmptyObjectCreator_T17 : MonoBehaviour
 {
@@ -98,7 +98,7 @@ public class EmptyObjectCreator_T17 : MonoBehaviour
 		}
 		#endregion
 
-        // Skips past the END row and one more row; the first demo animal row sits two rows after
+        // Skips the END row; the first demo animal row is the one right after it, two rows after
         // the last tree row. With a tree ending at row 12, END is row 13 and the animal is read
         // from row 14.
         index = index + 2;
