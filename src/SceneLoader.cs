@@ -428,6 +428,7 @@ public class SceneLoader : MonoBehaviour
 									UnityEngine.Object.Destroy(notif);
 								});
 							}
+							break;
 						}
 						else
 						{

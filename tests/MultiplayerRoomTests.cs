@@ -44,7 +44,8 @@ namespace Tests
 			return go;
 		}
 
-		static usePhoton Arena()
+		// the arena's objects, as its scene holds them
+		static void ArenaScene()
 		{
 			area arena = Make("area", typeof(area)).GetComponent<area>();
 			arena.RandomPoints = new GameObject[] { Make("point") };
@@ -61,8 +62,39 @@ namespace Tests
 				Make("w1").transform.parent = Make(pos, typeof(playertype)).transform;
 			Make("Enemy_positions_assaultEnemy");
 			Make("spawnpts_assaultEnemy");
+		}
+
+		static usePhoton Arena()
+		{
+			ArenaScene();
 			Host.Run(1);
 			return Client("A", null);
+		}
+
+		[Fact]
+		public async System.Threading.Tasks.Task AConnectionLostAsTheArenaLoadsShowsTheNetworkErrorInsteadOfFreezingTheGame()
+		{
+			Make("Game", typeof(GlobalScript), typeof(SceneLoader), typeof(HintsLoader), typeof(FacebookManager));
+			Host.Run(1);
+			usePhoton photon = ((GameObject)Object.Instantiate(Resources.Load("UsePhoton"))).GetComponent<usePhoton>();
+			photon.StartGame();
+			// the arena's scene holds its objects and the player; the connection drops as it loads
+			UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
+			{
+				if (scene.name != "Arena")
+					return;
+				ArenaScene();
+				Idle("Player", typeof(FirstAnimatorScript)).tag = "Player";
+				photon.GameInstance.Disconnect();
+			};
+			// as MultiArenaSelectionScript.playGame starts the match's load
+			BIOMenu.gameType = GameType.MultiPlayer;
+			SceneLoader.setParameters(true, SplashType.BackGround, FadingStatus.FadeIn, "Arena", 38);
+			// the frames run aside, so that a load that never hands a frame back fails the wait
+			System.Threading.Tasks.Task run = System.Threading.Tasks.Task.Run(() => Host.RunSeconds(5));
+			Assert.Same(run, await System.Threading.Tasks.Task.WhenAny(run, System.Threading.Tasks.Task.Delay(10000)));
+			Assert.Equal(NotificationScreenTypes.NetworkError, NotificationScreenScript.instance.notificationType);
+			Assert.Equal(0, Host.exceptionCount);
 		}
 
 		[Fact]
