@@ -441,17 +441,18 @@ public class WonMultiPlayer : MonoBehaviour
 		score2_enemy.color = GlobalScript.orangeNameColor;
 
 		// For a bot opponent, the enemy rank is shown as the player's own pre-match rank. For a
-		// human opponent it comes from GlobalScript.RankIndexEnemy. In the second case rankFound
-		// is overwritten, and the rank bar below then starts from the enemy's rank index.
+		// human opponent it comes from GlobalScript.RankIndexEnemy. rankFound stays the player's,
+		// for the rank bar below.
+		int rankEnemy = rankFound;
 		if (!GlobalScript.isAIBot) {
-			rankFound = GlobalScript.RankIndexEnemy;
+			rankEnemy = GlobalScript.RankIndexEnemy;
 		}
-		UISprite rankImg_enemy = commonToolkit.addSprite ("Rank symbol "+(rankFound+1)+".png",0,0,-2);
+		UISprite rankImg_enemy = commonToolkit.addSprite ("Rank symbol "+(rankEnemy+1)+".png",0,0,-2);
 		rankImg_enemy.setSize (rankImg_enemy.width * 0.85f, rankImg_enemy.height * 0.85f);
 		rankImg_enemy.parentUIObject = blackBg;
 		rankImg_enemy.positionFromTopRight(0.284f,0.025f);
 
-		UITextInstance rank_enemy = text1.addTextInstance (string.Empty + rankFullNames[rankFound],0,0);
+		UITextInstance rank_enemy = text1.addTextInstance (string.Empty + rankFullNames[rankEnemy],0,0);
 		rank_enemy.parentUIObject = blackBg;
 
 		if (SceneLoader.DEVICEFACTOR == "_iphone4" || SceneLoader.DEVICEFACTOR == "_iphone5" || SceneLoader.DEVICEFACTOR == "_iphone6p" || SceneLoader.DEVICEFACTOR == "_iphone6") {

@@ -156,6 +156,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheResultScreenKeepsThePlayersOwnRankNotTheHumanOpponents()
+		{
+			// a player with no medals yet meets a human opponent of the sixth rank
+			GlobalScript.RankIndexEnemy = 5;
+			SettingsLanlerio.isMusic = false;
+			Make("FacebookManager", typeof(FacebookManager));
+			WonMultiPlayer.PrintScore();
+			Host.RunSeconds(12);
+			Assert.Equal(0, GlobalScript.RankIndex);
+			Assert.Contains(UIObject.Live().OfType<UITextInstance>(), t => t.text == "250 more for next rank" && t.shown);
+			Assert.Contains(UIObject.Live().OfType<UITextInstance>(), t => t.text == GlobalScript.rankNames[5] && t.shown);
+			Assert.Equal(0, Host.exceptionCount);
+		}
+
+		[Fact]
 		public void ARoomThatStoppedWaitingIsNotJoined()
 		{
 			usePhoton a = Arena();
