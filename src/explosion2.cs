@@ -41,6 +41,7 @@ public class explosion2 : MonoBehaviour
             playsound();
         }
         power = 100000f;
+        range = 5f;
         yes = true;
         no = true;
         // The rocket faces its target so that transform.forward is the flight direction used by
@@ -154,7 +155,7 @@ public class explosion2 : MonoBehaviour
                         Vector3 direction = RB.position + new Vector3(0, 1, 0);
                         Vector3 dir = (direction - pos).normalized;
                         // Damage falls off linearly and never drops below 10%. With hitDamage 100
-                        // and range 10, a distance of 4 gives 60, and a distance of 9.5 gives 5,
+                        // and range 5, a distance of 2 gives 60, and a distance of 4.75 gives 5,
                         // raised to 10.
                         damage = hitDamage * (range - (pos - direction).magnitude) / range;
                         damage = Mathf.Clamp(damage, hitDamage * 0.1f, hitDamage);
