@@ -849,7 +849,7 @@ public class PlatoonProfile : MonoBehaviour {
 				// state reopens the viewer's personal profile.
 				if(myNewLeaderBoard.Platoon_loaded == 1)
 					myNewLeaderBoard.load_leaderboard = 1;
-				if(myNewLeaderBoard.Platoon_loaded == 3) {
+				else if(myNewLeaderBoard.Platoon_loaded == 3) {
 					myNewLeaderBoard.load_leaderboard = 3;
 				} else {
 

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
+using System.Text.RegularExpressions;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -17,6 +18,8 @@ namespace Tests
 		const string Legion = "{\"data\": {\"id\": \"31\", \"name\": \"Spartans\", \"symbol\": \"Wolf.png\", \"tag_line\": \"Hold the pass\", \"type\": \"Anyone Can Join\", \"min_rank_required\": \"Warrior\", \"members\": \"2\", \"score\": \"3000\"}}";
 
 		const string Members = "{\"data\": [{\"userId\": \"7\", \"name\": \"Ajax\", \"Country\": \"GR\", \"rank\": \"Knight\", \"medals\": \"1250\", \"status_in_legion\": \"Commander\"}, {\"userId\": \"8\", \"name\": \"Hector\", \"Country\": \"TR\", \"rank\": \"El. Warrior\", \"medals\": \"0\", \"status_in_legion\": \"Buddy\"}]}";
+
+		const string Tour = "{\"time_left\": \"90061\", \"rank\": \"1\", \"data\": [{\"id\": \"32\", \"name\": \"Thebans\", \"symbol\": \"Owl.png\", \"members\": \"9\", \"score\": \"5000\"}, {\"id\": \"31\", \"name\": \"Spartans\", \"symbol\": \"Wolf.png\", \"members\": \"2\", \"score\": \"3000\"}]}";
 
 		// a returning player who has claimed the Facebook bonus once (fbcoin)
 		const string Returning = "IsStartingTut\tint\t0\nTutStep\tint\t5\nfbcoin\tint\t1\n";
@@ -221,7 +224,7 @@ namespace Tests
 		[Fact]
 		public void TheLeaderboardListsTheTournamentsTopLegionsAndPrizes()
 		{
-			string run = PlayerRuns.Play(640, Returning, "550 tap 557 667;580 tap 46 272", new string[0], "GetRequestProfile", Profile, "GetServerTime", "2026-12-13 10:00:00", "GetLegion", Legion, "GetTourDetails", "{\"time_left\": \"90061\", \"rank\": \"1\", \"data\": [{\"id\": \"32\", \"name\": \"Thebans\", \"symbol\": \"Owl.png\", \"members\": \"9\", \"score\": \"5000\"}, {\"id\": \"31\", \"name\": \"Spartans\", \"symbol\": \"Wolf.png\", \"members\": \"2\", \"score\": \"3000\"}]}");
+			string run = PlayerRuns.Play(640, Returning, "550 tap 557 667;580 tap 46 272", new string[0], "GetRequestProfile", Profile, "GetServerTime", "2026-12-13 10:00:00", "GetLegion", Legion, "GetTourDetails", Tour);
 			Assert.Contains("/GetTourDetails?req_id=31&req_type=tour_legion_detail", run);
 			Assert.True(Shows("TOURNAMENT - TOP LEGIONS") && Shows("Thebans") && Shows("5,000") && Shows("9/50") && Shows("Spartans") && Shows("3,000"));
 			Assert.True(Shows("  23H 59M"));
@@ -233,6 +236,16 @@ namespace Tests
 				Rect place = texts.Single(t => t.text == places[i]).screenRect;
 				Assert.Contains(texts, t => t.text == GlobalScript.tournamentDataList[i] && Mathf.Abs(t.screenRect.center.x - place.center.x) < 1 && t.screenRect.y > place.y);
 			}
+		}
+
+		// the leaderboard's first legion opened, then its BACK: the leaderboard again, and not the player's own profile too
+		[Fact]
+		public void BackFromALegionOpenedOnTheLeaderboardReturnsToItAlone()
+		{
+			string run = PlayerRuns.Play(760, Returning, "550 tap 557 667;580 tap 46 272;620 tap 640 232;670 tap 1232 101", new string[0], "GetRequestProfile", Profile, "GetServerTime", "2026-12-13 10:00:00", "GetLegion", Legion, "GetLegionMembers", Members, "GetTourDetails", Tour);
+			Assert.Contains("/GetLegionMembers?legion_id=32", run);
+			Assert.True(Shows("TOURNAMENT - TOP LEGIONS") && Shows("Thebans"));
+			Assert.Single(Regex.Matches(run, "/GetRequestProfile\\?device_id=\\w+&isScoreTour=True"));
 		}
 
 		// A new player's run on the shipped answers (past the starting tutorial): his name typed and saved,
