@@ -3073,28 +3073,27 @@ public class myNewLeaderBoard : MonoBehaviour {
 	{	
 		// The countdown steps once each time the wall-clock second changes, not by Time.deltaTime.
 		// A frame that lands in a new second always removes exactly one second, even after a long
-		// stall.
-		if(DateTime.Now.Second != mysec)
+		// stall. It stops at 0D 0H 0M 0S, where OnGUI shows the tournament closed.
+		if(DateTime.Now.Second != mysec && (parseData.day > 0 || parseData.hrs > 0 || parseData.min > 0 || parseData.sec > 0))
 		{
 			mysec = DateTime.Now.Second;
 			parseData.sec--;
-			// Borrows down the chain when a unit drops below 1. For example, 0D 2H 1M 1S ticks to
-			// 0D 2H 0M 59S. The minute then reads below 1, so it becomes 1H 59M 59S. A unit is
-			// never left at 0 here, so the labels in OnGUI reach their "sec <= 0" branch only once
-			// day, hours and minutes have all run down.
-			if(parseData.sec < 1)
+			// Borrows down the chain when a unit drops below 0. For example, 0D 2H 1M 0S ticks to
+			// 0D 2H 0M 59S, and 0D 2H 0M 0S to 0D 1H 59M 59S, so the labels in OnGUI reach their
+			// "sec <= 0" branch only once day, hours, minutes and seconds have all run down.
+			if(parseData.sec < 0)
 			{
 				parseData.min--;
 				parseData.sec = 59;
 			}
 			
-			if(parseData.min < 1)
+			if(parseData.min < 0)
 			{
 				parseData.hrs--;
 				parseData.min = 59;
 			}
 			
-			if(parseData.hrs < 1)
+			if(parseData.hrs < 0)
 			{
 				parseData.day--;
 				parseData.hrs = 23;

@@ -227,7 +227,7 @@ namespace Tests
 			string run = PlayerRuns.Play(640, Returning, "550 tap 557 667;580 tap 46 272", new string[0], "GetRequestProfile", Profile, "GetServerTime", "2026-12-13 10:00:00", "GetLegion", Legion, "GetTourDetails", Tour);
 			Assert.Contains("/GetTourDetails?req_id=31&req_type=tour_legion_detail", run);
 			Assert.True(Shows("TOURNAMENT - TOP LEGIONS") && Shows("Thebans") && Shows("5,000") && Shows("9/50") && Shows("Spartans") && Shows("3,000"));
-			Assert.True(Shows("  23H 59M"));
+			Assert.True(Shows("  1D 1H"));
 			// each place's box shows its own prize: 1st to 5th are the first five of the tournament's list
 			UITextInstance[] texts = UIObject.Live().OfType<UITextInstance>().Where(t => t.shown).ToArray();
 			string[] places = { "1st", "2nd", "3rd", "4th", "5th" };
@@ -236,6 +236,15 @@ namespace Tests
 				Rect place = texts.Single(t => t.text == places[i]).screenRect;
 				Assert.Contains(texts, t => t.text == GlobalScript.tournamentDataList[i] && Mathf.Abs(t.screenRect.center.x - place.center.x) < 1 && t.screenRect.y > place.y);
 			}
+		}
+
+		// a tournament in its last seconds: its countdown runs down to zero and the leaderboard shows it closed, once
+		[Fact]
+		public void TheTournamentsCountdownRunsDownToItsClose()
+		{
+			PlayerRuns.Play(720, Returning, "550 tap 557 667;580 tap 46 272", new string[0], "GetRequestProfile", Profile, "GetServerTime", "2026-12-13 10:00:00", "GetLegion", Legion, "GetTourDetails", Tour.Replace("90061", "3"));
+			Assert.True(Shows("Tournament Closed"));
+			Assert.Single(UnityEngine.Object.FindObjectsOfType<NotificationScreenScript>());
 		}
 
 		// the leaderboard's first legion opened, then its BACK: the leaderboard again, and not the player's own profile too
