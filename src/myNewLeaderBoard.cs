@@ -2026,9 +2026,9 @@ public class myNewLeaderBoard : MonoBehaviour {
 	/// </summary>
 	private void load_otherTournamentLegions()
 	{
-		// The id check reads the entry from the previous row, before tourPlatoon is moved to the
-		// new entry.
-		if(tourPlatoon["id"].ToString() != "0"){
+		// The id check reads the new row's entry: a placeholder (id "0") is not shown, and, as for
+		// the first row, ends the list there.
+		if(((Hashtable) tPlatoon[tournament_count])["id"].ToString() != "0"){
 			tourPlatoon = (Hashtable) tPlatoon[tournament_count];
 			
 			UISprite file_button;

@@ -247,6 +247,15 @@ namespace Tests
 			Assert.Single(UnityEngine.Object.FindObjectsOfType<NotificationScreenScript>());
 		}
 
+		// a placeholder legion (id "0") at the end of the tournament's list is no row of it
+		[Fact]
+		public void TheLeaderboardShowsNoRowForAPlaceholderLegion()
+		{
+			PlayerRuns.Play(640, Returning, "550 tap 557 667;580 tap 46 272", new string[0], "GetRequestProfile", Profile, "GetServerTime", "2026-12-13 10:00:00", "GetLegion", Legion, "GetTourDetails", Tour.Replace("}]}", "}, {\"id\": \"0\", \"name\": \"\", \"symbol\": \"\", \"members\": \"0\", \"score\": \"0\"}]}"));
+			Assert.True(Shows("9/50") && Shows("3,000"));
+			Assert.False(Shows("0/50"));
+		}
+
 		// the leaderboard's first legion opened, then its BACK: the leaderboard again, and not the player's own profile too
 		[Fact]
 		public void BackFromALegionOpenedOnTheLeaderboardReturnsToItAlone()
