@@ -1265,12 +1265,11 @@ public class SalesIconClick : MonoBehaviour
         // Restores the saved flags before the lines below force particular menus back to false.
         // Doing it the other way round would let the restore overwrite them.
         enableToolkitTouches();
-        // This line dereferences UpperHeader.instance before the null check that comes after it.
-        UpperHeader.instance.commonToolkit.useOutsideTouchControl = false;
 
         // The UpperHeader controls are re-enabled only when a header exists.
         if (UpperHeader.instance != null)
         {
+            UpperHeader.instance.commonToolkit.useOutsideTouchControl = false;
             UpperHeader.instance.backbutton.disable = false;
             UpperHeader.instance.powericon.disable = false;
             UpperHeader.instance.plusbutton.disable = false;
