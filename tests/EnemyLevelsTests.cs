@@ -79,35 +79,6 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SpearStuckInAnEnemyIsPickedUpWithoutTakingTheEnemy()
-		{
-			GameObject enemy = Make("Enemy", typeof(BoxCollider), typeof(Rigidbody));
-			enemy.GetComponent<Rigidbody>().isKinematic = true;
-			enemy.layer = 9;
-			enemy.transform.position = new Vector3(0, 0, 10);
-			GameObject spear = Make("Spear", typeof(AudioSource), typeof(BoxCollider), typeof(Trigger), typeof(SpearThrowScript));
-			SpearThrowScript thrown = spear.GetComponent<SpearThrowScript>();
-			thrown.trigger = spear.GetComponent<Trigger>();
-			thrown.partSys = Make("Trail");
-			thrown.arrowRotation = spear.transform;
-			thrown.layerMask = 1 << 9;
-			thrown.finalPos = new Vector3(0.001f, 0, 10);
-			thrown.speed = 100;
-			thrown.Initialize();
-			Host.Run(10);
-			Assert.Same(enemy.transform, spear.transform.parent.parent);
-
-			GameObject player = Make("Player", typeof(AudioSource), typeof(CapsuleCollider), typeof(Rigidbody), typeof(SpearScript));
-			player.GetComponent<Rigidbody>().isKinematic = true;
-			player.transform.position = spear.transform.position;
-			Input.ScriptKeyDown(KeyCode.E);
-			Host.Run(3);
-			Assert.Equal(21, player.GetComponent<SpearScript>().arrowCount);
-			Assert.True(spear == null);
-			Assert.False(enemy == null);
-		}
-
-		[Fact]
 		public void MainBotAtItsFirstSpotFiresInItsFireStand()
 		{
 			GameObject rig = Make("Rig", typeof(enemy_time));

@@ -188,6 +188,16 @@ namespace Tests
 			Assert.Same(target.transform, spear.transform.parent.parent);
 			Assert.True(spear.GetComponent<Collider>().isTrigger);
 			Assert.False(thrown.partSys.activeSelf);
+
+			// picked up where it stuck: the spear goes to the player, the target stays
+			GameObject player = Make("Player", typeof(AudioSource), typeof(CapsuleCollider), typeof(Rigidbody), typeof(SpearScript));
+			player.GetComponent<Rigidbody>().isKinematic = true;
+			player.transform.position = spear.transform.position;
+			Input.ScriptKeyDown(KeyCode.E);
+			Host.Run(3);
+			Assert.Equal(21, player.GetComponent<SpearScript>().arrowCount);
+			Assert.True(spear == null);
+			Assert.False(target == null);
 		}
 
 		[Fact]
